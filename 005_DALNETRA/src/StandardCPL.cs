@@ -1,0 +1,21 @@
+namespace DALNETRA
+{
+    /// <summary>
+    /// Members have implicit values starting at 0, so inserting a member shifts every later value.
+    /// </summary>
+    public enum StandardCPL
+    {
+        TOP,
+        FRONT,
+        RIGHT,
+        LEFT,
+        BOTTOM,
+        BACK,
+        DRAWING,
+        TURN,
+        INVTURN,
+        RADIAL,
+        AXIAL,
+        WRAP
+    }
+}

@@ -1,0 +1,95 @@
+using System;
+using System.IO;
+using System.Xml;
+using System.Xml.Schema;
+using System.Xml.Serialization;
+using System.ComponentModel;
+using MidaNia.Data.External.Xml.Properties;
+using System.Collections;
+using System.Diagnostics;
+using System.CodeDom.Compiler;
+
+namespace MidaNia.Data.External.Xml
+{
+    [DesignerCategory("code")]
+    [DebuggerStepThrough]
+    [XmlRoot(Namespace = "", IsNullable = false)]
+    [Serializable()]
+    [XmlType(AnonymousType = true)]
+    [GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+    public class TsToolXmlDataMgr
+    {
+        [XmlElement("Tables", Form = XmlSchemaForm.Unqualified)]
+        public MidaNia TsToolXmlData = new MidaNia();
+
+        public TsToolXmlDataMgr()
+        {
+        }
+
+        // Serialize
+        public void SetToolingData(Tools tools)
+        {
+            try
+            {
+                TsToolXmlData.Resize(tools.Count);
+                IEnumerator cust = tools.GetEnumerator();
+                int i = 0;
+                while (cust.MoveNext())
+                    TsToolXmlData.Items[i++] = (MidaNiaTool)cust.Current;
+            }
+            catch (Exception ex)
+            {
+                throw new EXmlException(string.Format(Resources.TEX_PELVAVEL_TOOL_DATA_CREATION_FAILED, ex.Message));
+            }
+        }
+
+        public Stream Serialize()
+        {
+            Stream buffer = new MemoryStream();
+            try
+            {
+                XmlSerializer serializer = new XmlSerializer(TsToolXmlData.GetType(), "Root");
+                serializer.Serialize(buffer, TsToolXmlData);
+                buffer.Flush();
+            }
+            catch (Exception ex)
+            {
+                throw new EXmlException(string.Format(Resources.TEX_PELVAVEL_TOOL_DATA_CREATION_FAILED, ex.Message));
+            }
+            return (buffer);
+        }
+
+        private void Serialize(string file)
+        {
+            try
+            {
+                XmlSerializer serializer = new XmlSerializer(TsToolXmlData.GetType(), "Root");
+
+                Stream writer = new FileStream(file, FileMode.Create, FileAccess.Write, FileShare.Write);
+
+                serializer.Serialize(writer, TsToolXmlData);
+                writer.Flush();
+                writer.Close();
+            }
+            catch (Exception ex)
+            {
+                throw new EXmlException(string.Format(Resources.TEX_PELVAVEL_TOOL_DATA_CREATION_FAILED, ex.Message));
+            }
+        }
+
+        // Deserialize
+        static public TsToolXmlDataMgr Deserialize(string file)
+        {
+            XmlSerializer serializer = new XmlSerializer(typeof(TsToolXmlDataMgr));
+
+            StreamReader reader = File.OpenText(file);
+            XmlReaderSettings settings = new XmlReaderSettings();
+            settings.DtdProcessing = DtdProcessing.Prohibit;
+            settings.XmlResolver = null;
+            XmlReader xmlReader = XmlReader.Create(reader, settings);
+            TsToolXmlDataMgr parts = (TsToolXmlDataMgr) serializer.Deserialize(xmlReader);
+            reader.Close();
+            return parts;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace MidaTra.Tools
+{
+    using PDI;
+    using System.Data.SqlClient;
+
+    /// <summary>
+    /// Backbore is 0 and the default.
+    /// </summary>
+    public enum ToolBackBoreInsertTypes
+    {
+        Backbore,
+        Backfacing
+    }
+}

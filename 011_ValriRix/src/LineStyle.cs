@@ -1,0 +1,21 @@
+namespace ValriRix
+{
+    /// <summary>
+    /// Numbering starts at 1 and is stored as a short in records 272 to 274, so renumbering breaks
+    /// saved settings.
+    /// </summary>
+    public enum LineStyle
+    {
+        None = 1,
+
+        Parent = 2,
+
+        Solid = 3,
+
+        Dotted = 4,
+
+        Dashed = 5,
+
+        Chained = 6
+    }
+}

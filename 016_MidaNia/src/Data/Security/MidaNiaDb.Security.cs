@@ -1,0 +1,77 @@
+using System;
+
+
+namespace MidaNia.Data.Security
+{
+    ////////////////////////////////////////////////////////////////////////////
+    // Factory class to create the MidaNia database server security
+    // credentials from the registry database connection string
+    ////////////////////////////////////////////////////////////////////////////
+    public class SqlSrvCredentialsFactory
+    {
+        //////////////////////////////////////////////////////////////////////////
+        // Function name: GetCredentialsFromConnectionStr
+        // Description:   Create and return the correct security credentials
+        //                object based on the MidaNia database connection
+        //                string
+        // Return type:   ISqlSrvCredentials
+        //                  Returns a security credentials object
+        //                  specific to the type of security specified in the Tool
+        //                  Store database connection string.
+        // Argument:      String connectionString
+        //                  The database connection string retrieved in
+        //                  association with this database.
+        //////////////////////////////////////////////////////////////////////////
+
+        public static ISqlSrvCredentials GetCredentialsFromConnectionStr(string connectionString)
+        {
+            ISqlSrvCredentials credentials = null;
+
+            // Query the connection string to determine its security type
+            System.Data.OleDb.OleDbConnectionStringBuilder dbConnStringBuilder = 
+                new System.Data.OleDb.OleDbConnectionStringBuilder(connectionString);
+
+            // Only the key's presence is tested, so "Integrated Security=False" still selects
+            // domain credentials.
+            if (dbConnStringBuilder.ContainsKey("Integrated Security"))
+            {
+                // Create domain security credentials 
+                credentials = new DomainSqlSrvCredentials();
+            }
+            else if (dbConnStringBuilder.ContainsKey("User ID"))
+            {
+                // Retrieve user id and password from connection string because they are valid
+                string username = "";
+                string password = "";
+
+                // A missing Password key leaves the password as an empty string.
+                username = (string)dbConnStringBuilder["User ID"];
+                if (dbConnStringBuilder.ContainsKey("Password"))
+                {
+                    password = (string)dbConnStringBuilder["Password"];
+                }
+                // Test for the load of workgroup-type credentials for the WG user
+                if (("midania_user" == username)
+                    && ("<workgroup-sql-password>" == password))
+                {
+                    // Create workgroup security credentials 
+                    credentials = new WorkgroupSqlSrvCredentials();
+                }
+                else
+                {
+                    // Create custom security credentials 
+                    credentials = new CustomSqlSrvCredentials();
+                    credentials.Username = username;
+                    credentials.Password = password;
+                }
+            }
+            else
+            {
+                // Neither integrated nor custom security found in connection string: throw error
+                throw new SecurityException(System.String.Format(
+                        MidaNia.Properties.Resources.TSDS_CORRUPT_SECURITY_IN_TS_CONF, connectionString));
+            }
+            return (credentials);
+        }
+    }
+}

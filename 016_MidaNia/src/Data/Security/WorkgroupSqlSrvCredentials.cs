@@ -1,0 +1,61 @@
+using System.Data.SqlClient;
+using System.Data.OleDb;
+
+namespace MidaNia.Data.Security
+{
+    // Out-of-the-box credentials to be used with the Workgroup Shipment
+    public class WorkgroupSqlSrvCredentials : ISqlSrvCredentials
+    {
+        /// <summary>
+        /// Fixed credentials that must match the login created by InstallMgr.InstallCreateWgUser.
+        /// The setters ignore their input.
+        /// </summary>
+        public string Password
+        {
+            get { return "WORKGROUP_PASSWORD_PLACEHOLDER"; }
+            set { /* do-nothing */ }
+        }
+
+        public string Username
+        {
+            get { return "midania_user"; }
+            set { /* do-nothing */ }
+        }
+
+        public string PersistToAdoConnectionString(string srcConnectionStr)
+        {
+            string persistedConnectionStr = "";
+            
+            OleDbConnectionStringBuilder connBuilder;
+            connBuilder = new System.Data.OleDb.OleDbConnectionStringBuilder(srcConnectionStr);
+            
+            // The key is removed before the user and password are added, so a SQL login is used
+            // instead of the Windows identity.
+            connBuilder.Remove("Integrated Security");
+			connBuilder.Add("User ID", Username);
+			connBuilder.Add("Password", Password);
+            
+			persistedConnectionStr = connBuilder.ConnectionString;
+			
+			return persistedConnectionStr;
+        }
+
+        public string PersistToAdoNetConnectionString(string srcConnectionStr)
+        {
+            string persistedConnectionStr = "";
+		    
+            SqlConnectionStringBuilder connBuilder;
+            connBuilder = new System.Data.SqlClient.SqlConnectionStringBuilder(srcConnectionStr);
+
+            // Without this, SqlClient ignores UserID and Password.
+            connBuilder.IntegratedSecurity = false;
+			connBuilder.UserID = Username;
+			connBuilder.Password = Password;
+            
+			persistedConnectionStr = connBuilder.ConnectionString;
+			
+			return persistedConnectionStr;
+        }
+    }
+
+}
