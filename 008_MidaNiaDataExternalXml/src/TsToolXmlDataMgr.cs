@@ -80,14 +80,16 @@ namespace MidaNia.Data.External.Xml
         // Deserialize
         static public TsToolXmlDataMgr Deserialize(string file)
         {
-            XmlSerializer serializer = new XmlSerializer(typeof(TsToolXmlDataMgr));
+            // Reads the MidaNia root that Serialize writes.
+            XmlSerializer serializer = new XmlSerializer(typeof(MidaNia), "Root");
 
             StreamReader reader = File.OpenText(file);
             XmlReaderSettings settings = new XmlReaderSettings();
             settings.DtdProcessing = DtdProcessing.Prohibit;
             settings.XmlResolver = null;
             XmlReader xmlReader = XmlReader.Create(reader, settings);
-            TsToolXmlDataMgr parts = (TsToolXmlDataMgr) serializer.Deserialize(xmlReader);
+            TsToolXmlDataMgr parts = new TsToolXmlDataMgr();
+            parts.TsToolXmlData = (MidaNia) serializer.Deserialize(xmlReader);
             reader.Close();
             return parts;
         }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Data.SqlClient;
 using MidaNia.Data.External.Translator.Heidenhain.Data;
 using MidaNia.Data.External.Translator.Heidenhain.Properties;
+using MidaNia.Data.External.Xml;
 using HeidenhainDNCLib;
 
 namespace MidaNia.Data.External.Translator.Heidenhain
@@ -14,8 +15,10 @@ namespace MidaNia.Data.External.Translator.Heidenhain
         {
             // HeidenhainDNCLib is a COM library. SetApartmentState only works before the thread
             // starts, so on a running thread it throws. The apartment the COM objects get is set
-            // by the thread that hosts them.
-            System.Threading.Thread.CurrentThread.SetApartmentState(System.Threading.ApartmentState.STA);
+            // by the thread that hosts them. A thread that is already STA (TsAdmin's UI thread) is
+            // left as it is.
+            if (System.Threading.Thread.CurrentThread.GetApartmentState() != System.Threading.ApartmentState.STA)
+                System.Threading.Thread.CurrentThread.SetApartmentState(System.Threading.ApartmentState.STA);
         }
 
         /// <summary>

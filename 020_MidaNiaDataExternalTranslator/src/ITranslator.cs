@@ -12,7 +12,12 @@ namespace MidaNia.Data.External.Translator
 	public enum ToolingUnits
 	{
 		Millimetres,
-		Inches
+		Inches,
+		// The same two units under the names the translators and TsAdmin use.
+		Millimeters = Millimetres,
+		Metric = Millimetres,
+		English = Inches,
+		Inch = Inches
 	}
 
 	public enum TranslatorResources
@@ -20,7 +25,20 @@ namespace MidaNia.Data.External.Translator
 		InputItemImage,
 		AppletName,
 		InputFileNames,
-		ToolkitNameExists
+		ToolkitNameExists,
+		// The same four resources under the names the translators and TsAdmin use. The image
+		// stays 0: TsAdmin uses it as the index in a one-image list.
+		Icon = InputItemImage,
+		TranslatorImage32x32 = InputItemImage,
+		FileBitmap = InputItemImage,
+		TranslatorName = AppletName,
+		FILE_FILTER = AppletName,
+		DialogTitle = InputFileNames,
+		TranslatorOpenCaption = InputFileNames,
+		SelectInputItemsLabel = InputFileNames,
+		Kits_Name_Exists = ToolkitNameExists,
+		KitNameExistsCaption = ToolkitNameExists,
+		TSAUI_TOOLKIT_EXISTS = ToolkitNameExists
 	}
 
 	/// <summary>

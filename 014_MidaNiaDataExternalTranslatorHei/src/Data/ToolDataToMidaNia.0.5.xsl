@@ -1,0 +1,19 @@
+<?xml version="1.0" encoding="utf-8"?>
+<!-- Heidenhain tool data (the MidaNiaTool rows the ToolReader made from TOOL.T) to MidaNia 0.5 XML
+     without namespaces: each Tool row with its columns, whatever namespace they came in. -->
+<xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform">
+  <xsl:output method="xml" indent="yes" />
+  <xsl:template match="/">
+    <MidaNia>
+      <xsl:for-each select="*/*[local-name() = 'Tool']">
+        <Tool>
+          <xsl:for-each select="*">
+            <xsl:element name="{local-name()}">
+              <xsl:value-of select="." />
+            </xsl:element>
+          </xsl:for-each>
+        </Tool>
+      </xsl:for-each>
+    </MidaNia>
+  </xsl:template>
+</xsl:stylesheet>
