@@ -307,10 +307,9 @@ namespace RBMToJS{
                     func.Write("return ");
                     for (int i = 0; i < conditions.Length; i++) { //it writes down each condition separated by "&&"
                         string temp = HandleExpression(conditions[i],true);
-                        // Same rule as in HandleExpression, applied a second time to the already
-                        // converted text; a condition already turned to "==" by HandleExpression
-                        // is doubled again here.
-                        if (!temp.Contains("<") && !temp.Contains(">") && !temp.Contains("!")) {
+                        // Same rule as in HandleExpression, applied again to the converted text;
+                        // a condition HandleExpression already turned to "==" is left as it is.
+                        if (!temp.Contains("<") && !temp.Contains(">") && !temp.Contains("!") && !temp.Contains("==")) {
                             temp = temp.Replace("=", "=="); //just in case there is only one "=", that doesn't work in a while.
                         }
                         func.WriteLine(temp + (i == conditions.Length - 1 ? ";" : " &&"));
@@ -386,6 +385,9 @@ namespace RBMToJS{
             if (line.EndsWith(Environment.NewLine)) {
                 line = line.Remove(line.LastIndexOf(Environment.NewLine), Environment.NewLine.Length);
             }
+            // Lines get the indent set by IndentPlus/IndentMinus; the lines of an already rendered
+            // block that were written indented keep theirs, so only its own if/while lines move.
+            line = Regex.Replace(line, "^(?!\t)", new string('\t', indentLevel), RegexOptions.Multiline);
 
             switch (CurrentScope) {
                 case Scopes.MainFunction:
@@ -408,6 +410,20 @@ namespace RBMToJS{
                     }
                     break;
             }
+        }
+
+        private int indentLevel = 0;
+
+        /// <summary>
+        /// Indents the lines written to the current scope one tab further (for the saved file; Script
+        /// is re-indented anyway).
+        /// </summary>
+        public void IndentPlus(){
+            indentLevel++;
+        }
+
+        public void IndentMinus(){
+            if (indentLevel > 0) { indentLevel--; }
         }
 
         /// <summary>

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using RBMToJS;
 
-unsafe class RBMJSConverter : IDisposable
+unsafe partial class RBMJSConverter : IDisposable
 {
   KRNL.RBM* rbm;
   KRNL.Chart* currentChart;
