@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using Models;
 using Newtonsoft.Json;
-using ECPlusPlus;
-using ECPlusPlus.Geometry;
 
 namespace JSONPCI
 {
@@ -422,13 +419,13 @@ namespace JSONPCI
                 {
                     if (CurrentComponentInfo == null || CurrentComponentInfo.Picks == null) return;
 
-                    CurrentComponentInfo.Picks.Add(new Pick { Direction = direction });
+                    CurrentComponentInfo.Picks.Add(new Pick { Element = element, Direction = direction });
                 }
                 else
                 {
                     if (CurrentPick == null || CurrentPick.PickArray == null) return;
 
-                    CurrentPick.PickArray.Add(new Pick { Direction = direction });
+                    CurrentPick.PickArray.Add(new Pick { Element = element, Direction = direction });
                 }
             }
             else

@@ -48,7 +48,7 @@ namespace JSONPCI.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to var RecordedProcess =.
+        ///   Looks up a localized string similar to RecordedProcess.
         /// </summary>
         internal static string RECORDED_PROCESS_VARIABLE {
             get {
