@@ -65,6 +65,20 @@ namespace EdgeVault
         }
 
         /// <summary>
+        /// Opens the help file at a dialog's topic. With no help file configured, it does nothing.
+        /// </summary>
+        public static void ShowHelp(System.Windows.Forms.Control parent, int helpId)
+        {
+            if (HelpFilepath.Length == 0)
+            {
+                return;
+            }
+
+            System.Windows.Forms.Help.ShowHelp(parent, HelpFilepath,
+                System.Windows.Forms.HelpNavigator.TopicId, helpId.ToString());
+        }
+
+        /// <summary>
         /// Starts empty until a caller sets the path, so help lookups before that have no file to
         /// open.
         /// </summary>

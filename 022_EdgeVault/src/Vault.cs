@@ -336,7 +336,10 @@ namespace EdgeVault
 
         private void listFiles_dblClick(object sender, EventArgs e)
         {
-            DoubleClickFile();
+            if (DoubleClickFile != null)
+            {
+                DoubleClickFile();
+            }
         }
 
         private void VaultBrowser_resize(object sender, EventArgs e)

@@ -67,7 +67,7 @@ namespace EdgeVault
             set { VaultClientHelper.m_registryPath = value; }
         }
 
-        enum VersionStatus
+        internal enum VersionStatus
         {
             NoLocalCopy,
             SameVersion,
@@ -896,7 +896,7 @@ namespace EdgeVault
         /// Compares to whole seconds only, so dates that differ by less than a second count as the
         /// same version. A missing local file gives NoLocalCopy.
         /// </summary>
-        private VersionStatus VersionCompareLocalToServer(string filepath, ServerFileInfo fileInfo)
+        internal VersionStatus VersionCompareLocalToServer(string filepath, ServerFileInfo fileInfo)
         {
             VersionStatus status = VersionStatus.NoLocalCopy;
 
@@ -952,7 +952,7 @@ namespace EdgeVault
 
         /// <summary>
         /// With a user-defined folder, the server path is added onto it: "$/A/B" becomes
-        /// "&lt;wf&gt;\A\B\", always ending in a backslash because callers append the file name
+        /// "&lt;wf&gt;\A\B\", always ending in a path separator because callers append the file name
         /// directly. If that is empty, the client's mapping is used; if that also fails, the result
         /// is "".
         /// </summary>
@@ -972,8 +972,8 @@ namespace EdgeVault
                 }
 
                 wf = m_userDefinedWorkingFolder + folderPath;
-                wf = wf.Replace('/', '\\');
-                wf += '\\';
+                wf = wf.Replace('/', Path.DirectorySeparatorChar);
+                wf += Path.DirectorySeparatorChar;
             }
             // Alternatively, if Vault client installed, get the working folder from it
             else if (IsClientAvailable)
