@@ -62,7 +62,7 @@ namespace ECWidgets
 
     public void SetEnvironment()
     {
-      if (Methods.GetUIConfig() == DisciplineEnvironment.Turning)
+      if (Methods.GetUIConfig() == DisciplineEnvironment.TURN)
       {
         this.tbnMill.IsChecked = false;
         this.tbnTurn.IsChecked = true;
@@ -83,7 +83,7 @@ namespace ECWidgets
 
       // EDM falls into the milling branch above for the part-info view, but the mill/turn switch
       // is hidden; Hidden still reserves its space in the layout.
-      grdMillTurn.Visibility = (Methods.GetUIConfig() == DisciplineEnvironment.EDM ? Visibility.Hidden : Visibility.Visible);
+      grdMillTurn.Visibility = (Methods.GetUIConfig() == DisciplineEnvironment.WIRE ? Visibility.Hidden : Visibility.Visible);
 
       UpdateMachiningInformation();
     }
@@ -159,15 +159,15 @@ namespace ECWidgets
       IntfaceInterop.CommandStartup(IntfaceInterop.WorkflowCommandIds.NativeCadWorkflow);
       if ((bool)tbnMill.IsChecked)
       {
-        IntfaceInterop.ChangeEnvironment(IntfaceInterop.ECEnvironment.Milling);
+        IntfaceInterop.ChangeEnvironment(IntfaceInterop.ECEnvironment.Mill);
         IntfaceInterop.AutoAlignForMilling(Methods.GetSelectedSolidNumber());
       }
       else
       {
-        IntfaceInterop.ChangeEnvironment(IntfaceInterop.ECEnvironment.Turning);
+        IntfaceInterop.ChangeEnvironment(IntfaceInterop.ECEnvironment.Turn);
         Methods.AutoAlignForTurn();
       }
-      IntfaceInterop.CommandFinish(EndCode.Continue);
+      IntfaceInterop.CommandFinish(EndCode.CONTINUE);
 
       // Labels are refreshed before the host window updates its pages, so they show the new
       // environment and the re-read part faces.
@@ -193,15 +193,15 @@ namespace ECWidgets
 
       switch (Methods.GetUIConfig())
       {
-        case DisciplineEnvironment.Milling:
+        case DisciplineEnvironment.MILL:
           lblMachineEnv.Text = Properties.Resources.DISCIPLINE_MILLING;
           break;
 
-        case DisciplineEnvironment.Turning:
+        case DisciplineEnvironment.TURN:
           lblMachineEnv.Text = Properties.Resources.DISCIPLINE_TURNING;
           break;
 
-        case DisciplineEnvironment.EDM:
+        case DisciplineEnvironment.WIRE:
           lblMachineEnv.Text = Properties.Resources.DISCIPLINE_WIRE;
           break;
       }

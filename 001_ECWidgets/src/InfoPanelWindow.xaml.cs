@@ -159,7 +159,7 @@ namespace ECWidgets {
                 LoadedInfoPage.DataContext = this;
                 frmWidget.Navigate(LoadedInfoPage);
             }
-            if (DALNETRA.Methods.GetUIConfig() == DisciplineEnvironment.Turn) {
+            if (DALNETRA.Methods.GetUIConfig() == DisciplineEnvironment.TURN) {
                 TurnRotatePanPage turnPage = new TurnRotatePanPage();
                 turnPage.DataContext = this;
                 LoadedRotatePanPage = turnPage;
@@ -220,7 +220,7 @@ namespace ECWidgets {
             if (LoadedInfoPage != null) {
                 LoadedInfoPage.SetEnvironment();
             }
-            if (DALNETRA.Methods.GetUIConfig() == DisciplineEnvironment.Turn) {
+            if (DALNETRA.Methods.GetUIConfig() == DisciplineEnvironment.TURN) {
                 // The page is replaced only when the discipline needs the other page type, so the
                 // current page is not renavigated.
                 if (!(LoadedRotatePanPage is TurnRotatePanPage)) {
@@ -425,13 +425,13 @@ namespace ECWidgets {
             matrix cplMatrix = default(matrix);
             PDI.Get_Matrix(cplHeader, ref cplMatrix);
             if (solidNumber > 0) {
-                SolidDimensions = new BoundingBox(solidNumber, cplMatrix, DALNETRA.Methods.GetUIConfig() == DisciplineEnvironment.Turn);
-                if (DALNETRA.Methods.GetUIConfig() == DisciplineEnvironment.Turn) {
+                SolidDimensions = new BoundingBox(solidNumber, cplMatrix, DALNETRA.Methods.GetUIConfig() == DisciplineEnvironment.TURN);
+                if (DALNETRA.Methods.GetUIConfig() == DisciplineEnvironment.TURN) {
                     // In Turn, only Max.x is doubled. Min and the other axes stay as built.
                     SolidDimensions.Max = new point { x = SolidDimensions.Max.x * 2d, y = SolidDimensions.Max.y, z = SolidDimensions.Max.z };
                 }
             }
-            int entityCount = PDI.Get_Num_Ents(Entities.All);
+            int entityCount = PDI.Get_Num_Ents(Entities.ALL);
             List<BoundingBox> stockBoxes = new List<BoundingBox>();
             // Cleared before the scan so it ends true only if at least one entity matches.
             HasStock = false;

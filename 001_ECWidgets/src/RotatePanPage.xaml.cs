@@ -109,7 +109,7 @@ namespace ECWidgets
 
             ((InfoPanelWindow)Window.GetWindow(this)).UpdatePartDimensionInformation();
 
-            IntfaceInterop.CommandFinish(EndCode.CANCEL);
+            IntfaceInterop.CommandFinish(EndCode.ABORT);
         }
 
         private void UpdateDatumPosition()
@@ -156,7 +156,7 @@ namespace ECWidgets
             }
 
             IntfaceInterop.ZoomExtents();
-            IntfaceInterop.CommandFinish(EndCode.CANCEL);
+            IntfaceInterop.CommandFinish(EndCode.ABORT);
         }
 
         private void rdbDatum_Checked(object sender, RoutedEventArgs e)
@@ -236,7 +236,7 @@ namespace ECWidgets
             {
                 // Uses the first stock solid found; when there is none, falls back to the selected
                 // solid.
-                int Lastent = PDI.Get_Num_Ents(Entities.All);
+                int Lastent = PDI.Get_Num_Ents(Entities.ALL);
 
                 // Entity numbers run from 1 up to and including the count.
                 for (int ent = 1; ent <= Lastent; ++ent)
@@ -248,7 +248,7 @@ namespace ECWidgets
                     if (IntfaceInterop.IsDeletedEntity(head.etype))
                         continue; // We don't need to do anything for deleted entities
 
-                    if (head.etype == (int)Entities.Brep)
+                    if (head.etype == (int)Entities.BREP)
                     {
                         if ((head.flags & (short)EFlags3D.StockSolid) > 0)
                             return ent;
@@ -262,7 +262,7 @@ namespace ECWidgets
         internal static int[] GetEntitiesToMove(bool movePart, bool moveStock, bool moveFixture)
         {
             List<int> lstMoveEntityNumer = new List<int>();
-            int Lastent = PDI.Get_Num_Ents(Entities.All);
+            int Lastent = PDI.Get_Num_Ents(Entities.ALL);
             bool isModelUpdated = false;
 
             for (int ent = 1; ent <= Lastent; ++ent)
@@ -276,7 +276,7 @@ namespace ECWidgets
 
                 switch ((Entities)head.etype)
                 {
-                    case Entities.Brep:
+                    case Entities.BREP:
                         {
                             // A Brep flagged as both stock and fixture is added once, through the
                             // else branch.
@@ -286,7 +286,7 @@ namespace ECWidgets
                                 lstMoveEntityNumer.Add(ent);
                         }
                         break;
-                    case Entities.Component:
+                    case Entities.COLLECTION:
                         {
                             // Only the first component that is neither stock nor fixture is added;
                             // later part components stay where they are.
@@ -342,12 +342,12 @@ namespace ECWidgets
             point ptCentre;
             // The previous rotation centre is kept unless the pick completes.
             EndCode code = Methods.AskPointInScreen(Properties.Resources.INFO_PANEL_PICK_CENTRE_ROTATION, out ptCentre);
-            if (code == EndCode.COMPLETE)
+            if (code == EndCode.DONE)
             {
                 this.ptRotationCentre = ptCentre;
             }
 
-            IntfaceInterop.CommandFinish(EndCode.CANCEL);
+            IntfaceInterop.CommandFinish(EndCode.ABORT);
         }
 
         private void btnCentrePosition_Click()
@@ -359,7 +359,7 @@ namespace ECWidgets
 
             EndCode code = Methods.AskPointInScreen(Properties.Resources.INFO_PANEL_PICK_DATUM_POSITION, out newDatumpos);
 
-            if (code == EndCode.COMPLETE)
+            if (code == EndCode.DONE)
             {
                 matrix translation = MathUtils.GetTranslationMatrix(newDatumpos, oldDatumpos);
 
@@ -372,7 +372,7 @@ namespace ECWidgets
                     IntfaceInterop.TranslateFixtures(translation.tx, translation.ty, translation.tz);
             }
 
-            IntfaceInterop.CommandFinish(EndCode.CANCEL);
+            IntfaceInterop.CommandFinish(EndCode.ABORT);
         }
 
         private void ucTranslateButton1_Click(TranslationAxis axis, short direction)
@@ -401,7 +401,7 @@ namespace ECWidgets
             if (MachiningSequence.HasActiveSequence())
             {
                 short iSeqID;
-                PDI.MC_Get_Sequence_Info(SequenceInformation.SelectedID, 0, out iSeqID);
+                PDI.MC_Get_Sequence_Info(SequenceInformation.CUR, 0, out iSeqID);
 
                 IntfaceInterop.TranslateMachine((int)iSeqID, x, y, z, this.MoveAboutFixture);
             }
@@ -421,7 +421,7 @@ namespace ECWidgets
                 }
             }
 
-            IntfaceInterop.CommandFinish(EndCode.CANCEL);
+            IntfaceInterop.CommandFinish(EndCode.ABORT);
         }
 
         #endregion

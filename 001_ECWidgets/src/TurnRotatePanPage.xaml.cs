@@ -93,7 +93,7 @@ namespace ECWidgets
             }
             var infoWindow = (InfoPanelWindow)Window.GetWindow(this);
             infoWindow.UpdatePartDimensionInformation();
-            IntfaceInterop.CommandFinish(EndCode.core_abort);
+            IntfaceInterop.CommandFinish(EndCode.ABORT);
         }
 
         private void Datum_Checked(object sender, RoutedEventArgs e)
@@ -116,7 +116,7 @@ namespace ECWidgets
             if (rdbRelativeComponent.IsChecked == true)
                 return Methods.GetSelectedSolidNumber();
 
-            int numEnts = PDI.Get_Num_Ents(Entities.AllEntities);
+            int numEnts = PDI.Get_Num_Ents(Entities.ALL);
             for(int idx = 1; idx <= numEnts; idx++)
             {
                 ehead eheadInfo;
@@ -143,14 +143,14 @@ namespace ECWidgets
             if (entity > 0)
             {
                 int coordSys = -1;
-                PDI.Get_Part_Info(Part_Information.CURRENT_MAIN_MACHINING_CS, out coordSys);
+                PDI.Get_Part_Info(Part_Information.CURRENT_CPL, out coordSys);
                 matrix mat = new matrix();
                 point min;
                 point max;
                 min.x = min.y = min.z = double.PositiveInfinity;
                 max.x = max.y = max.z = double.NegativeInfinity;
                 matrix workCoordTransform = new matrix();
-                PDI.Get_CPL_Mat(MatrixConversion.WORK_CS_MAT, out workCoordTransform, coordSys);
+                PDI.Get_CPL_Mat(MatrixConversion.WORLD_CPL, out workCoordTransform, coordSys);
                 ehead eheadInfo;
                 PDI.Get_Header(entity, out eheadInfo);
                 if (IntfaceInterop.GetEntityBoundingBox(entity, out min, out max, ref workCoordTransform))
@@ -159,7 +159,7 @@ namespace ECWidgets
                     // Back the highest. The point is converted to model space, and the translation
                     // carries it to the coordinate-system origin.
                     point distToTransform = new point() { x = 0.0, y = 0.0, z = Front ? min.z : max.z };
-                    PDI.Get_CPL_Mat(MatrixConversion.MODEL_MAT, out workCoordTransform, coordSys);
+                    PDI.Get_CPL_Mat(MatrixConversion.CPL_WORLD, out workCoordTransform, coordSys);
                     PDI.Transform(ref distToTransform, workCoordTransform);
                     point distZ = new point() { x = workCoordTransform.tx, y = workCoordTransform.ty, z = workCoordTransform.tz };
                     mat = MathUtils.GetTranslationMatrix(distToTransform, distZ);
@@ -172,13 +172,13 @@ namespace ECWidgets
                     // This path is used when the bounding box can't be had. The entity is moved to
                     // the origin and aligned with the work frame (translation stripped) before it
                     // is measured.
-                    PDI.Get_CPL_Mat(MatrixConversion.MODEL_MAT, out workCoordTransform, coordSys);
+                    PDI.Get_CPL_Mat(MatrixConversion.CPL_WORLD, out workCoordTransform, coordSys);
                     point dist = new point() { x = workCoordTransform.tx, y = workCoordTransform.ty, z = workCoordTransform.tz };
                     point zero = new point() { x = 0.0, y = 0.0, z = 0.0 };
                     matrix trans = MathUtils.GetTranslationMatrix(dist, zero);
                     IntfaceInterop.Transform(entity, ref trans);
 
-                    PDI.Get_CPL_Mat(MatrixConversion.WORK_CS_MAT, out workCoordTransform, coordSys);
+                    PDI.Get_CPL_Mat(MatrixConversion.WORLD_CPL, out workCoordTransform, coordSys);
 
                     matrix newTrans = workCoordTransform;
                     newTrans.tx = newTrans.ty = newTrans.tz = 0.0;
@@ -210,7 +210,7 @@ namespace ECWidgets
                     IntfaceInterop.TranslateFixtures(mat.tx, mat.ty, mat.tz);
             }
             IntfaceInterop.ZoomExtents();
-            IntfaceInterop.CommandFinish(EndCode.core_abort);
+            IntfaceInterop.CommandFinish(EndCode.ABORT);
         }
 
         private void ucImageButton1_Click()
@@ -231,7 +231,7 @@ namespace ECWidgets
             // flip about X through it swaps the ends in place.
             pnt.z = (max.z - min.z) / 2.0 + min.z;
             Methods.RotateAroundXAxis(180, RotatePanPage.GetEntitiesToMove(MoveAboutPart, MoveAboutStock, MoveAboutFixture), pnt);
-            IntfaceInterop.CommandFinish(EndCode.core_abort);
+            IntfaceInterop.CommandFinish(EndCode.ABORT);
         }
 
         public void RefreshDatumPosition()

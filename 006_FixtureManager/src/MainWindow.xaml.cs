@@ -122,7 +122,7 @@ namespace FixtureManager
 
             if (ObtavexChild)
             {
-                IntfaceInterop.CommandStartup(IntfaceInterop.WorkflowCommandIds.Cfg_Fixture);
+                IntfaceInterop.CommandStartup(IntfaceInterop.WorkflowCommandIds.FixtureDatabase);
                 btnMinimize.Visibility = Visibility.Collapsed;
                 ShowInTaskbar = false;
             }
@@ -173,7 +173,7 @@ namespace FixtureManager
             // Standalone, nothing is done here.
             if (ObtavexChild)
             {
-                IntfaceInterop.CommandFinish(PDINet.EndCode.WINDOW_CLOSED);
+                IntfaceInterop.CommandFinish(PDINet.EndCode.DONE);
                 Properties.Settings.Default.Save();
             }
         }

@@ -350,7 +350,7 @@ namespace FixtureManager
                 // diameter and stick-out are converted to millimetres, and an unparsable angle
                 // becomes 0.
                 EndCode ECResult = CurrentChuck.CreateInEC(this.cboJawGripFace.SelectedIndex, new Measure() { Description = this.utxtComponentGripDiameter.Text, Unit = this.utxtComponentGripDiameter.Unit }.ValueInMillimetres, this.utxtchuckPartStickOut.GetMeasure().ValueInMillimetres, this.txtAngle.Text.ToDouble(0), (bool)this.chkAutoPositioning.IsChecked);
-                if (ECResult == EndCode.eUserCanceled)
+                if (ECResult == EndCode.ABORT)
                 {
                     ((MainWindow)Window.GetWindow(this)).Visibility = Visibility.Visible;
                     SetECFixturesPreview(true);
@@ -374,14 +374,14 @@ namespace FixtureManager
                     Properties.Settings.Default.VicePartStickOutLastChoice = true;
 
                 EndCode ECResult = CurrentViceFixture.CreateInEC(ViceOrientation, ViceZOffsetMeasure.ValueInMillimetres, chkAutoPositioning.IsChecked == true);
-                if (ECResult == EndCode.eUserCanceled)
+                if (ECResult == EndCode.ABORT)
                 {
                     ((MainWindow)Window.GetWindow(this)).Visibility = Visibility.Visible;
                     SetECFixturesPreview(true);
                     return;
                 }
                 // If the vice is created without being cancelled
-                else if (ECResult == EndCode.eOperationComplete)
+                else if (ECResult == EndCode.DONE)
                 {
                     this.utxtZOffset.UpdateXmlModalValues();
                     this.utxtPartStickOut.UpdateXmlModalValues();
@@ -396,7 +396,7 @@ namespace FixtureManager
                 Custom CurrentCustomFixture = (Custom)grdFixturePopup.DataContext;
                 // An unparsable insertion angle falls back to 0.
                 EndCode ECResult = CurrentCustomFixture.CreateInEC(this.txtInsertionAngle.Text.EvalIntegerFromText(0));
-                if (ECResult == EndCode.eUserCanceled)
+                if (ECResult == EndCode.ABORT)
                 {
                     ((MainWindow)Window.GetWindow(this)).Visibility = Visibility.Visible;
                     return;

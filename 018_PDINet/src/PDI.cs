@@ -364,8 +364,8 @@ public partial class PDI
 			{
 			v /= t;
 			// Rounds v to the nearest multiple of t, with halves rounded away from zero. For
-			// example, v = 0.37 and t = 0.25 gives 1.48, then 2, then 0.5, and v = -0.37 gives
-			// -0.5. A t of zero produces NaN.
+			// example, v = 0.37 and t = 0.25 gives 1.48, then 1, then 0.25, and v = -0.37 gives
+			// -0.25. A t of zero produces NaN.
 			v  = t * ((v < 0) ? Math.Ceiling(v - 0.5) : Math.Floor(v + 0.5));
 			}
 

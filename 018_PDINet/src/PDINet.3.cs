@@ -3,8 +3,12 @@ using System.Runtime.InteropServices;
 using System.Text;
 
 namespace PDINet {
+    // The pdimanaged.dll imports and the ten types that pdi_net_type.cs also defines stay below
+    // under PDIMANAGED_DLL, out of the build: the wrappers bind to the PDIInterop.dll imports in
+    // PDINet.cs and use the types of pdi_net_type.cs.
     #region Macros and Enumerations
 
+#if PDIMANAGED_DLL
     public enum InsertInfoControl : short
     {
         NORMAL_INSERT = 0,
@@ -12,12 +16,16 @@ namespace PDINet {
         FREE_NORMAL_TOOL = 2,
         GET_EXTENTS = 3
     }
+#endif
 
+#if PDIMANAGED_DLL
     public enum ToolSettingPosition : short
     {
         CENTRE_INSERT_CYLINDER = 2
     }
+#endif
 
+#if PDIMANAGED_DLL
     public enum ProfileControl : short
     {
         NEW_PROFILE = 1,
@@ -25,7 +33,9 @@ namespace PDINet {
         REP_PROFILE = 3,
         STOP_DIG = 10
     }
+#endif
     
+#if PDIMANAGED_DLL
     public enum Move_Type: short
     {
       MOVE_RAPID = 0,
@@ -35,7 +45,9 @@ namespace PDINet {
       MOVE_SPECIAL = 4,
       MOVE_UNDEFINED = 5
     }
+#endif
 
+#if PDIMANAGED_DLL
     /// <summary>
     /// The members take implicit values counting up from 0, and native code reads them by number.
     /// Inserting or reordering a member shifts every later value.
@@ -140,7 +152,9 @@ namespace PDINet {
       VIRTUAL_STOCK_TRAVEL_CHECK,
       CURRENT_WORK_COORDINATE_SYSTEM
     }
+#endif
 
+#if PDIMANAGED_DLL
     /// <summary>
     /// Implicit values count up from 0 and are passed to native code by number, so new members may
     /// only be appended.
@@ -188,6 +202,7 @@ namespace PDINet {
       RIGHT_HAND, LEFT_HAND, THREADING_MOVE,
       CUTTER_PLANE, BLEND, CLOSEST_FEATURE
     }
+#endif
 
     public enum CPL_Lists : int
     {
@@ -309,6 +324,7 @@ namespace PDINet {
        FACE_BORE = 1
     }
 
+#if PDIMANAGED_DLL
     public enum ExpressionModType : short
     {
         EXPR_TO_DEC = 0,
@@ -318,10 +334,12 @@ namespace PDINet {
         EXPR_ANG_UNITS = 4,
         SCI_ANG_UNITS = 5
     }
+#endif
     #endregion
 
     #region Typedefs and stuctures
 
+#if PDIMANAGED_DLL
     /// <summary>
     /// The fields are private and in native order. This struct is filled and read only by native
     /// calls such as Init_Curve_Coeff_Array, so its layout must not change.
@@ -338,6 +356,7 @@ namespace PDINet {
     	 short	order;
     	 short	dimen;
     }
+#endif
     
     /* line structures */
     
@@ -353,6 +372,7 @@ namespace PDINet {
       }
     }
     
+#if PDIMANAGED_DLL
     /// <summary>
     /// The layout must match the native conic record field by field. conic2 extends it with two
     /// trailing fields.
@@ -371,6 +391,7 @@ namespace PDINet {
      	double	fi_plane;		/* fi angle of plane of curve. */
      	double	theta_plane;		/* theta angle of plane of curve. */
     }
+#endif
     public struct conic2
     {
      	int 		type;			/* Name of type of conic. */
@@ -387,6 +408,7 @@ namespace PDINet {
      	double	radial_siz;		/* Radial size */
      	double	radial_ang;		/* Angle of radial size */
     }
+#if PDIMANAGED_DLL
     /// <summary>
     /// The sixteen doubles follow the header fields in native order. Reordering any field breaks
     /// the marshalled layout.
@@ -418,6 +440,7 @@ namespace PDINet {
         double matrix15;
         double matrix16;
     }
+#endif
     #endregion
 
     #region PDI Class
@@ -437,8 +460,10 @@ namespace PDINet {
         #endregion
 
         #region Curve Methods
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_trim_surface")]
         private static extern bool _pdi_trim_surface(int entno, ref uv_point uvKeep);
+#endif
         /// <summary>
         /// Struct arguments taken by value in the public signature are passed by ref to native
         /// code. The native side works on this method's local copy, so any changes it makes never
@@ -454,15 +479,19 @@ namespace PDINet {
 
 
         #region Topology functions
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_topology_load_key_data")]
         private static extern int _pdi_topology_load_key_data(int brepEnt, Int16 vm, string file);
+#endif
         public static int Topology_Load_Key_Data(int brepEnt, short vm, string file)
         {
             SelectSharedMemory();
             return _pdi_topology_load_key_data(brepEnt, vm, file);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_topology_save_key_data")]
         private static extern int _pdi_topology_save_key_data(int brepEnt, short vm, string file);
+#endif
         public static int Topology_Save_Key_Data(int brepEnt, short vm, string file)
         {
             SelectSharedMemory();
@@ -471,71 +500,91 @@ namespace PDINet {
         #endregion
 
         #region Turning Methods
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_close_profile")]
         private static extern void _pdi_close_profile(int hProfile);
+#endif
         public static void Close_Profile(int hProfile)
         {
             SelectSharedMemory();
             _pdi_close_profile(hProfile);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_dig_profile")]
         private static extern short _pdi_dig_profile(int hProfile, ProfileControl control, int cmdId, short vmDigitise, out int digCount, out int millOffset);
+#endif
         public static short Dig_Profile(int hProfile, ProfileControl control, int cmdId, short vmDigitise, out int digCount, out int millOffset)
         {
             SelectSharedMemory();
             return _pdi_dig_profile(hProfile, control, cmdId, vmDigitise, out digCount, out millOffset);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_offset_parms")]
         private static extern bool _pdi_get_offset_parms(int hProfile, Int16 nParameter1, out double value1, Int16 nParameter2, out double value2);
+#endif
         public static bool Get_Offset_Parms(int hProfile, short nParameter1, out double value1, short nParameter2, out double value2)
         {
             SelectSharedMemory();
             return _pdi_get_offset_parms(hProfile, nParameter1, out value1, nParameter2, out value2);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_profile_count")]
         private static extern int _pdi_get_profile_count(int hProfile);
+#endif
         public static int Get_Profile_Count(int hProfile)
         {
             SelectSharedMemory();
             return _pdi_get_profile_count(hProfile);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_profile_el")]
         private static extern bool _pdi_get_profile_el(int hProfile, int pos, out prof_rec prEl);
+#endif
         public static bool Get_Profile_El(int hProfile, int pos, out prof_rec prEl)
         {
             SelectSharedMemory();
             return _pdi_get_profile_el(hProfile, pos, out prEl);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_init_profile")]
         private static extern int _pdi_init_profile(DisciplineEnvironment env);
+#endif
         public static int Init_Profile(DisciplineEnvironment env)
         {
             SelectSharedMemory();
             return _pdi_init_profile(env);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_offset_profile")]
         private static extern int _pdi_offset_profile(int hProfile);
+#endif
         public static int Offset_Profile(int hProfile)
         {
             SelectSharedMemory();
             return _pdi_offset_profile(hProfile);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_put_profile_el")]
         private static extern bool _pdi_put_profile_el(int hProfile, int pos, ref prof_rec prEl);
+#endif
         public static bool Put_Profile_El(int hProfile, int pos, prof_rec prEl)
         {
             SelectSharedMemory();
             return _pdi_put_profile_el(hProfile, pos, ref prEl);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_set_offset_parms")]
         private static extern bool _pdi_set_offset_parms(int hProfile, Int16 nParameter1, double value1, Int16 nParameter2, double value2);
+#endif
         public static bool Set_Offset_Parms(int hProfile, short nParameter1, double value1, short nParameter2, double value2)
         {
             SelectSharedMemory();
             return _pdi_set_offset_parms(hProfile, nParameter1, value1, nParameter2, value2);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_smooth_profile")]
         private static extern int _pdi_smooth_profile(int hProfile);
+#endif
         public static int Smooth_Profile(int hProfile)
         {
             SelectSharedMemory();
@@ -544,8 +593,10 @@ namespace PDINet {
         #endregion Turning Methods
 
         #region User language mods
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_lan_filename")]
         private static extern bool _pdi_get_lan_filename(string inFile, StringBuilder outFile);
+#endif
         /// <summary>
         /// The output buffer holds 260 characters. outFile stays "" unless the native call returns
         /// true.
@@ -562,8 +613,10 @@ namespace PDINet {
             }
             return result;
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_user_lan")]
         private static extern IntPtr _pdi_get_user_lan(Int16 nlineNo);
+#endif
         /// <summary>
         /// The native side returns a pointer to an ANSI string it owns. The text is copied into a
         /// managed string and the pointer is not freed here. A zero pointer gives null.
@@ -574,8 +627,10 @@ namespace PDINet {
             IntPtr lptr = _pdi_get_user_lan(nlineNo);
             return Marshal.PtrToStringAnsi(lptr);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_open_user_lan")]
         private static extern bool _pdi_open_user_lan(string langFile);
+#endif
         public static bool Open_User_Lan(string langFile)
         {
             SelectSharedMemory();
@@ -584,8 +639,10 @@ namespace PDINet {
         #endregion
 
         #region Machine Code
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_calc_mach_coords")]
         private static extern void _pdi_mc_calc_mach_coords(ref point ptEnd, ref point ptNormal, ref turret_info tur);
+#endif
         /// <summary>
         /// tur is ref, so the calculated machine coordinates come back to the caller. ptEnd and
         /// ptNormal are local copies.
@@ -595,30 +652,38 @@ namespace PDINet {
             SelectSharedMemory();
             _pdi_mc_calc_mach_coords(ref ptEnd, ref ptNormal, ref tur);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_calculate_machine_time")]
         private static extern double _pdi_mc_calculate_machine_time(int entNoTp, int entNoPoly);
+#endif
         public static double MC_Calculate_Machine_Time(int entNoTp, int entNoPoly)
         {
             SelectSharedMemory();
             return _pdi_mc_calculate_machine_time(entNoTp, entNoPoly);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_close_envelope")]
         private static extern void _pdi_mc_close_envelope(ref envelope env);
+#endif
         public static void MC_Close_Envelope(envelope env)
         {
             SelectSharedMemory();
             _pdi_mc_close_envelope(ref env);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_close_poly")]
         private static extern void _pdi_mc_close_poly(Int16 vmPoly);
+#endif
         public static void MC_Close_Poly(short vmPoly)
         {
             SelectSharedMemory();
             _pdi_mc_close_poly(vmPoly);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_cr_turnoff")]
         private static extern bool _pdi_mc_cr_turnoff(short type, ref envelope envInfo, ref turn_cycle_parms tcp,
           ref lead_params leIn, ref lead_params leOut, Int16 vmProfRec, Int16 vmBound);
+#endif
         /// <summary>
         /// Only envInfo is returned to the caller. tcp, leIn and leOut are copies, so native
         /// changes to them are dropped.
@@ -629,8 +694,10 @@ namespace PDINet {
             SelectSharedMemory();
             return _pdi_mc_cr_turnoff(type, ref envInfo, ref tcp, ref leIn, ref leOut, vmProfRec, vmBound);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_del_gd_info")]
         private static extern void _pdi_mc_del_gd_info(Int16 vmDigitise, ref int digNum);
+#endif
         /// <summary>
         /// digNum is ref, so the native side can read and update the caller's count.
         /// </summary>
@@ -639,43 +706,55 @@ namespace PDINet {
             SelectSharedMemory();
             _pdi_mc_del_gd_info(vmDigitise, ref digNum);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_finish_command")]
         private static extern bool _pdi_mc_finish_command(Int16 vmDigitise, Int16 vmToolpath);
+#endif
         public static bool MC_Finish_Command(short vmDigitise, short vmToolpath)
         {
             SelectSharedMemory();
             return _pdi_mc_finish_command(vmDigitise, vmToolpath);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_finish_poly")]
         private static extern int _pdi_mc_finish_poly(int gdEnt, int cmdId, Int16 vmPoly, Colour colour, Int16 layer);
+#endif
         public static int MC_Finish_Poly(int gdEnt, int cmdId, short vmPoly, Colour colour, short layer)
         {
             SelectSharedMemory();
             return _pdi_mc_finish_poly(gdEnt, cmdId, vmPoly, colour, layer);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_finish_subsid")]
         private static extern bool _pdi_mc_finish_subsid(Int32 cmdId, Int16 vmToolpath);
+#endif
         public static bool MC_Finish_SubsId(int cmdId, short vmToolpath)
         {
             SelectSharedMemory();
             return _pdi_mc_finish_subsid(cmdId, vmToolpath);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_gen_link")]
         private static extern bool _pdi_mc_gen_link(Int16 vmToolpath, bool directFlag, ref point ptDest, double clearance, double retract);
+#endif
         public static bool MC_Gen_Link(short vmToolpath, bool directFlag, point ptDest, double clearance, double retract)
         {
             SelectSharedMemory();
             return _pdi_mc_gen_link(vmToolpath, directFlag, ref ptDest, clearance, retract);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_gen_move")]
         private static extern bool _pdi_mc_gen_move(Int16 vmToolpath, Move_Type moveType, ref point ptDest);
+#endif
         public static bool MC_Gen_Move(short vmToolpath, Move_Type moveType, point ptDest)
         {
             SelectSharedMemory();
             return _pdi_mc_gen_move(vmToolpath, moveType, ref ptDest);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_command_description")]
         private static extern bool _pdi_mc_get_command_description(int entnoTp, StringBuilder command);
+#endif
         /// <summary>
         /// The buffer holds 1500 characters, and command is filled only on success.
         /// </summary>
@@ -691,8 +770,10 @@ namespace PDINet {
             }
             return result;
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_command_name")]
         private static extern bool _pdi_mc_get_command_name(ref tool_path tp, StringBuilder name);
+#endif
         public static bool MC_Get_Command_Name(tool_path tp, out string name)
         {
             SelectSharedMemory();
@@ -707,39 +788,49 @@ namespace PDINet {
             }
             return result;
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_envelope")]
         private static extern Int16 _pdi_mc_get_envelope(Int32 cmdId, Int16 vmGd, Int16 vmPoly,
             ref turn_cycle_parms tcpEnv, Envelope_Control envType, out envelope env);
+#endif
         public static short MC_Get_Envelope(int cmdId, short vmGd, short vmPoly, turn_cycle_parms tcpEnv,
           Envelope_Control envType, out envelope env)
         {
             SelectSharedMemory();
             return _pdi_mc_get_envelope(cmdId, vmGd, vmPoly, ref tcpEnv, envType, out env);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_gdent_info")]
         private static extern Int16 _pdi_mc_get_gdent_info(ref tool_path tp, Int32 el, out point pt, out int entno, out Int16 dir);
+#endif
         public static short MC_Get_GdEnt_Info(tool_path tp, int el, out point pt, out int entno, out short dir)
         {
             SelectSharedMemory();
             return _pdi_mc_get_gdent_info(ref tp, el, out pt, out entno, out dir);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint= "_pdi_mc_get_index_moves")]
         private static extern void _pdi_mc_get_index_moves(ref point ptCur, ref turret_info tur, ref tool_path tpIndex,
             Int16 dir, double angInc, Int16 vmPoly);
+#endif
         public static void MC_Get_Index_Moves(point ptCur, turret_info tur, tool_path tpIndex, short dir, double angInc, short vmPoly)
         {
             SelectSharedMemory();
             _pdi_mc_get_index_moves(ref ptCur, ref tur, ref tpIndex, dir, angInc, vmPoly);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_iso_tool")]
         private static extern bool _pdi_mc_get_iso_tool(int nToolchage, out tool_def td);
+#endif
         public static bool MC_Get_Iso_Tool(int nToolchage, out tool_def td)
         {
             SelectSharedMemory();
             return _pdi_mc_get_iso_tool(nToolchage, out td);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_modifier_info")]
         private static extern Int16 _pdi_mc_get_modifier_info(ref tool_path tp, out mach_resp rp, Int16 el, StringBuilder modPrompt);
+#endif
         /// <summary>
         /// Unlike the other string wrappers, modPrompt is always taken from the buffer, even when
         /// the result code signals failure.
@@ -752,47 +843,59 @@ namespace PDINet {
             modPrompt = sb.ToString();
             return result;
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_poly")]
         private static extern bool _pdi_mc_get_poly(ref tool_path tp, int el, out Int16 type, out line l, out arc a, out helix2 helix, 
           out Int16 dir, out point normal, out matrix mat, out Int16 moveType, out double length);
+#endif
         public static bool MC_Get_Poly(tool_path tp, int el, out Int16 type, out line l, out arc a, out helix2 helix, 
           out Int16 dir, out point normal, out matrix mat, out Int16 moveType, out double length)
         {
             SelectSharedMemory();
             return _pdi_mc_get_poly(ref tp, el, out type, out l, out a, out helix, out dir, out normal, out mat, out moveType, out length);
         }
+#if PDIMANAGED_DLL
 	    [DllImport("pdimanaged.dll", EntryPoint="_pdi_mc_get_poly_elements")]
 	      private static extern void _pdi_mc_get_poly_elements(int entNoTp, short vmPoly);
+#endif
 	    public static void MC_Get_Poly_Elements(int entNoTp, short vmPoly)
 	    {
 		    SelectSharedMemory();
 		    _pdi_mc_get_poly_elements(entNoTp, vmPoly);
 	    }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_poly_ent")]
         private static extern int _pdi_mc_get_poly_ent(int cmdId, short polyType);
+#endif
         public static int MC_Get_Poly_Ent(int cmdId, short polyType)
         {
             SelectSharedMemory();
             return _pdi_mc_get_poly_ent(cmdId, polyType);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_poly_num")]
         private static extern Int32 _pdi_mc_get_poly_num(ref tool_path tp);
+#endif
         public static int MC_Get_Poly_Num(tool_path tp)
         {
             SelectSharedMemory();
             return _pdi_mc_get_poly_num(ref tp);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_poly_seg")]
         private static extern Int16 _pdi_mc_get_poly_seg(Int16 vmToolpath, Int32 nSeg, out line l, out arc a,
           out helix2 helix, out Int16 dir, out Int16 font, ref matrix mat);
+#endif
         public static Int16 MC_Get_Poly_Seg(Int16 vmToolpath, Int32 nSeg, out line l, out arc a,
           out helix2 helix, out Int16 dir, out Int16 font, matrix mat)
         {
             SelectSharedMemory();
             return _pdi_mc_get_poly_seg(vmToolpath, nSeg, out l, out a, out helix, out dir, out font, ref mat);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_sequence_info")]
         private static extern bool _pdi_mc_get_sequence_info(SequenceInformation type, short seqNum, StringBuilder data);
+#endif
         /// <summary>
         /// These three overloads bind the same native entry point with a string, short or int out
         /// value. Choose the one that matches the data kind for the given SequenceInformation.
@@ -809,57 +912,73 @@ namespace PDINet {
             }
             return result;
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_sequence_info")]
         private static extern bool _pdi_mc_get_sequence_info(SequenceInformation type, short seqNum, out short data);
+#endif
         public static bool MC_Get_Sequence_Info(SequenceInformation type, short seqNum, out short data)
         {
             SelectSharedMemory();
             return _pdi_mc_get_sequence_info(type, seqNum, out data);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_sequence_info")]
         private static extern bool _pdi_mc_get_sequence_info(SequenceInformation type, Int16 seqNum, out int data);
+#endif
         public static bool MC_Get_Sequence_Info(SequenceInformation type, short seqNum, out int data)
         {
             SelectSharedMemory();
             return _pdi_mc_get_sequence_info(type, seqNum, out data);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_simple_dest")]
         private static extern Int16 _pdi_mc_get_simple_dest(Int32 cmdId, ref envelope env);
+#endif
         public static Int16 MC_Get_Simple_Dest(Int32 cmdId, ref envelope env)
         {
             SelectSharedMemory();
             return _pdi_mc_get_simple_dest(cmdId, ref env);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_toolpath")]
         private static extern void _pdi_mc_get_toolpath(ref ehead pHdrToolpath, out tool_path tp);
+#endif
         public static void MC_Get_Toolpath(ehead hdrToolpath, out tool_path tp)
         {
             SelectSharedMemory();
             _pdi_mc_get_toolpath(ref hdrToolpath, out tp);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_turn_tool")]
         private static extern bool _pdi_mc_get_turn_tool(int entno, InsertInfoControl control, ToolSettingPosition settingPoint, out turn_tool_def ttdTool);
+#endif
         public static bool MC_Get_Turn_Tool(int entno, InsertInfoControl control, ToolSettingPosition settingPoint, out turn_tool_def ttdTool)
         {
             SelectSharedMemory();
             return _pdi_mc_get_turn_tool(entno, control, settingPoint, out ttdTool);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint="_pdi_mc_get_turret")]
         private static extern bool _pdi_mc_get_turret(Int16 turret, out turret_info tur);
+#endif
         public static bool MC_Get_Turret(short turret, out turret_info tur)
         {
             SelectSharedMemory();
             return _pdi_mc_get_turret(turret, out tur);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_zparms")]
         private static extern Int16 _pdi_mc_get_zparms(Int32 cmdId, out zparms zp);
+#endif
         public static Int16 MC_Get_ZParms(Int32 cmdId, out zparms zp)
         {
             SelectSharedMemory();
             return _pdi_mc_get_zparms(cmdId, out zp);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_init_command")]
         private static extern int _pdi_mc_init_command(out Int16 vmDigitise, out Int16 vmToolpath);
+#endif
         /// <summary>
         /// This opens the digitise and toolpath work areas whose handles later go to MC_Put_Command
         /// and MC_Finish_Command.
@@ -869,116 +988,148 @@ namespace PDINet {
             SelectSharedMemory();
             return _pdi_mc_init_command(out vmDigitise, out vmToolpath);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_init_poly")]
         private static extern void _pdi_mc_init_poly(out Int16 vmPoly);
+#endif
         public static void MC_Init_Poly(out Int16 vmPoly)
         {
             SelectSharedMemory();
             _pdi_mc_init_poly(out vmPoly);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_init_sequence")]
         private static extern bool _pdi_mc_init_sequence(Int16 sequence);
+#endif
         public static bool MC_Init_Sequence(short sequence)
         {
             SelectSharedMemory();
             return _pdi_mc_init_sequence(sequence);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_init_subsid")]
         private static extern int _pdi_mc_init_subsid(short macro, out Int16 vmToolpath);
+#endif
         public static int MC_Init_SubsId(short macro, out short vmToolpath)
         {
             SelectSharedMemory();
            return _pdi_mc_init_subsid(macro, out vmToolpath);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_insert_attrib")]
         private static extern bool _pdi_mc_insert_attrib(Int16 vmToolpath, int El, AttributeType attrib, double value);
+#endif
         public static bool MC_Insert_Attrib(short vmToolpath, int El, AttributeType attrib, double value)
         {
             SelectSharedMemory();
             return _pdi_mc_insert_attrib(vmToolpath, El, attrib, value);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_link_to_start")]
         private static extern Int16 _pdi_mc_link_to_start(Int32 cmdId, Int16 vmGd, Int16 vmPoly, ref turn_cycle_parms tcpInfo,
           out envelope envInfo);
+#endif
         public static Int16 MC_Link_To_Start(Int32 cmdId, Int16 vmGd, Int16 vmPoly, turn_cycle_parms tcpInfo, out envelope envInfo)
         {
             SelectSharedMemory();
             return _pdi_mc_link_to_start(cmdId, vmGd, vmPoly, ref tcpInfo, out envInfo);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_put_command")]
         private static extern int _pdi_mc_put_command(int cmdId, Int16 vmDigitise, Int16 vmToolpath, int toolGraphics);
+#endif
         public static int MC_Put_Command(int cmdId, short vmDigitise, short vmToolpath, int toolGraphics)
         {
             SelectSharedMemory();
             return _pdi_mc_put_command(cmdId, vmDigitise, vmToolpath, toolGraphics);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_put_entities")]
         private static extern Int32 _pdi_mc_put_entities(Int32 cmdid, Int32 polyEnt, Int32 grEnt, Int32 gdEnt, Int16 subFunct);
+#endif
         public static int MC_Put_Entities(int cmdId, int polyEnt, int grEnt, int gdEnt, short subFunct)
         {
             SelectSharedMemory();
             return _pdi_mc_put_entities(cmdId, polyEnt, grEnt, gdEnt, subFunct);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_put_getdata_ent")]
         private static extern Int32 _pdi_mc_put_getdata_ent(Int32 cmdId, Int16 vmGd);
+#endif
         public static Int32 MC_Put_GetData_Ent(Int32 cmdId, Int16 vmGd)
         {
             SelectSharedMemory();
             return _pdi_mc_put_getdata_ent(cmdId, vmGd);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_put_modifier_info")]
         private static extern bool _pdi_mc_put_modifier_info(ref tool_path tp, ref mach_resp resp, Int16 mod);
+#endif
         public static bool MC_Put_Modifier_Info(tool_path tp, mach_resp resp, Int16 mod)
         {
             SelectSharedMemory();
             return _pdi_mc_put_modifier_info(ref tp, ref resp, mod);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_put_poly")]
         private static extern bool _pdi_mc_put_poly(Int16 vmToolpath, Int16 type, ref line l, ref arc a, ref helix2 helix, Direction dir, 
           ref point ptNormal, ref matrix mat, Colour col, Move_Type moveType);
+#endif
         public static bool MC_Put_Poly(Int16 vmToolpath, Int16 type, line l, arc a, helix2 helix, Direction dir,  point ptNormal, 
           matrix mat, Colour col, Move_Type moveType)
         {
             SelectSharedMemory();
             return _pdi_mc_put_poly(vmToolpath, type, ref l, ref a, ref helix, dir, ref ptNormal, ref mat, col, moveType);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_put_subsid")]
         private static extern Int32 _pdi_mc_put_subsid(Int32 cmdId, Int16 vmToolpath, Int16 sfunct, int toolGraphics);
+#endif
         public static Int32 MC_Put_SubsId(Int32 cmdId, Int16 vmToolpath, Int16 sfunct, int toolGraphics)
         {
             SelectSharedMemory();
             return _pdi_mc_put_subsid(cmdId, vmToolpath, sfunct, toolGraphics);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_put_toolpath")]
         private static extern Int32 _pdi_mc_put_toolpath(Int32 entNo, ref ehead hdrTp, ref tool_path tpPut, bool regen);
+#endif
         public static Int32 MC_Put_Toolpath(Int32 entNo, ehead hdrTp, tool_path tpPut, bool regen)
         {
             SelectSharedMemory();
             return _pdi_mc_put_toolpath(entNo, ref hdrTp, ref tpPut, regen);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_put_turret")]
         private static extern bool _pdi_mc_put_turret(Int16 turret, ref turret_info tur);
+#endif
         public static bool MC_Put_Turret(short turret, turret_info tur)
         {
             SelectSharedMemory();
             return _pdi_mc_put_turret(turret, ref tur);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_regen_toolpath")]
         private static extern bool _pdi_mc_regen_toolpath(Int32 entNo);
+#endif
         public static bool MC_Regen_Toolpath(Int32 entNo)
         {
             SelectSharedMemory();
             return _pdi_mc_regen_toolpath(entNo);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_set_tool_graphics")]
         private static extern bool _pdi_mc_set_tool_graphics(Int32 command);
+#endif
         public static bool MC_Set_Tool_Graphics(Int32 command)
         {
             SelectSharedMemory();
             return _pdi_mc_set_tool_graphics(command);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_switch_turret")]
         private static extern void _pdi_mc_switch_turret(Int16 turret);
+#endif
         public static void MC_Switch_Turret(Int16 turret)
         {
             SelectSharedMemory();
@@ -989,15 +1140,19 @@ namespace PDINet {
 
         #region 8.1 Lib Support
 
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_next_toolpath")]
         private static extern Int32 _pdi_mc_get_next_toolpath(Int32 CurrentEntityNo, Int16 Flags);
+#endif
         public static Int32 MC_Get_Next_Toolpath(Int32 CurrentEntityNo, Int16 Flags)
         {
             SelectSharedMemory();
             return _pdi_mc_get_next_toolpath(CurrentEntityNo, Flags);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_prev_toolpath")]
         private static extern Int32 _pdi_mc_get_prev_toolpath(Int32 CurrentEntityNo, Int16 Flags);
+#endif
         public static Int32 MC_Get_Prev_Toolpath(Int32 CurrentEntityNo, Int16 Flags)
         {
             SelectSharedMemory();
@@ -1007,8 +1162,10 @@ namespace PDINet {
 
         #region 8.2 Lib Support
 
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_part_info")]
         private static extern bool _pdi_get_part_info(Part_Information type, StringBuilder val);
+#endif
         /// <summary>
         /// The buffer capacity depends on the item asked for. CURRENT_MACH_DESC gets 31 characters,
         /// CURRENT_MACH_PP gets 256, and every other string item gets 260. The native side writes
@@ -1052,71 +1209,91 @@ namespace PDINet {
         /// the out type. The caller must pick the overload whose type matches what the native side
         /// writes for that Part_Information value, because the marshaller cannot check this.
         /// </summary>
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_part_info")]
         public static extern bool _pdi_get_part_info(Part_Information type, out int val);
+#endif
         public static bool Get_Part_Info(Part_Information type, out int val)
         {
             SelectSharedMemory();
             return _pdi_get_part_info(type, out val);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_part_info")]
         public static extern bool _pdi_get_part_info(Part_Information type, out short val);
+#endif
         public static bool Get_Part_Info(Part_Information type, out short val)
         {
             SelectSharedMemory();
             return _pdi_get_part_info(type, out val);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_part_info")]
         public static extern bool _pdi_get_part_info(Part_Information type, out ushort val);
+#endif
         public static bool Get_Part_Info(Part_Information type, out ushort val)
         {
             SelectSharedMemory();
             return _pdi_get_part_info(type, out val);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_part_info")]
         public static extern bool _pdi_get_part_info(Part_Information type, out double val);
+#endif
         public static bool Get_Part_Info(Part_Information type, out double val)
         {
             SelectSharedMemory();
             return _pdi_get_part_info(type, out val);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_part_info")]
         public static extern bool _pdi_get_part_info(Part_Information type, out line val);
+#endif
         public static bool Get_Part_Info(Part_Information type, out line val)
         {
             SelectSharedMemory();
             return _pdi_get_part_info(type, out val);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_part_info")]
         public static extern bool _pdi_get_part_info(Part_Information type, out ver val);
+#endif
         public static bool Get_Part_Info(Part_Information type, out ver val)
         {
             SelectSharedMemory();
             return _pdi_get_part_info(type, out val);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_part_info")]
         private static extern bool _pdi_get_part_info(Part_Information type, out grid_info val);
+#endif
         public static bool Get_Part_Info(Part_Information type, out grid_info val)
         {
             SelectSharedMemory();
             return _pdi_get_part_info(type, out val);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_visibility_status")]
         private static extern ushort _pdi_get_visibility_status();
+#endif
         public static ushort Get_Visibility_Status()
         {
             SelectSharedMemory();
             return _pdi_get_visibility_status();
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_contin")]
         private static extern int _pdi_get_contin(ref ehead phdrContin, Int16 hVmContin);
+#endif
         public static int Get_Contin(ehead phdrContin, Int16 hVmContin)
         {
             SelectSharedMemory();
             return _pdi_get_contin(ref phdrContin, hVmContin);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_list")]
         private static extern int _pdi_get_list(ref ehead PhdrList, Int16 hVmList);
+#endif
         /// <summary>
         /// The ehead is a copy, so the native side cannot update the caller's header.
         /// </summary>
@@ -1125,50 +1302,64 @@ namespace PDINet {
             SelectSharedMemory();
             return _pdi_get_list(ref phdrList, hVmList);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_toolpath_stock_lists")]
         private static extern void _pdi_mc_get_toolpath_stock_lists(int nEntNo, out int nCurMainStock, out int nCurSubStock, out int nCurVirtualStock);
+#endif
         public static void MC_Get_Toolpath_Stock_Lists(int nEntNo, out int nCurMainStock, out int nCurSubStock, out int nCurVirtualStock)
         {
             SelectSharedMemory();
             _pdi_mc_get_toolpath_stock_lists(nEntNo, out nCurMainStock, out nCurSubStock, out nCurVirtualStock);
         }
+#if PDIMANAGED_DLL
 		[DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_bez_curve")]
 		private static extern bool _pdi_get_bez_curve(ref ehead phdrBezier, Int16 vmCtlPts, out Int16 pnCtlPts, out double prTol);
+#endif
 		public static bool Get_Bez_Curve(ehead phdrBezier, Int16 vmCtlPts, out Int16 pnCtlPts, out double prTol)
 		{
 			SelectSharedMemory();
 			return _pdi_get_bez_curve(ref phdrBezier, vmCtlPts, out pnCtlPts, out prTol);
         }
+#if PDIMANAGED_DLL
 		[DllImport("pdimanaged.dll", EntryPoint = "_pdi_calc_curve_point")]
 		private static extern Int16 _pdi_calc_curve_point(Int32 entNo, double u, ref point pptWorld);
+#endif
 		public static Int16 Calc_Curve_Point(Int32 entNo, double u, ref point pptWorld)
 		{
 			SelectSharedMemory();
 			return _pdi_calc_curve_point(entNo, u, ref pptWorld);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint  = "_pdi_get_bsp_curve")]
         private static extern bool _pdi_get_bsp_curve(ref ehead phdrHead, Int16 vmPts, out Int16 pnPts, out Int16 pnDeg, out double prTol);
+#endif
         public static bool Get_BSP_Curve(ehead phdrHead, Int16 vmPts, out Int16 pnPts, out Int16 pnDeg, out double prTol)
         {
             SelectSharedMemory();
             return _pdi_get_bsp_curve(ref phdrHead, vmPts, out pnPts, out pnDeg, out prTol);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_conic")]
 	      private static extern bool _pdi_get_conic(ref ehead phdrConic, out conic pconc, out double prTol);
+#endif
 	    public static bool Get_Conic(ehead phdrConic, out conic pconc, out double prTol)
 	    {
 		    SelectSharedMemory();
 		    return _pdi_get_conic(ref phdrConic, out pconc, out prTol);
 	    }
+#if PDIMANAGED_DLL
 	    [DllImport("pdimanaged.dll", EntryPoint="_pdi_get_curve_coeff_el")]
 	      private static extern Int16 _pdi_get_curve_coeff_el(ref coeff_info pcff, Int16 uSeg, Int16 uOrder, Int16 k, out double prCoeff);
+#endif
 	    public static Int16 Get_Curve_Coeff_El(coeff_info pcff, Int16 uSeg, Int16 uOrder, Int16 k, out double prCoeff)
 	    {
 		    SelectSharedMemory();
 		    return _pdi_get_curve_coeff_el(ref pcff, uSeg, uOrder, k, out prCoeff);
 	    }
+#if PDIMANAGED_DLL
 	    [DllImport("pdimanaged.dll", EntryPoint="_pdi_evaluate_expression")]
 	      private static extern bool _pdi_evaluate_expression(StringBuilder expIn, ExpressionModType type, StringBuilder expOut);
+#endif
 	    /// <summary>
 	    /// The input is passed as a StringBuilder sized to the expression itself. The output buffer
 	    /// holds 260 characters, and expOut stays "" on failure.
@@ -1186,31 +1377,39 @@ namespace PDINet {
             }
             return result;
 	    }
+#if PDIMANAGED_DLL
 	    [DllImport("pdimanaged.dll", EntryPoint="_pdi_get_curve_ctrl_point")]
 	      private static extern Int16 _pdi_get_curve_ctrl_point(Int16 hVmCtlPts, Int16 iVm, out point pptWorld);
+#endif
 	    public static Int16 Get_Curve_Ctrl_Point(Int16 hVmCtlPts, Int16 iVm, out point pptWorld)
 	    {
 		    SelectSharedMemory();
 		    return _pdi_get_curve_ctrl_point(hVmCtlPts, iVm, out pptWorld);
 	    }
+#if PDIMANAGED_DLL
 	    [DllImport("pdimanaged.dll", EntryPoint="_pdi_get_ellipse")]
 	      private static extern Int16 _pdi_get_ellipse(ref ehead phdrElps, out ellipse pelps, out double prTol);
+#endif
 	    public static Int16 Get_Ellipse(ehead phdrElps, out ellipse pelps, out double prTol)
 	    {
 		    SelectSharedMemory();
 		    return _pdi_get_ellipse(ref phdrElps, out pelps, out prTol);
 	    }
+#if PDIMANAGED_DLL
 	    [DllImport("pdimanaged.dll", EntryPoint="_pdi_get_nurb_curve")]
 	      private static extern Int16 _pdi_get_nurb_curve(ref ehead phdrNurb, Int16 hVmKnots, Int16 hVmWeights, Int16 hVmCtlPts, out Int16 pnNumCtlPts,
 	      out Int16 pnDegree, out double prTol);
+#endif
 	    public static Int16 Get_Nurb_Curve(ehead phdrNurb, Int16 hVmKnots, Int16 hVmWeights, Int16 hVmCtlPts, out Int16 pnNumCtlPts,
 		    out Int16 pnDegree, out double prTol)
 	    {
 		    SelectSharedMemory();
 		    return _pdi_get_nurb_curve(ref phdrNurb, hVmKnots, hVmWeights, hVmCtlPts, out pnNumCtlPts, out pnDegree, out prTol);
 	    }
+#if PDIMANAGED_DLL
 	    [DllImport("pdimanaged.dll", EntryPoint="_pdi_get_nurb_curve_wgt")]
 	      private static extern Int16 _pdi_get_nurb_curve_wgt(Int16 hVmWeights, Int16 u, out double prWeight);
+#endif
         /// <summary>
         /// u indexes into the weights held in hVmWeights.
         /// </summary>
@@ -1219,8 +1418,10 @@ namespace PDINet {
 		    SelectSharedMemory();
 		    return _pdi_get_nurb_curve_wgt(hVmWeights, u, out prWeight);
 	    }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_spl_coeff_curve")]
         private static extern bool _pdi_get_spl_coeff_curve(ref ehead hdrSpl, Int16 vmBrkPts, out coeff_info coeff, out Int16 numCoeffs, out Int16 nOrder, out double tol);
+#endif
 			/// <summary>
 			/// On success the native side fills coeff with a handle to its coefficient array. Read
 			/// the elements through Get_Curve_Coeff_El.
@@ -1230,9 +1431,11 @@ namespace PDINet {
 			    SelectSharedMemory();
 				return _pdi_get_spl_coeff_curve(ref hdrSpl, vmBrkPts, out coeff, out numCoeffs, out nOrder, out tol);
 			}
+#if PDIMANAGED_DLL
 		[DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_spl_curve")]
 		private static extern bool _pdi_get_spl_curve(ref ehead phdrSpline, Int16 hVmCtlPts, out Int16 pNumCtlPts,
 		out Int16 pnParameterisation, out point pptTanStart, out point pptTanEnd, out double prTol);
+#endif
         public static bool Get_Spl_Curve(ehead phdrSpline, Int16 hVmCtlPts, out Int16 pNumCtlPts,
 		out Int16 pnParameterisation, out point pptTanStart, out point pptTanEnd, out double prTol)
 		{
@@ -1240,8 +1443,10 @@ namespace PDINet {
 			return _pdi_get_spl_curve(ref phdrSpline, hVmCtlPts, out pNumCtlPts, out pnParameterisation, 
 				out pptTanStart, out pptTanEnd, out prTol);
 		}
+#if PDIMANAGED_DLL
 		[DllImport("pdimanaged.dll", EntryPoint="_pdi_init_curve_coeff_array")]
 		private static extern bool _pdi_init_curve_coeff_array(Int16 nNumCffs, Int16 nOrder, out coeff_info pc);
+#endif
 		/// <summary>
 		/// This creates the coefficient array for nNumCffs segments of the given order. Fill it
 		/// with Put_Curve_Coeff_El before passing it to Put_Spl_Coeff_Curve.
@@ -1251,36 +1456,46 @@ namespace PDINet {
 			SelectSharedMemory();
 			return _pdi_init_curve_coeff_array(nNumCffs, nOrder, out pc);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_put_bez_curve")]
 		    private static extern Int32 _pdi_put_bez_curve(Int32 nEntNo, ref ehead phdrBezier, Int16 hVmCtlPts, Int16 nCtlPts, double rTol);
+#endif
 		    public static Int32 Put_Bez_Curve(Int32 nEntNo, ehead phdrBezier, Int16 hVmCtlPts, Int16 nCtlPts, double rTol)
 		    {
 		  	    SelectSharedMemory();
 			    return _pdi_put_bez_curve(nEntNo, ref  phdrBezier, hVmCtlPts, nCtlPts, rTol);
 		    }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_put_bsp_curve")]
 	      private static extern Int32 _pdi_put_bsp_curve(Int32 entNo, ref ehead hdrHead, Int16 vmPts, Int16 nPts, Int16 deg, double tol);
+#endif
         public static Int32 Put_Bsp_Curve(Int32 entNo, ehead hdrHead, Int16 vmPts, Int16 nPts, Int16 deg, double tol)
         {
             SelectSharedMemory();
             return _pdi_put_bsp_curve(entNo, ref hdrHead, vmPts, nPts, deg, tol);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_put_conic")]
         private static extern Int32 _pdi_put_conic(Int32 nEntNo, ref ehead phdrConic, ref conic pconc, double rTol);
+#endif
         public static Int32 Put_Conic(Int32 nEntNo, ehead phdrConic, conic pconc, double rTol)
         {
             SelectSharedMemory();
             return _pdi_put_conic(nEntNo, ref phdrConic, ref pconc, rTol);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_put_curve_coeff_el")]
         private static extern Int16 _pdi_put_curve_coeff_el(ref coeff_info pcff, Int16 uSeg, Int16 uOrder, Int16 k, double rCoeff);
+#endif
         public static Int16 Put_Curve_Coeff_El(coeff_info pcff, Int16 uSeg, Int16 uOrder, Int16 k, double rCoeff)
         {
             SelectSharedMemory();
             return _pdi_put_curve_coeff_el(ref pcff, uSeg, uOrder, k, rCoeff);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_put_curve_ctrl_point")]
         private static extern Int16 _pdi_put_curve_ctrl_point(Int16 hVmCtlPts, Int16 iVm, out point pptWorld);
+#endif
         /// <summary>
         /// Despite the put name, the point is an out parameter, so any value the caller sets is not
         /// sent to native code.
@@ -1290,39 +1505,49 @@ namespace PDINet {
             SelectSharedMemory();
             return _pdi_put_curve_ctrl_point(hVmCtlPts, iVm, out pptWorld);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_put_ellipse")]
         private static extern Int32 _pdi_put_ellipse(Int32 nEntNo, ref ehead phdrElps, ref ellipse pelps, double rTol);
+#endif
         public static Int32 Put_Ellipse(Int32 nEntNo, ehead phdrElps, ellipse pelps, double rTol)
         {
             SelectSharedMemory();
             return _pdi_put_ellipse(nEntNo, ref phdrElps, ref pelps, rTol);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_put_nurb_curve")]
         private static extern Int32 _pdi_put_nurb_curve(Int32 nEntNo, ref ehead phdrNurb, Int16 hVmKnots, Int16 hVmWeights, Int16 hVmCtlPts,
           Int16 nNumCtlPts, Int16 nDegree, double rTol);
+#endif
         public static Int32 Put_Nurb_Curve(Int32 nEntNo, ehead phdrNurb, short hVmKnots, short hVmWeights, short hVmCtlPts,
 			    short nNumCtlPts, short nDegree, double rTol)
         {
             SelectSharedMemory();
             return _pdi_put_nurb_curve(nEntNo, ref phdrNurb, hVmKnots, hVmWeights, hVmCtlPts, nNumCtlPts, nDegree, rTol);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_put_nurb_curve_wgt")]
         private static extern Int16 _pdi_put_nurb_curve_wgt(Int16 hVmWeights, Int16 u, double rWeight);
+#endif
         public static Int16 Put_Nurb_Curve_Wgt(Int16 hVmWeights, Int16 u, double rWeight)
         {
             SelectSharedMemory();
             return _pdi_put_nurb_curve_wgt(hVmWeights, u, rWeight);
         }
+#if PDIMANAGED_DLL
 		[DllImport("pdimanaged.dll", EntryPoint="_pdi_put_spl_coeff_curve")]
         private static extern Int32 _pdi_put_spl_coeff_curve(Int32 nEntNo, ref ehead phdrSpln, Int16 hVmBrkPts, ref coeff_info pcff, double rTol);
+#endif
         public static Int32 Put_Spl_Coeff_Curve(Int32 nEntNo, ehead phdrSpln, Int16 hVmBrkPts, coeff_info pcff, double rTol)
         {
             SelectSharedMemory();
             return _pdi_put_spl_coeff_curve(nEntNo, ref phdrSpln, hVmBrkPts, ref pcff, rTol);
         }
+#if PDIMANAGED_DLL
 		[DllImport("pdimanaged.dll", EntryPoint="_pdi_put_spl_curve")]
 		private static extern Int32 _pdi_put_spl_curve(Int32 nEntNo, ref ehead phdrSpline, Int16 hVmCtlPts, Int16 nNumCtlPts, Int16 nParameterisation,
       ref point pptTanStart, ref point pptTanEnd, double rTol);
+#endif
 		/// <summary>
 		/// Unlike the other put wrappers, the header and tangents are ref here, so native updates
 		/// to them reach the caller.
@@ -1336,15 +1561,19 @@ namespace PDINet {
 		#endregion
 
         #region dongtest
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_dongtest")]
         private static extern bool _pdi_dongtest(Int16 module);
+#endif
         public static bool DongTest(Int16 module)
         {
             SelectSharedMemory();
             return _pdi_dongtest(module);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_dongle_free")]
         private static extern bool _pdi_dongle_free();
+#endif
         public static bool Dongle_Free()
         {
             SelectSharedMemory();
@@ -1353,15 +1582,19 @@ namespace PDINet {
         #endregion
 
         #region Picking
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_start_pick")]
         private static extern Int16 _pdi_start_pick(Int16 pickMod);
+#endif
         public static Int16 Start_Pick(short pickMod)
         {
             SelectSharedMemory();
             return _pdi_start_pick(pickMod);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_end_pick")]
         private static extern Int16 _pdi_end_pick(Int16 pickMod, Int16 vm, Int16 start, Int16 count, string name, string prompt);
+#endif
         /// <summary>
         /// Strings are marshalled using the default character set for this import, ANSI on this
         /// platform.
@@ -1373,15 +1606,19 @@ namespace PDINet {
         }
 
 
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_start_auto_pick")]
         private static extern void _pdi_start_auto_pick(Int16 pickMod, String name, String prompt);
+#endif
         public static void Start_Auto_Pick(Int16 pickMod, string name, string prompt)
         {
             SelectSharedMemory();
             _pdi_start_auto_pick(pickMod, name, prompt);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_end_auto_pick")]
         private static extern void _pdi_end_auto_pick();
+#endif
         public static void End_Auto_Pick()
         {
             SelectSharedMemory();
@@ -1389,8 +1626,10 @@ namespace PDINet {
         }
 
 
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_measure_entity")]
         private static extern Int16 _pdi_measure_entity(Int32 nEnt, out point ptMin, out point ptMax);
+#endif
         public static Int16 Measure_Entity(Int32 nEnt, out point ptMin, out point ptMax)
         {
             SelectSharedMemory();
@@ -1400,8 +1639,10 @@ namespace PDINet {
 
         #region KRNL fux
 
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_face_reversed_normal")]
         private static extern Int16 _pdi_face_reversed_normal(Int32 brepEnt, Int32 KIID);
+#endif
         /// <summary>
         /// The native call returns a short, and only the value 1 maps to true. Any other value,
         /// including error codes, maps to false.
@@ -1412,15 +1653,19 @@ namespace PDINet {
             return (_pdi_face_reversed_normal(brepEnt, KIID) == 1);
         }
 
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_create_gd")]
         private static extern void _pdi_create_gd();
+#endif
         public static void Create_GD()
         {
             SelectSharedMemory();
             _pdi_create_gd();
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_destroy_gd")]
         private static extern void _pdi_destroy_gd();
+#endif
         public static void Destroy_GD()
         {
             SelectSharedMemory();
@@ -1432,8 +1677,10 @@ namespace PDINet {
 
         #region MC file functions
 
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_toolpath_data")]
         private static extern Int16 _pdi_mc_get_toolpath_data(Int32 nEntno, StringBuilder lpValues);
+#endif
         /// <summary>
         /// The native call writes the toolpath data to a file rather than a buffer. The wrapper
         /// creates an empty temp file, passes its path, reads the whole file back as text and then
@@ -1454,8 +1701,10 @@ namespace PDINet {
             System.IO.File.Delete(fileName);
             return result;
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_set_toolpath_data")]
         private static extern Int16 _pdi_mc_set_toolpath_data(Int32 nEntno, Int32 gdh, StringBuilder szValue);
+#endif
         /// <summary>
         /// This is the mirror of MC_Get_Toolpath_Data. The data is written to a temp file first,
         /// because the native side reads it from the path passed in the StringBuilder.
@@ -1499,70 +1748,90 @@ namespace PDINet {
             EdgeKrnl_SelectPluginSharedMemory(SharedMemoryName);
         }
 
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_SelectSharedMemory", CharSet = CharSet.Unicode)]
         private static extern void _pdi_SelectSharedMemory(IntPtr sharedMemoryName);
+#endif
 
         /// <summary>
         /// This entry point name is passed through to PDIManaged.dll exactly as written. The
         /// library name differs only in case from the other imports, which Windows treats as the
         /// same file.
         /// </summary>
+#if PDIMANAGED_DLL
         [DllImport("PDIManaged.dll", EntryPoint = "saveint.dll_EdgeKrnl_SelectPluginSharedMemory", CharSet = CharSet.Unicode)]
         private static extern void EdgeKrnl_SelectPluginSharedMemory(IntPtr sharedMemoryName);
+#endif
 
         #region MC Modifier functions
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_close_user_lan")]
         private static extern void _pdi_close_user_lan();
+#endif
         public static void Close_User_Lan()
         {
             SelectSharedMemory();
             _pdi_close_user_lan();
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_set_mod_opt_list")]
         private static extern void _pdi_set_mod_opt_list(Int32 cmdID, Int16 modSwitch, string options);
+#endif
         public static void Set_Mod_Opt_List(Int32 cmdID, Int16 modSwitch, string options)
         {
             SelectSharedMemory();
             _pdi_set_mod_opt_list(cmdID, modSwitch, options);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_set_mod_sel_list")]
         private static extern Int16 _pdi_set_mod_sel_list(Int32 cmdID, Int16 modSwitch, string buffer,
           Int16 def, Int16 nCols, bool multi);
+#endif
         public static Int16 Set_Mod_Sel_List(Int32 cmdID, Int16 modSwitch, string buffer, Int16 def, Int16 nCols, bool multi)
         {
             SelectSharedMemory();
             return _pdi_set_mod_sel_list(cmdID, modSwitch, buffer, def, nCols, multi);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_choose_pdi_mod")]
         private static extern Int16 _pdi_choose_pdi_mod();
+#endif
         public static Int16 Choose_PDI_Mod()
         {
             SelectSharedMemory();
             return _pdi_choose_pdi_mod();
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_add_pdi_mod")]
         private static extern Int16 _pdi_add_pdi_mod(string prompt, Int16 nType, string defResponse);
+#endif
         public static Int16 Add_PDI_Mod(string prompt, Int16 nType, string defResponse)
         {
             SelectSharedMemory();
             return _pdi_add_pdi_mod(prompt, nType, defResponse);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_display_pdi_mod")]
         private static extern void _pdi_display_pdi_mod();
+#endif
         public static void Display_PDI_Mod()
         {
             SelectSharedMemory();
             _pdi_display_pdi_mod();
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_finish_pdi_mod")]
         private static extern void _pdi_finish_pdi_mod();
+#endif
         public static void Finish_PDI_Mod()
         {
             SelectSharedMemory();
             _pdi_finish_pdi_mod();
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_pdi_mod_value")]
         private static extern bool _pdi_get_pdi_mod_value(Int16 modNum, out string arg);
+#endif
         /// <summary>
         /// The out string is marshalled straight from native memory, with no buffer set up in
         /// managed code.
@@ -1576,22 +1845,28 @@ namespace PDINet {
 
         #region Turning
 
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_offset_surface")]
         private static extern bool _pdi_get_offset_surface(ref ehead hdrHead, out Int32 surfEnt, out double offset, out disp_params dparams);
+#endif
         public static bool Get_Offset_Surface(ehead hdrHead, out Int32 surfEnt, out double offset, out disp_params dparams)
         {
             SelectSharedMemory();
             return _pdi_get_offset_surface(ref hdrHead, out surfEnt, out offset, out dparams);
         }
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_put_offset_surface")]
         private static extern Int32 _pdi_put_offset_surface(Int32 entno, ref ehead hdrHead, Int32 surfEnt, double offset, ref disp_params dparams);
+#endif
         public static Int32 Put_Offset_Surface(Int32 entno, ehead hdrHead, Int32 surfEnt, double offset, disp_params dparams)
         {
             SelectSharedMemory();
             return _pdi_put_offset_surface(entno, ref hdrHead, surfEnt, offset, ref dparams);
         }
+#if PDIMANAGED_DLL
 		[DllImport("pdimanaged.dll", EntryPoint = "_pdi_get_surf_extension")]
 		private static extern bool _pdi_get_surf_extension(ref ehead hdrHead, out bool extended, out double UMin, out double UMax, out double VMin, out double VMax);
+#endif
 		public static bool Get_Surf_Extensions(ehead hdrHead, out bool extended, out double UMin, out double UMax, out double VMin, out double VMax)
 		{
 			SelectSharedMemory();
@@ -1599,8 +1874,10 @@ namespace PDINet {
         }
         #endregion
         #region Strings in gd
+#if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint="_pdi_add_string_buffer")]
 	      private static extern bool _pdi_add_string_buffer(Int16 vmGD, Int16 nRecords, Int16 nKey, string PCIString, Int16 gdType);
+#endif
 	    public static bool Add_String_Buffer(short vmGD, short nRecords, short nKey, string PCIString, short gdType)
 	    {
 		    SelectSharedMemory();

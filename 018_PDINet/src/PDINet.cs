@@ -186,6 +186,8 @@ namespace PDINet
         /// <summary>
         /// Returns an int. Its meaning is not declared here.
         /// </summary>
+        [DllImport(PDIDLL_PATH, EntryPoint = "pdi_debug", CallingConvention = CallingConvention.Cdecl)]
+        static extern void _pdi_debug(String text);
         [DllImport(PDIDLL_PATH, EntryPoint = "pdi_delete_entity", CallingConvention = CallingConvention.Cdecl)]
         static extern int _pdi_delete_entity(int entNo);
         [DllImport(PDIDLL_PATH, EntryPoint = "pdi_delete_pci_variable", CallingConvention = CallingConvention.Cdecl)]
@@ -306,6 +308,8 @@ namespace PDINet
         static extern void _pdi_enable_redraw(bool enable);
         [DllImport(PDIDLL_PATH, EntryPoint = "pdi_end", CallingConvention = CallingConvention.Cdecl)]
         static extern void _pdi_end(EndCode endcode);
+        [DllImport(PDIDLL_PATH, EntryPoint = "pdi_error", CallingConvention = CallingConvention.Cdecl)]
+        static extern void _pdi_error(String text);
         [DllImport(PDIDLL_PATH, EntryPoint = "pdi_eq_matrix", CallingConvention = CallingConvention.Cdecl)]
         [return: MarshalAs(UnmanagedType.I1)]
         static extern Boolean _pdi_eq_matrix(ref matrix pmat1, ref matrix pmat2, bool checkOrigin);
@@ -318,6 +322,8 @@ namespace PDINet
         static extern short _pdi_execute_pams_mods(int cmd);
         [DllImport(PDIDLL_PATH, EntryPoint = "pdi_face_get_loops", CallingConvention = CallingConvention.Cdecl)]
         static extern int _pdi_face_get_loops(int brepEnt, int kiidFace, Int32[] kiids);
+        [DllImport(PDIDLL_PATH, EntryPoint = "pdi_feedback", CallingConvention = CallingConvention.Cdecl)]
+        static extern short _pdi_feedback(String text);
         [DllImport(PDIDLL_PATH, EntryPoint = "pdi_find_closest_surfaces_to_points", CallingConvention = CallingConvention.Cdecl)]
         [return: MarshalAs(UnmanagedType.I1)]
         static extern Boolean _pdi_find_closest_surfaces_to_points(short vmSurfEntNo, short surfEntNo, short vmptData, short nData, DistanceType distType, short grid, short vmClosestSurfEntno, short vmClosestUV);
@@ -690,6 +696,10 @@ namespace PDINet
         /// </summary>
         [DllImport(PDIDLL_PATH, EntryPoint = "pdi_get_vrec", CallingConvention = CallingConvention.Cdecl)]
         static extern VectorInformation _pdi_get_vrec(int hVect, out point pptVect);
+        [DllImport(PDIDLL_PATH, EntryPoint = "pdi_help", CallingConvention = CallingConvention.Cdecl)]
+        static extern void _pdi_help(String text);
+        [DllImport(PDIDLL_PATH, EntryPoint = "pdi_help_box", CallingConvention = CallingConvention.Cdecl)]
+        static extern short _pdi_help_box(String text);
         [DllImport(PDIDLL_PATH, EntryPoint = "pdi_init_attribute", CallingConvention = CallingConvention.Cdecl)]
         static extern short _pdi_init_attribute();
         /// <summary>

@@ -9,14 +9,14 @@ namespace PDINet
 
         /// <summary>
         /// Every wrapper in this class follows the same pattern. It selects the shared session
-        /// first and then forwards its arguments to the matching export in pdimgr.dll. The
-        /// declarations use the C calling convention and ANSI text, so strings are converted to the
-        /// system code page on the way in, and characters that code page cannot hold do not reach
-        /// the native side unchanged. A bool parameter or return value is marshalled as a four-byte
-        /// Windows BOOL by default, so any nonzero native result reads as true.
+        /// first and then forwards its arguments to the matching import in PDINet.cs (PDIInterop.dll,
+        /// C calling convention, ANSI text). The pdimgr.dll declarations of the same names stay here
+        /// under PDIMGR_DLL, out of the build, as they repeat the PDINet.cs imports.
         /// </summary>
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_end_pams_command")]
         public static extern void _pdi_end_pams_command(Int16 nRet);
+#endif
 
         public static void End_PAMS_Command(Int16 nRet)
         {
@@ -32,8 +32,10 @@ namespace PDINet
         /// The point is passed by address. Because the wrapper takes it by value, the caller's
         /// point is never changed by the native side.
         /// </summary>
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_add_point_buffer")]
         public static extern bool _pdi_add_point_buffer(Int16 nVmGd, ref point pApp);
+#endif
 
         /// <summary>
         /// This adds one point to the digitise buffer identified by vmGd.
@@ -45,8 +47,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_add_finish_buffer")]
         public static extern bool _pdi_add_finish_buffer(Int16 vmGd, EndCode finish);
+#endif
 
         /// <summary>
         /// This marks the digitise buffer identified by vmGd with an end code.
@@ -58,8 +62,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_exec_dig_buffer_command")]
         public static extern Int16 _pdi_exec_dig_buffer_command(Int32 cmd, Int16 vmGd, bool mods);
+#endif
 
         /// <summary>
         /// This runs command cmd on the digitise buffer vmGd and returns the native status. The
@@ -72,8 +78,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_ask_dig_buffer")]
         public static extern Int16 _pdi_ask_dig_buffer([In] String prompt, Int16 vm, [In] String entList, DigitiseType digType, [In] String validSMods);
+#endif
 
         /// <summary>
         /// This prompts for digitising into buffer vm. The entity list and the valid sub-modifier
@@ -86,8 +94,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_close_dig_buffer")]
         public static extern void _pdi_close_dig_buffer(Int16 vm);
+#endif
 
         /// <summary>
         /// This closes the digitise buffer vm. Once it is closed, that buffer id should not be used
@@ -100,8 +110,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_cat_verb_noun")]
         public static extern bool _pdi_get_cat_verb_noun(out Int16 category, out Int16 verb, out Int16 noun);
+#endif
         
         public static bool Get_Cat_Verb_Noun(out Int16 category, out Int16 verb, out Int16 noun)
         {
@@ -110,8 +122,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_execute_status")]
         public static extern Int16 _pdi_get_execute_status(out Int32 cmdId);
+#endif
      
         /// <summary>
         /// This returns the execute status and the id of the command that is running.
@@ -123,8 +137,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_init_chain_command")]
         public static extern Int32 _pdi_init_chain_command(Int16 category, Int16 verb, Int16 noun, bool dispMods);
+#endif
 
         /// <summary>
         /// This starts a chained command from a category, verb and noun, and returns its command
@@ -137,8 +153,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_check_abort")]
         public static extern bool _pdi_check_abort();
+#endif
 
         public static bool Check_Abort()
         {
@@ -147,8 +165,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_clear_submodifiers")]
         public static extern void _pdi_clear_submodifiers();
+#endif
 
         public static void Clear_Submodifiers()
         {
@@ -157,8 +177,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_dig_info")]
         public static extern Int16 _pdi_get_dig_info(out point ptDig, out Int32 entno, out Int16 port, out Int16 dir);
+#endif
 
         /// <summary>
         /// This returns the last digitised point together with its entity number, port and
@@ -171,8 +193,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_dig_info_ex")]
         public static extern Int16 _pdi_get_dig_info_ex(out point ptDig, out Int32 entno, out Int32 KIID, out Int16 port, out Int16 dir, out Int32 numDig);
+#endif
 
         /// <summary>
         /// This overload calls the extended export, which returns two more values than the shorter
@@ -185,8 +209,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_gd_points")]
         public static extern bool _pdi_get_gd_points(out point ptScreen, out point ptView, out point ptCPLCursor, out point ptCPLSnap);
+#endif
 
         /// <summary>
         /// This returns the cursor and snap positions in screen, view and plane coordinates.
@@ -198,8 +224,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_mc_get_dig_info")]
         public static extern Int16 _pdi_mc_get_dig_info(Int16 vm, out Int32 digNum, out point ptDig, out Int32 entno, out Int16 port, out Int16 dir);
+#endif
 
         /// <summary>
         /// This is the digitise query for buffer vm, and it also reports which digitised point the
@@ -212,8 +240,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_current_pos")]
         public static extern void _pdi_set_current_pos(ref point ptCursor);
+#endif
 
         /// <summary>
         /// The point is copied and passed by address. The caller's value is not changed.
@@ -225,8 +255,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_gd_default")]
         public static extern void _pdi_set_gd_default(DigitiseType digType);
+#endif
 
         public static void Set_Gd_Default(DigitiseType digType)
         {
@@ -235,8 +267,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_gd_ent")]
         public static extern void _pdi_set_gd_ent(bool select, [In] String entTypes);
+#endif
 
         public static void Set_Gd_Ent(bool select, String entTypes)
         {
@@ -245,8 +279,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_gd_submods")]
         public static extern void _pdi_set_gd_submods(bool select, SubMods_Control visMask);
+#endif
 
         public static void Set_Gd_Submods(bool select, SubMods_Control visMask)
         {
@@ -255,8 +291,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_gd_type")]
         public static extern void _pdi_set_gd_type(DigitiseType digType);
+#endif
 
         public static void Set_Gd_Type(DigitiseType digType)
         {
@@ -265,8 +303,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_track_cursor")]
         public static extern void _pdi_set_track_cursor(bool trackCursor);
+#endif
 
         public static void Set_Track_Cursor(bool trackCursor)
         {
@@ -275,8 +315,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_clear_pams_mods")]
         public static extern void _pdi_clear_pams_mods(Int32 cmd);
+#endif
 
         public static void Clear_PAMS_Mods(Int32 cmd)
         {
@@ -285,8 +327,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_2d_boundary")]
         public static extern bool _pdi_get_2d_boundary([In] Int32 featureEnt, Int32 pointNumber, out point ptBoundary);
+#endif
 
         /// <summary>
         /// The int point number is the same type as Int32, so no conversion happens on the way to
@@ -299,8 +343,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_current_list")]
         public static extern void _pdi_get_current_list(Lists define, CPL_Lists listEntry, ref IntPtr ret);
+#endif
 
         /// <summary>
         /// This returns the current list for the given definition and entry as an array of strings.
@@ -324,8 +370,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_enum_attribute")]
         public static extern bool _pdi_get_enum_attribute([In] Int32 featureEnt, [In] String attrName, StringBuilder value);
+#endif
 
         /// <summary>
         /// This reads an enumerated attribute of a feature as text. The value is assigned on every
@@ -344,8 +392,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_hole_location")]
         public static extern bool _pdi_get_hole_location(Int32 featureEnt, Int32 holeNum, out point ptLocation);
+#endif
 
         /// <summary>
         /// The hole number is forwarded unchanged. Valid numbers depend on the count that
@@ -358,8 +408,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_integer_attribute")]
         public static extern bool _pdi_get_integer_attribute([In] Int32 featureEnt, [In] String attrName, out Int32 value);
+#endif
 
         public static bool Get_Integer_Attribute(Int32 featureEnt, String attrName, out Int32 value)
         {
@@ -368,8 +420,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_mod_response")]
         public static extern bool _pdi_get_mod_response(int cmd, Int16 modSwitch, ref IntPtr reply);
+#endif
 
         /// <summary>
         /// This returns true when the modifier has a response, and it then copies the reply text.
@@ -396,8 +450,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_mod_value")]
         public static extern bool _pdi_get_mod_value(int cmd, Int16 modSwitch, ref IntPtr reply);
+#endif
 
         /// <summary>
         /// Unlike Get_Mod_Response, the reply is passed by ref and is left untouched when the call
@@ -419,8 +475,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_modal_record")]
         public static extern bool _pdi_get_modal_record(Int16 sysFile, Int16 record, out Int16 value, StringBuilder data);
+#endif
 
         /// <summary>
         /// This reads one modal record from a system file. It returns the numeric part through
@@ -447,8 +505,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_num_2d_boundary_points")]
         public static extern bool _pdi_get_num_2d_boundary_points(Int32 featureEnt, out Int32 numPoints);
+#endif
        
         /// <summary>
         /// This returns the number of boundary points on a feature. That count bounds the point
@@ -461,8 +521,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_num_holes")]
         public static extern bool _pdi_get_num_holes(Int32 featureEnt, out Int32 holes);
+#endif
 
         public static bool Get_Num_Holes(Int32 featureEnt, out Int32 holes)
         {
@@ -471,8 +533,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_parent_solid")]
         public static extern Int32 _pdi_get_parent_solid(Int32 faceEnt);
+#endif
 
         public static Int32 Get_Parent_Solid(Int32 faceEnt)
         {
@@ -481,8 +545,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_real_attribute")]
         public static extern bool _pdi_get_real_attribute([In] Int32 featureEnt, [In] String attrName, out Double value);
+#endif
       
         public static bool Get_Real_Attribute(Int32 featureEnt, String attrName, out Double value)
         {
@@ -491,8 +557,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_solid_path")]
         public static extern bool _pdi_get_solid_path(Int32 ent, StringBuilder file, out Int32 body, out Int32 type);
+#endif
 
         /// <summary>
         /// This gives the file, body and type of the solid that backs an entity. The file text is
@@ -516,8 +584,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_solid_timestamp")]
         public static extern bool _pdi_get_solid_timestamp(Int32 ent, out pdi_datetime pdiDatetime);
+#endif
 
         public static bool Get_Solid_Timestamp(Int32 ent, out pdi_datetime pdiDatetime)
         {
@@ -526,8 +596,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_string_attribute")]
         public static extern bool _pdi_get_string_attribute(Int32 featureEnt, [In] String attrName, StringBuilder value);
+#endif
 
         /// <summary>
         /// The value is "" whenever the attribute read fails.
@@ -550,8 +622,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_mc_depth_control_eval")]
         public static extern bool _pdi_mc_depth_control_eval(ref depth_controls_parms dcpInfo);
+#endif
 
         /// <summary>
         /// The parameters are copied here and passed by address. Anything the native evaluation
@@ -564,8 +638,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_mc_depth_control_init")]
         public static extern void _pdi_mc_depth_control_init(int cmd, out depth_controls_parms dcpInfo);
+#endif
 
         /// <summary>
         /// This fills a depth control parameter set for command cmd. That set is then used by
@@ -578,8 +654,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_mc_depth_control_level")]
         public static extern double _pdi_mc_depth_control_level(Int16 pass, ref depth_controls_parms dcpInfo);
+#endif
 
         /// <summary>
         /// This returns the depth level for the given pass, computed from the parameter set. The
@@ -592,8 +670,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_mc_gen_sim")]
         public static extern bool _pdi_mc_gen_sim([In] String fileName, short flag);
+#endif
 
         /// <summary>
         /// This generates simulation output to fileName. The flag is passed through as a short.
@@ -605,8 +685,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_os_directory")]
         public static extern Int16 _pdi_os_directory(StringBuilder fileName);
+#endif
 
         /// <summary>
         /// The file name goes in and comes out through the same ref string, and the native return
@@ -628,8 +710,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_save_entity_stl")]
         public static extern Int16 _pdi_save_entity_stl(Int16 vm, [In] String fileName, Double tol, bool ASCII);
+#endif
 
         /// <summary>
         /// This saves the entities in array vm as an STL file at the given tolerance, in ASCII form
@@ -642,8 +726,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_enum_attribute")]
         public static extern bool _pdi_set_enum_attribute(Int32 featureEnt, [In] String attrName, [In] String value);
+#endif
 
         public static bool Set_Enum_Attribute(Int32 featureEnt, String attrName, String value)
         {
@@ -652,8 +738,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_integer_attribute")]
         public static extern bool _pdi_set_integer_attribute(Int32 featureEnt, [In] String attrName, Int32 value);
+#endif
 
         public static bool Set_Integer_Attribute(Int32 featureEnt, String attrName, Int32 value)
         {
@@ -662,8 +750,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_mod_active")]
         public static extern void _pdi_set_mod_active(Int32 idNum, Int16 modNum);
+#endif
 
         public static void Set_Mod_Active(Int32 idNum, Int16 modNum)
         {
@@ -672,8 +762,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_mod_call_back")]
         public static extern void _pdi_set_mod_call_back(Int32 idNum, Int16 modNum);
+#endif
 
         public static void Set_Mod_Call_Back(Int32 idNum, Int16 modNum)
         {
@@ -682,8 +774,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_mod_colour")]
         public static extern void _pdi_set_mod_colour(Int32 idNum, Int16 modNum, Int16 listType);
+#endif
 
         public static void Set_Mod_Colour(Int32 idNum, Int16 modNum, Int16 listType)
         {
@@ -695,8 +789,10 @@ namespace PDINet
         /// <summary>
         /// This sets the default value for a modifier. When forceIt is true, the default is forced.
         /// </summary>
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_mod_def_value")]
         public static extern void _pdi_set_mod_def_value( Int32 cmd, Int16 modSwitch, [In] String defaultValue, bool forceIt);
+#endif
 
         public static void Set_Mod_Def_Value(Int32 cmd, Int16 modSwitch, String defaultValue, bool forceIt)
         {
@@ -705,8 +801,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_mod_entity_name")]
         public static extern void _pdi_set_mod_entity_name(Int32 cmd, Int16 modNum);
+#endif
 
         public static void Set_Mod_Entity_Name(Int32 cmd, Int16 modNum)
         {
@@ -715,8 +813,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_mod_feature_name")]
         public static extern void _pdi_set_mod_feature_name(Int32 cmd, Int16 modNum);
+#endif
 
         public static void Set_Mod_Feature_Name(Int32 cmd, Int16 modNum)
         {
@@ -725,8 +825,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_mod_files_open")]
         public static extern void _pdi_set_mod_files_open(Int32 idNum, Int16 modNum, [In] String defExt, [In] String browseList);
+#endif
 
         /// <summary>
         /// This sets up a modifier for opening files. It takes the default extension and the browse
@@ -739,8 +841,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_mod_files_save")]
         public static extern void _pdi_set_mod_files_save(Int32 idNum, Int16 modNum, [In] String defExt, [In] String browseList);
+#endif
 
         /// <summary>
         /// This sets up a modifier for saving files. It takes the default extension and the browse
@@ -753,8 +857,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_mod_inactive")]
         public static extern void _pdi_set_mod_inactive(Int32 idNum, Int16 modNum);
+#endif
 
         public static void Set_Mod_Inactive(Int32 idNum, Int16 modNum)
         {
@@ -763,8 +869,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_mod_layer")]
         public static extern void _pdi_set_mod_layer(Int32 idNum, Int16 modNum, Int16 layerDef);
+#endif
 
         public static void Set_Mod_Layer(Int32 idNum, Int16 modNum, Int16 layerDef)
         {
@@ -773,8 +881,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_mod_multi_list")]
         public static extern void _pdi_set_mod_multi_list(Int32 idNum, Int16 modNum, [In] String list, [In] String active);
+#endif
 
         /// <summary>
         /// This sets up a multi-choice list modifier. The list and the active entries are both
@@ -787,8 +897,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_mod_mutual_exclusive")]
         public static extern void _pdi_set_mod_mutual_exclusive(Int32 idNum, Int16 modNum, Int16 group);
+#endif
 
         public static void Set_Mod_Mutual_Exclusive(Int32 idNum, Int16 modNum, Int16 group)
         {
@@ -797,8 +909,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_mod_pci_variable")]
         public static extern void _pdi_set_mod_pci_variable(Int32 cmd, Int16 modNum, bool displayValues);
+#endif
 
         public static void Set_Mod_PCI_Variable(Int32 cmd, Int16 modNum, bool displayValues)
         {
@@ -807,8 +921,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_visibility_status")]
         public static extern void _pdi_set_visibility_status(UInt16 viewVis);
+#endif
      
         /// <summary>
         /// The visibility value is an unsigned 16-bit mask that is passed through unchanged.
@@ -820,8 +936,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_mod_single_list")]
         public static extern void _pdi_set_mod_single_list(Int32 idNum, Int16 modNum, [In] String list, Int16 active, Int16 retVal);
+#endif
 
         /// <summary>
         /// This sets up a single-choice list modifier. It takes the list text, the active entry and
@@ -834,8 +952,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_mod_style")]
         public static extern void _pdi_set_mod_style(Int32 idNum, Int16 modNum, Int16 styleDef);
+#endif
 
         public static void Set_Mod_Style(Int32 idNum, Int16 modNum, Int16 styleDef)
         {
@@ -844,8 +964,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_modal_record")]
         public static extern bool _pdi_set_modal_record(Int16 sysFile, Int16 record, Int16 value, [In] String data);
+#endif
 
         /// <summary>
         /// This writes a modal record. It is the counterpart of Get_Modal_Record, whose buffer
@@ -858,8 +980,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_real_attribute")]
         public static extern bool _pdi_set_real_attribute(Int32 featureEnt, [In] String attrName, Double value);
+#endif
 
         public static bool Set_Real_Attribute(Int32 featureEnt, String attrName, Double value)
         {
@@ -868,8 +992,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_set_string_attribute")]
         public static extern bool _pdi_set_string_attribute([In] Int32 featureEnt, [In] String attrName, [In] String value);
+#endif
 
         public static bool Set_String_Attribute(Int32 featureEnt, String attrName, String value)
         {
@@ -878,8 +1004,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_alter_surf_disp_parms")]
         public static extern bool _pdi_alter_surf_disp_parms(Int32 entno, ref disp_params dispParams);
+#endif
 
         /// <summary>
         /// The display parameters are copied and passed by address before they are applied to
@@ -892,8 +1020,10 @@ namespace PDINet
         }
     
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_calc_surf_line")]
         public static extern bool _pdi_calc_surf_line(Int32 entno, SurfaceLineDirection UVDir, Double UV, Double min, Double max, Int16 vmPts, Int16 npts);
+#endif
        
         public static bool Calc_Surf_Line(Int32 entno, SurfaceLineDirection UVDir, Double UV, Double min, Double max, Int16 vmPts, Int16 npts)
         {
@@ -902,8 +1032,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_calc_surf_normal")]
         public static extern bool _pdi_calc_surf_normal(Int32 entno, Double U, Double V, ref point ptPoint, ref point ptNormal);
+#endif
 
         /// <summary>
         /// Both points are passed by ref, so the caller sees whatever the native side writes into
@@ -916,8 +1048,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_calc_surf_point")]
         public static extern bool _pdi_calc_surf_point(Int32 entno, Double U, Double V, ref point ptPoint);
+#endif
 
         public static bool Calc_Surf_Point(Int32 entno, Double U, Double V, point ptPoint)
         {
@@ -926,8 +1060,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_complex_project")]
         public static extern bool _pdi_complex_project(Int16 vmSurfaces, Int16 vmPoints, ref point ptDir, double tol, bool edges, Int16 vmProject);
+#endif
 
         /// <summary>
         /// The direction point is copied and passed by address. The projection result goes into
@@ -940,8 +1076,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_convert_surfaces_to_triangles")]
         public static extern bool _pdi_convert_surfaces_to_triangles(Int16 vmSurfaces, double tol, bool ASCIIOutput, StringBuilder stlFile);
+#endif
 
         /// <summary>
         /// This turns the surfaces held in the given array into triangles at the given tolerance.
@@ -965,12 +1103,13 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_find_closest_surfaces_to_points")]
         public static extern bool _pdi_find_closest_surfaces_to_points(Int32 vmSurfEntNo, Int32 nSurfaces, Int32 vmPtData, Int32 nData, DistanceType distType, Int32 grid, Int32 vmClosestSurfEntno, Int32 vmClosestUV);
+#endif
 
         /// <summary>
-        /// The Int16 arguments are widened to the Int32 parameters the native export declares.
-        /// Every short value therefore arrives exactly as given, and no truncation occurs.
+        /// The Int16 arguments are passed as the short parameters the PDIInterop.dll import declares.
         /// </summary>
         public static bool Find_Closest_Surfaces_To_Point(Int16 vmSurfEntNo, Int16 nSurfaces, Int16 vmPtData, Int16 nData, DistanceType distType, Int16 grid, Int16 vmClosestSurfEntno, Int16 vmClosestUV)
         {
@@ -979,13 +1118,15 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_find_optimum_alignment")]
         public static extern bool _pdi_find_optimum_alignment(Int32 vmSurfEntNo, Int32 nSurfaces, Int32 vmPtData, Int32 nData, ref matrix matRoughAlign, Int32 grid, 
                                                               ref matrix matOptimumAlign, Int32 vmClosestSurfEntNo, Int32 vmClosestUV, Int32 vmClosestDist, out Double totalDist);
+#endif
 
         /// <summary>
-        /// The matrices are copied in and passed by address, and each Int16 argument is widened to
-        /// Int32. The total distance comes back through an out parameter.
+        /// The matrices are copied in and passed by address. The total distance comes back through
+        /// an out parameter.
         /// </summary>
         public static bool Find_Optimum_Alignment(Int16 vmSurfEntNo, Int16 nSurfaces, Int16 vmPtData, Int16 nData, matrix matRoughAlign, Int16 grid, matrix matOptimumAlign, Int16 vmClosestSurfEntNo, Int16 vmClosestUV, Int16 vmClosestDist, out Double totalDist)
         {
@@ -994,8 +1135,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_find_rough_alignment")]
         public static extern bool _pdi_find_rough_alignment(ref point ptReference, ref point ptAlignment, out matrix matAlign);
+#endif
 
         /// <summary>
         /// The two points are passed by address, and the resulting alignment matrix is returned
@@ -1008,8 +1151,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_fini_ctrl_array")]
         public static extern bool _pdi_fini_ctrl_array(Int16 vmCtrlPts);
+#endif
 
         /// <summary>
         /// This releases a control point array that Init_Ctrl_Array created.
@@ -1021,8 +1166,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_fini_curve_coeff_array")]
         public static extern bool _pdi_fini_curve_coeff_array(ref coeff_info coeffInfo);
+#endif
 
         /// <summary>
         /// The coefficient record is copied and passed by address to release its curve coefficient
@@ -1035,8 +1182,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_fini_surf_coeff_array")]
         public static extern bool _pdi_fini_surf_coeff_array(ref coeff_info coeffInfo);
+#endif
 
         /// <summary>
         /// The coefficient record is copied and passed by address to release its surface
@@ -1049,8 +1198,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_gen_fillet_surface")]
         public static extern Int32 _pdi_gen_fillet_surface(ref ehead hdrFillet, ref disp_params dpInfo, Double radius, Double tol, Int16 grid, Int32 surf1, Int32 surf2, Int16 side1, Int16 side2, ref uv_point uvKeep1, ref uv_point uvKeep2);
+#endif
 
         /// <summary>
         /// The header, the display parameters and the two keep points are copied and passed by
@@ -1063,8 +1214,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_gen_surface_surface_intersection")]
         public static extern bool _pdi_gen_surface_surface_intersection(ref ehead hdrSurfCurve, Double tol, Int16 grid, Int32 surf1, Int32 surf2);
+#endif
 
         /// <summary>
         /// This builds the intersection curve of surf1 and surf2 at the given tolerance and grid.
@@ -1076,8 +1229,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_bez_surf")]
         public static extern bool _pdi_get_bez_surf(ref ehead hdrHead, Int16 vmPts, out Int16 UPts, out Int16 VPts, ref disp_params dpParams);
+#endif
 
         /// <summary>
         /// The U and V point counts come back through out parameters, and the header and display
@@ -1090,8 +1245,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_bsp_surf")]
         public static extern bool _pdi_get_bsp_surf(ref ehead hdrHead, Int16 vmPts, out Int16 UPts, out Int16 VPts, out Int16 UDeg, out Int16 VDeg, out disp_params dpParams);
+#endif
 
         /// <summary>
         /// The counts, the degrees and the display parameters are all returned through out
@@ -1104,8 +1261,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_coon_surf")]
         public static extern bool _pdi_get_coon_surf(ref ehead hdrHead, ref pdi_coon coon, ref disp_params dpParams);
+#endif
 
         public static bool Get_Coon_Surf(ehead hdrHead, pdi_coon coon, disp_params dpParams)
         {
@@ -1114,9 +1273,11 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_curve_data")]
         public static extern bool _pdi_get_curve_data(Int32 entno, out Int16 degree, out Int32 nCtrlPts, out Int32 nKnots, Int16 vmCtrlNetXCoords, Int16 vmCtrlNetYCoords, 
                                                       Int16 vmCtrlNetZCoords, Int16 vmCtrlNetWeights, Int16 vmKnots);
+#endif
 
         /// <summary>
         /// The control net coordinates, weights and knots are written into the arrays identified by
@@ -1129,9 +1290,11 @@ namespace PDINet
         }
         
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_curve_data_trimmed")]
         public static extern bool _pdi_get_curve_data_trimmed(Int32 entno, Double start, Double end, out Int16 degree, out Int32 nCtrlPts, out Int32 nKnots, Int16 vmCtrlNetXCoords, Int16 vmCtrlNetYCoords, 
                                                               Int16 vmCtrlNetZCoords, Int16 vmCtrlNetWeights, Int16 vmKnots);
+#endif
 
         /// <summary>
         /// This works like Get_Curve_Data, but only over the parameter range from start to end.
@@ -1143,8 +1306,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_default_surface_direction")]
         public static extern bool _pdi_get_default_surface_direction(Int32 entno, out point ptPos, out point ptDir, out Double length, out Int16 colour);
+#endif
 
         public static bool Get_Default_Surface_Direction(Int32 entno, out point ptPos, out point ptDir, out Double length, out Int16 colour)
         {
@@ -1153,8 +1318,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_fillet_info")]
         public static extern bool _pdi_get_fillet_info(Int32 entno, out fillet_info fillInfo, out disp_params dpParams);
+#endif
 
         public static bool Get_Fillet_Info(Int32 entno, out fillet_info fillInfo, out disp_params dpParams)
         {
@@ -1163,8 +1330,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_flow_surf")]
         public static extern bool _pdi_get_flow_surf(ref ehead hdrHead, out pdi_flow pfFlow, out disp_params dpParams);
+#endif
 
         public static bool Get_Flow_Surf(ehead hdrHead, out pdi_flow pfFlow, out disp_params dpParams)
         {
@@ -1173,8 +1342,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_nurb_surf")]
         public static extern bool _pdi_get_nurb_surf(ref ehead hdrHead, Int16 vmUKnot, Int16 vmVKnot, Int16 vmWeights, Int16 vmPts, out Int16 mUPts, out Int16 nVPts, out Int16 UDegree, out Int16 VDegree, out disp_params dpParams);
+#endif
        
         public static bool Get_Nurb_Surf(ehead hdrHead, Int16 vmUKnot, Int16 vmVKnot, Int16 vmWeights, Int16 vmPts, out Int16 mUPts, out Int16 nVPts, out Int16 UDegree, out Int16 VDegree, out disp_params dpParams)
         {
@@ -1183,8 +1354,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_nurb_surf_wgt")]
         public static extern bool _pdi_get_nurb_surf_wgt(Int16 vmWgtArray, Int16 UGrid, Int16 VGrid, Int16 nUPts, Int16 nVPts, out Double wgt);
+#endif
         
         /// <summary>
         /// This reads the weight at grid position (UGrid, VGrid) in a weight array sized nUPts by
@@ -1197,8 +1370,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_parent_surf")]
         public static extern Int32 _pdi_get_parent_surf(Int32 entno);
+#endif
 
         public static Int32 Get_Parent_Surf(Int32 entno)
         {
@@ -1207,8 +1382,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_point_on_trim_surf")]
         public static extern bool _pdi_get_point_on_trim_surf(Int32 surfEntno, Double UVStep,out uv uvPoint);
+#endif
 
         /// <summary>
         /// This returns a UV point that lies on the trimmed surface, searched with the given step.
@@ -1220,8 +1397,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_rev_surf")]
         public static extern bool _pdi_get_rev_surf(ref ehead hdrHead, out pdi_srev srRev, out disp_params dpParams);
+#endif
 
         public static bool Get_Rev_Surf(ehead hdrHead, out pdi_srev srRev, out disp_params dpParams)
         {
@@ -1230,8 +1409,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_ruled_surf")]
         public static extern bool _pdi_get_ruled_surf(ref ehead hdrHead, out pdi_ruled pruRuled, out disp_params dpParams);
+#endif
 
         public static bool Get_Ruled_Surf(ehead hdrHead, out pdi_ruled pruRuled, out disp_params dpParams)
         {
@@ -1240,8 +1421,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_spl_coeff_surf")]
         public static extern bool _pdi_get_spl_coeff_surf(ref ehead hdrHead, Int16 vmUBrkPts, Int16 vmVBrkPts, out coeff_info coeff, out Int16 UCoeff, out Int16 VCoeff, out Int16 UOrder, out Int16 VOrder, out disp_params dpParams);
+#endif
 
         public static bool Get_Spl_Coeff_Surf(ehead hdrHead, Int16 vmUBrkPts, Int16 vmVBrkPts, out coeff_info coeff, out Int16 UCoeff, out Int16 VCoeff, out Int16 UOrder, out Int16 VOrder, out disp_params dpParams)
         {
@@ -1250,8 +1433,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_spl_surf")]
         public static extern bool _pdi_get_spl_surf(ref ehead hdrHead, Int16 vmCtrlPts, out Int16 nUPts, out Int16 nVPts, out disp_params dpParams);
+#endif
 
         public static bool Get_Spl_Surf(ehead hdrHead, Int16 vmCtrlPts, out Int16 nUPts, out Int16 nVPts, out disp_params dpParams)
         {
@@ -1260,8 +1445,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_surf_coeff_el")]
         public static extern bool _pdi_get_surf_coeff_el(ref coeff_info ciCoeff, Int16 UGrid, Int16 VGrid, Int16 UStep, Int16 VStep, Int16 CoeffType, out Double coeff);
+#endif
 
         /// <summary>
         /// This reads one coefficient element. It takes the grid position, the step in each
@@ -1274,8 +1461,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_surf_ctrl_point")]
         public static extern bool _pdi_get_surf_ctrl_point(Int16 vmCtrlPts, Int16 UGrid, Int16 VGrid, Int16 UPts, Int16 VPts, out point ptPoint);
+#endif
 
         /// <summary>
         /// This reads the control point at (UGrid, VGrid) from an array that holds UPts by VPts
@@ -1288,8 +1477,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_surf_curve")]
         public static extern bool _pdi_get_surf_curve(ref ehead hdrHead, Int16 vmPts, out Int32 surfEnt, out Int32 curvePts);
+#endif
 
         public static bool Get_Surf_Curve(ehead hdrHead, Int16 vmPts, out Int32 surfEnt, out Int32 curvePts)
         {
@@ -1298,8 +1489,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_surf_group")]
         public static extern Int32 _pdi_get_surf_group(ref ehead hdrSurfGrp, Int16 vmSurfGrp);
+#endif
 
         public static Int32 Get_Surf_Group(ehead hdrSurfGrp, Int16 vmSurfGrp)
         {
@@ -1308,8 +1501,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_surf_points")]
         public static extern Int32 _pdi_get_surf_points(Int32 entno, Int16 vmCtrlPts, Int16 nUPts, Int16 nVPts);
+#endif
 
         public static Int32 Get_Surf_Points(Int32 entno, Int16 vmCtrlPts, Int16 nUPts, Int16 nVPts)
         {
@@ -1318,9 +1513,11 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_surface_data")]
         public static extern bool _pdi_get_surface_data(Int32 entno, out Int16 UDegree, out Int16 VDegree, out Int32 nUCtrlPts, out Int32 nVCtrlPts, out Int32 nUKnots, out Int32 nVKnots, Int16 vmCtrlNetXCoords, 
                                                         Int16 vmCtrlNetYCoords, Int16 vmCtrlNetZCoords, Int16 vmCtrlNetWeights, Int16 vmUKnots, Int16 vmVKnots);
+#endif
 
         /// <summary>
         /// This is the surface form of Get_Curve_Data. It returns degrees and counts for both the U
@@ -1333,8 +1530,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_tcyl_surf")]
         public static extern bool _pdi_get_tcyl_surf(ref ehead hdrHead, out pdi_tcyl tcCylinder, out disp_params dpParams);
+#endif
 
         public static bool Get_TCyl_Surf(ehead hdrHead, out pdi_tcyl tcCylinder, out disp_params dpParams)
         {
@@ -1343,8 +1542,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_trim_surf")]
         public static extern bool _pdi_get_trim_surf(ref ehead hdrHead, Int16 vmCurves, out Int32 surfEntm, out Int32 numCurves, out disp_params dpParams);
+#endif
       
         /// <summary>
         /// This returns the base surface, the number of trim curves and the display parameters. The
@@ -1357,8 +1558,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_init_ctrl_array")]
         public static extern bool _pdi_init_ctrl_array(ref Int16 vmCtrlPts);
+#endif
 
         /// <summary>
         /// The native side writes the id of the new control point array back through the ref
@@ -1371,8 +1574,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_init_surf_coeff_array")]
         public static extern bool _pdi_init_surf_coeff_array(Int16 nUCoeff, Int16 nVCoeff, Int16 UOrder, Int16 VOrder, out coeff_info coeff);
+#endif
 
         /// <summary>
         /// The coefficient record comes back filled. It is released with Fini_Surf_Coeff_Array.
@@ -1384,8 +1589,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_init_wgt_array")]
         public static extern bool _pdi_init_wgt_array(ref Int16 vmWgt);
+#endif
 
         /// <summary>
         /// The native side writes the id of the new weight array back through the ref argument.
@@ -1397,8 +1604,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_mc_merge_sequences")]
         public static extern bool _pdi_mc_merge_sequences(Int16 vmSequences, [In] String description, [In] String jobName, bool incrementalDatum, bool removeToolPosition, bool useDatumShift);
+#endif
 
         /// <summary>
         /// This merges the sequences listed in vmSequences into a job. The three flags are
@@ -1411,11 +1620,13 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_min_dist_of_point_from_surface")]
         public static extern bool _pdi_min_dist_of_point_from_surface(Int32 surfEntno, ref point ptData, Int32 grid, DistanceType distType, out uv UV, out Double closestDist);
+#endif
        
         /// <summary>
-        /// The Int16 grid argument is widened to the Int32 the native export expects.
+        /// The Int16 grid argument is passed as the Int16 the PDIInterop.dll import declares.
         /// </summary>
         public static bool Min_Dist_Of_Point_From_Surface(int surfEntno, point ptData, Int16 grid, DistanceType distType, out uv UV, out double closestDist)
         {
@@ -1424,8 +1635,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_mod_nurb_surf")]
         public static extern Int32 _pdi_mod_nurb_surf(Int32 entno, ref ehead hdrHead, Int16 vmUKnot, Int16 vmVKnot, Int16 vmWeights, Int16 vmCtrlPts, Int16 nUPts, Int16 nVPts, Int16 UDegree, Int16 VDegree, ref disp_params dpParams);
+#endif
 
         /// <summary>
         /// This rewrites entity entno from the knot, weight and control point arrays. The returned
@@ -1438,8 +1651,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_points_on_trim_surf")]
         public static extern bool _pdi_points_on_trim_surf(Int32 surfaceEntNo, Int16 vmUVPoints, Int16 vmUVOn, Double tol);
+#endif
 
         /// <summary>
         /// Each UV point in vmUVPoints is tested against the trimmed surface within the given
@@ -1452,8 +1667,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_proj_dir_point_surf")]
         public static extern bool _pdi_proj_dir_point_surf(Int32 entno, ref point ptDir, ref point ptPoint, out Double U, out Double V, bool seed);
+#endif
 
         /// <summary>
         /// This projects the point onto the surface along the given direction and returns U and V.
@@ -1466,8 +1683,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_put_bez_surf")]
         public static extern Int32 _pdi_put_bez_surf(Int32 entno, ref ehead hdrHead, Int16 vmPts, Int16 nUPts, Int16 nVPts, ref disp_params dpParams);
+#endif
 
         /// <summary>
         /// The put functions in this class write entity entno from the given header and data and
@@ -1480,8 +1699,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_put_bsp_surf")]
         public static extern Int32 _pdi_put_bsp_surf(Int32 entno, ref ehead hdrHead, Int16 vmPts, Int16 nUPts, Int16 nVPts, Int16 UDegree, Int16 VDegree, ref disp_params dpParams);
+#endif
 
         public static Int32 Put_Bsp_Surf(Int32 entno, ehead hdrHead, Int16 vmPts, Int16 nUPts, Int16 nVPts, Int16 UDegree, Int16 VDegree, disp_params dpParams)
         {
@@ -1490,8 +1711,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_put_coon_surf")]
         public static extern Int32 _pdi_put_coon_surf(Int32 entno, ref ehead hdrHead, ref pdi_coon pcCoon, ref disp_params dpParams);
+#endif
 
         public static Int32 Put_Coon_Surf(Int32 entno, ehead hdrHead, pdi_coon pcCoon, disp_params dpParams)
         {
@@ -1500,8 +1723,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_put_flow_surf")]
         public static extern Int32 _pdi_put_flow_surf(Int32 entno, ref ehead hdrHead, ref pdi_flow pfFlow, ref disp_params dpParams);
+#endif
       
         public static Int32 Put_Flow_Surf(Int32 entno, ehead hdrHead, pdi_flow pfFlow, disp_params dpParams)
         {
@@ -1510,8 +1735,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_put_group")]
         public static extern Int32 _pdi_put_group(Int32 entNo, ref ehead hdrGroup, Int16 vmGroup);
+#endif
       
         public static Int32 Put_Group(Int32 entNo, ehead hdrGroup, Int16 vmGroup)
         {
@@ -1520,8 +1747,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_put_nurb_surf")]
         public static extern Int32 _pdi_put_nurb_surf(Int32 entno, ref ehead hdrHead, Int16 vmUKnot, Int16 vmVKnot, Int16 vmWeights, Int16 vmCtrlPts, Int16 nUPts, Int16 nVPts, Int16 UDegree, Int16 VDegree, ref disp_params dpParams);
+#endif
         
         public static Int32 Put_Nurb_Surf(Int32 entno, ehead hdrHead, Int16 vmUKnot, Int16 vmVKnot, Int16 vmWeights, Int16 vmCtrlPts, Int16 nUPts, Int16 nVPts, Int16 UDegree, Int16 VDegree, disp_params dpParams)
         {
@@ -1530,8 +1759,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_put_nurb_surf_wgt")]
         public static extern bool _pdi_put_nurb_surf_wgt(Int16 vmWgtArray, Int16 UGrid, Int16 VGrid, Int16 nUPts, Int16 nVPts, Double wgt);
+#endif
         
         /// <summary>
         /// This writes the weight at grid position (UGrid, VGrid) in a weight array sized nUPts by
@@ -1544,8 +1775,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_put_rev_surf")]
         public static extern Int32 _pdi_put_rev_surf(Int32 entno, ref ehead hdrHead, ref pdi_srev srRev, ref disp_params dpParams);
+#endif
 
         public static Int32 Put_Rev_Surf(Int32 entno, ehead hdrHead, pdi_srev srRev, disp_params dpParams)
         {
@@ -1554,8 +1787,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_put_ruled_surf")]
         public static extern Int32 _pdi_put_ruled_surf(Int32 entno, ref ehead hdrHead, ref pdi_ruled ruRuled, ref disp_params dpParams);
+#endif
 
         public static Int32 Put_Ruled_Surf(Int32 entno, ehead hdrHead, pdi_ruled ruRuled, disp_params dpParams)
         {
@@ -1564,8 +1799,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_put_spl_coeff_surf")]
         public static extern Int32 _pdi_put_spl_coeff_surf(Int32 entno, ref ehead hdrHead, Int16 vmUBrkPt, Int16 vmVBrkPt, ref coeff_info coeff, ref disp_params dpParams);
+#endif
 
         public static Int32 Put_Spl_Coeff_Surf(Int32 entno, ehead hdrHead, Int16 vmUBrkPt, Int16 vmVBrkPt, coeff_info coeff, disp_params dpParams)
         {
@@ -1574,8 +1811,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_put_spl_surf")]
         public static extern Int32 _pdi_put_spl_surf(Int32 entno, ref ehead hdrHead, Int16 vmCtrlPts, Int16 nUPts, Int16 nVPts, ref disp_params dpParams);
+#endif
 
         public static Int32 Put_Spl_Surf(Int32 entno, ehead hdrHead, Int16 vmCtrlPts, Int16 nUPts, Int16 nVPts, disp_params dpParams)
         {
@@ -1584,8 +1823,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_put_surf_coeff_el")]
         public static extern bool _pdi_put_surf_coeff_el(ref coeff_info ciCoeff, Int16 UGrid, Int16 VGrid, Int16 UStep, Int16 VStep, Int16 coeffType, Double coeff);
+#endif
         
         /// <summary>
         /// This writes one coefficient element into the record, which is passed by address as a
@@ -1598,8 +1839,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_put_surf_ctrl_point")]
         public static extern bool _pdi_put_surf_ctrl_point(Int16 vmCtrlPts, Int16 UGrid, Int16 VGrid, Int16 nUPts, Int16 nVPts, ref point ptPoint);
+#endif
        
         /// <summary>
         /// This writes the control point at (UGrid, VGrid) into an array that holds nUPts by nVPts
@@ -1612,8 +1855,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_put_surf_curve")]
         public static extern Int32 _pdi_put_surf_curve(Int32 entno, ref ehead hdrHead, Int16 vmPts, Int32 surfEnt, Int32 nCurvePts);
+#endif
 
         public static Int32 Put_Surf_Curve(Int32 entno, ehead hdrHead, Int16 vmPts, Int32 surfEnt, Int32 nCurvePts)
         {
@@ -1622,8 +1867,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_put_surf_group")]
         public static extern Int32 _pdi_put_surf_group(Int32 entno, ref ehead hdrSurfGrp, Int16 vmSurfGrp);
+#endif
      
         public static Int32 Put_Surf_Group(Int32 entno, ehead hdrSurfGrp, Int16 vmSurfGrp)
         {
@@ -1632,8 +1879,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_put_tcyl_surf")]
         public static extern Int32 _pdi_put_tcyl_surf(Int32 entno, ref ehead hdrHead, ref pdi_tcyl tcCylinder, ref disp_params dpParams);
+#endif
        
         public static Int32 Put_TCyl_Surf(Int32 entno, ehead hdrHead, pdi_tcyl tcCylinder, disp_params dpParams)
         {
@@ -1642,8 +1891,10 @@ namespace PDINet
         }
 
 
+#if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_put_trim_surf")]
         public static extern Int32 _pdi_put_trim_surf(Int32 entno, ref ehead hdrHead, Int16 vmCurves, Int32 surfEnt, Int32 nCurves, ref disp_params dpParams);
+#endif
 
         public static Int32 Put_Trim_Surf(Int32 entno, ehead hdrHead, Int16 vmCurves, Int32 surfEnt, Int32 nCurves, disp_params dpParams)
         {

@@ -87,13 +87,24 @@ namespace PDINet
 	{
 		FORWARD = 0,
 		REVERSE = 1,
+		ANTICLOCKWISE = FORWARD,
+		CLOCKWISE = REVERSE,
 	};
 	
 	public enum DisciplineEnvironment
 	{
+		/// <summary>
+		/// ALL, MILLTURN, MAC, OBTAVEX and Mould are used by the plug-ins (ALL = no discipline
+		/// filter). Their values are not taken from the host's headers.
+		/// </summary>
+		ALL = 0,
 		MILL = 1,
 		TURN = 2,
 		WIRE = 3,
+		MILLTURN = 4,
+		MAC = 5,
+		OBTAVEX = 6,
+		Mould = 7,
 	};
 	
 	public enum DistanceType
@@ -123,6 +134,10 @@ namespace PDINet
 		STARTUP = -1,
 		BAD = -1,
 		CURRENT = 0,
+		/// <summary>
+		/// ALL asks Get_Num_Ents for every entity, whatever its type.
+		/// </summary>
+		ALL = CURRENT,
 		LINE = 1,
 		ARC = 2,
 		POINT = 4,
@@ -213,7 +228,14 @@ namespace PDINet
 		STOCK_FEATURE = 250,
 		FIXTURE_FEATURE = 251,
 		SPUN_STOCK_FEATURE = 252,
+		/// <summary>
+		/// DocLink, BASE and TOP are used by the plug-ins; their values are not taken from the
+		/// host's headers.
+		/// </summary>
+		DocLink = 253,
 		JOURNAL = 255,
+		BASE = 256,
+		TOP = 257,
 		/// <summary>
 		/// 0x4000 lies above every type code listed here. This leaves it free to be combined with a
 		/// type code as a marker bit.
@@ -572,6 +594,14 @@ namespace PDINet
 		POST_UNITS = 11,
 		MAIN_SPINDLE_CPL = 12,
 		SUB_SPINDLE_CPL = 13,
+		/// <summary>
+		/// TOOLKIT_NAME, IS_RUNNING, IS_NC and IMAGE_ID are read by the plug-ins; their values
+		/// are not taken from the host's headers.
+		/// </summary>
+		TOOLKIT_NAME = 14,
+		IS_RUNNING = 15,
+		IS_NC = 16,
+		IMAGE_ID = 17,
 	};
 	
 	public enum SimGenerateFlags
@@ -755,6 +785,17 @@ namespace PDINet
 		LOWER = 1,
 		UPPER_2 = 2,
 		LOWER_2 = 3,
+		/// <summary>
+		/// The names by turret kind that MachiningSequence.HasTurret uses: the first turret is
+		/// always there, turrets and receptacles count up in the upper and lower slots. Stub2's
+		/// value is not taken from the host's headers.
+		/// </summary>
+		First = CURRENT,
+		Turret1 = UPPER,
+		Receptacle1 = LOWER,
+		Turret2 = UPPER_2,
+		Receptacle2 = LOWER_2,
+		Stub2 = 4,
 	};
 	
 	public enum TurretAxes

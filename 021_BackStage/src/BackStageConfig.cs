@@ -98,7 +98,7 @@ namespace BackStage
                 string s;
                 // The stored value is a string; only "1" counts as true, and a missing value
                 // counts as true.
-                if (!Registry.GetRegistryInt(HKey.CURRENT_USER, @"CAM", @"Backstage", @"Display Welcome Dialog", out s))
+                if (!Registry.GetRegistryInt(HKey.HKEY_CURRENT_USER, @"CAM", @"Backstage", @"Display Welcome Dialog", out s))
                 {
                     //if key doesn't exist; return true by default
                     return true;
@@ -108,7 +108,7 @@ namespace BackStage
             }
             set
             {
-                Registry.PutRegistryInt(HKey.CURRENT_USER, @"CAM", @"Backstage", @"Display Welcome Dialog", value ? "1" : "0");
+                Registry.PutRegistryInt(HKey.HKEY_CURRENT_USER, @"CAM", @"Backstage", @"Display Welcome Dialog", value ? "1" : "0");
             }
         }
 
@@ -294,17 +294,17 @@ namespace BackStage
             {
                 fileNames.Clear();
             }
-            fileNames.AddRange(Configurations.GetRecentUsedFiles(Application.CodeGenerator, true));
+            fileNames.AddRange(Configurations.GetRecentUsedFiles(Application.CodeWizard, true));
             if (fileNames.Count == 0)
             {
                 if (Directory.Exists(Path.Combine(obtavex, "Examples", "Code Generator Documents")))
                 {
                     List<string> fileList = new List<string>(Directory.GetFiles(Path.Combine(obtavex,
-                                                    "Examples", "Code Generator Documents")).Where(f => Configurations.IsSupportedExtensionForMRUFile(f, Application.CodeGenerator)));
+                                                    "Examples", "Code Generator Documents")).Where(f => Configurations.IsSupportedExtensionForMRUFile(f, Application.CodeWizard)));
 
                     foreach (string item in fileList)
                     {
-                        Configurations.AddRecentUsedFile(item, ValriRix.Application.CodeGenerator);
+                        Configurations.AddRecentUsedFile(item, ValriRix.Application.CodeWizard);
                     }
                 }
             }

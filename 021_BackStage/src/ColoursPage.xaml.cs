@@ -47,11 +47,11 @@ namespace BackStage
             ConfigObtavexColourPicker(cpkLeads);
 
             //Fonts
-            ObtavexFonts.Add(LineStyle.SOLID);
-            ObtavexFonts.Add(LineStyle.DASHED);
-            ObtavexFonts.Add(LineStyle.DOTTED);
+            ObtavexFonts.Add(LineStyle.Solid);
+            ObtavexFonts.Add(LineStyle.Dashed);
+            ObtavexFonts.Add(LineStyle.Dotted);
             ObtavexFonts.Add(LineStyle.LONG_DASH);
-            ObtavexFonts.Add(LineStyle.DOT_DASH);
+            ObtavexFonts.Add(LineStyle.Chained);
             ObtavexFonts.Add(LineStyle.DOTTED_DASH);
 
             cmbRapidsNormalsFont.ItemsSource = ObtavexFonts;

@@ -559,7 +559,7 @@ namespace BackStage
             }
 
             // Check whether the network location is accessible
-            if (Registry.GetRegistryString(HKey.CurrentUser, "Location", "", "NetworkLocation", out var NetworkLocation))
+            if (Registry.GetRegistryString(HKey.HKEY_CURRENT_USER, "Location", "", "NetworkLocation", out var NetworkLocation))
             {
                 var strDir = Path.Combine(NetworkLocation, @"cam\Machines");
                 if (System.IO.Directory.Exists(strDir))

@@ -54,7 +54,7 @@ namespace BackStage
 				case PDINet.DisciplineEnvironment.MILL:
 					rdbMill.IsChecked = true;
 					break;
-				case PDINet.DisciplineEnvironment.LATHE:
+				case PDINet.DisciplineEnvironment.TURN:
 					rdbTurn.IsChecked = true;
 					break;
 				case PDINet.DisciplineEnvironment.WIRE:
@@ -73,17 +73,17 @@ namespace BackStage
 
 		private void rdbMill_Click(object sender, RoutedEventArgs e)
 		{
-			IntfaceInterop.ChangeEnvironment(IntfaceInterop.ECEnvironment.MCX11);
+			IntfaceInterop.ChangeEnvironment(IntfaceInterop.ECEnvironment.Mill);
 		}
 
 		private void rdbTurn_Click(object sender, RoutedEventArgs e)
 		{
-			IntfaceInterop.ChangeEnvironment(IntfaceInterop.ECEnvironment.TCX11);
+			IntfaceInterop.ChangeEnvironment(IntfaceInterop.ECEnvironment.Turn);
 		}
 
 		private void rdbWire_Click(object sender, RoutedEventArgs e)
 		{
-			IntfaceInterop.ChangeEnvironment(IntfaceInterop.ECEnvironment.WCX11);
+			IntfaceInterop.ChangeEnvironment(IntfaceInterop.ECEnvironment.Wire);
 		}
 
 		/// <summary>

@@ -45,7 +45,7 @@ namespace WPFLoader
 		}
 		public static void UnmapPDISharedMemory()
 		{
-			PDI.End(PDINet.EndCode.WPF_CLOSING);
+			PDI.End(PDINet.EndCode.DONE);
 		}
 
 		public static Page LoadPage(string assembly, string pageName, IntPtr handle)

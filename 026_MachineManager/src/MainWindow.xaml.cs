@@ -538,9 +538,9 @@ namespace MachineManager
         {
             int editorType = (int)PDINet.DisciplineEnvironment.ALL;
             if (rdbTurning.IsChecked)
-                editorType = (int)PDINet.DisciplineEnvironment.TURNING;
+                editorType = (int)PDINet.DisciplineEnvironment.TURN;
             else if (rdbMilling.IsChecked)
-                editorType = (int)PDINet.DisciplineEnvironment.MILLING;
+                editorType = (int)PDINet.DisciplineEnvironment.MILL;
             else if (rdbWire.IsChecked)
                 editorType = (int)PDINet.DisciplineEnvironment.WIRE;
             return editorType;
@@ -555,10 +555,10 @@ namespace MachineManager
             ucRadioButton ucRBtnToSelect = null;
             switch (DisciplineEnvironment)
             {
-                case PDINet.DisciplineEnvironment.MILLING:
+                case PDINet.DisciplineEnvironment.MILL:
                     ucRBtnToSelect = this.rdbMilling;
                     break;
-                case PDINet.DisciplineEnvironment.TURNING:
+                case PDINet.DisciplineEnvironment.TURN:
                     ucRBtnToSelect = this.rdbTurning;
                     break;
                 case PDINet.DisciplineEnvironment.WIRE:

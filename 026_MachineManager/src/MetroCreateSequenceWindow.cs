@@ -135,10 +135,10 @@ namespace MachineManager
 
         public bool InitDialog()
         {
-            if ((environment == PDINet.DisciplineEnvironment.MILLING && !LicenseInterop.IsOptionLicensed(37))
-                || (environment == PDINet.DisciplineEnvironment.TURNING && !LicenseInterop.IsOptionLicensed(43)))
+            if ((environment == PDINet.DisciplineEnvironment.MILL && !LicenseInterop.IsOptionLicensed(37))
+                || (environment == PDINet.DisciplineEnvironment.TURN && !LicenseInterop.IsOptionLicensed(43)))
             {
-                MessageBox.Show(environment == PDINet.DisciplineEnvironment.MILLING ? Properties.Resources.MACHINE_MILLING_LICENSE_ERROR : Properties.Resources.MACHINE_TURNING_LICENSE_ERROR, Properties.Resources.APPLICATION_TITLE);
+                MessageBox.Show(environment == PDINet.DisciplineEnvironment.MILL ? Properties.Resources.MACHINE_MILLING_LICENSE_ERROR : Properties.Resources.MACHINE_TURNING_LICENSE_ERROR, Properties.Resources.APPLICATION_TITLE);
                 return false;
             }
 
@@ -155,12 +155,12 @@ namespace MachineManager
 
             if (LicenseInterop.IsMillLicense())
             {
-                availableDisciplines.Add(DisciplineEnvironment.MILLING);
+                availableDisciplines.Add(DisciplineEnvironment.MILL);
             }
 
             if (LicenseInterop.IsTurnLicense())
             {
-                availableDisciplines.Add(DisciplineEnvironment.TURNING);
+                availableDisciplines.Add(DisciplineEnvironment.TURN);
             }
 
             if (LicenseInterop.IsWireLicense())
@@ -213,18 +213,18 @@ namespace MachineManager
             // Only sequences that are not NC children are listed, because only they can supply
             // stock and components. Entry 0 of cmbSequence is always "None", so list index i+1
             // does not match sequence index i once NC sequences are skipped.
-            PDI.MC_Get_Sequence_Info(SequenceInformation.SEQ_INFO_NUM_SEQUENCES, 0, out nNumSequences);
+            PDI.MC_Get_Sequence_Info(SequenceInformation.NUM, 0, out nNumSequences);
             cmbSequence.Items.Add(Properties.Resources.SEQUENCE_NONE);
             for (short i = 0; i < nNumSequences; i++)
             {
                 nDummy2 = 0;
-                PDI.MC_Get_Sequence_Info(SequenceInformation.SEQ_INFO_IS_NC, i, out nDummy2);
+                PDI.MC_Get_Sequence_Info(SequenceInformation.IS_NC, i, out nDummy2);
                 if (nDummy2 == 0)
                 {
                     // Not child sequence so valid for stock and component selection
                     nNumMillTurnSequences++;
                     string nStrSeqName;
-                    PDI.MC_Get_Sequence_Info(SequenceInformation.SEQ_INFO_NAME, i, out nStrSeqName);
+                    PDI.MC_Get_Sequence_Info(SequenceInformation.JOB_NAME, i, out nStrSeqName);
                     cmbSequence.Items.Add(nStrSeqName);
                 }
             }
@@ -239,7 +239,7 @@ namespace MachineManager
             {
                 grdSetup.RowDefinitions[1].Height = new GridLength(0);
             }
-            IntfaceInterop.CommandStartup(IntfaceInterop.WorkflowCommandIds.CreateSequence);
+            IntfaceInterop.CommandStartup(IntfaceInterop.WorkflowCommandIds.SelectMachine);
             string strError;
             if (ValriRix.WMTDatabase.CheckConnection(out strError) == false)
             {
@@ -258,7 +258,7 @@ namespace MachineManager
             // touched through Dispatcher.Invoke.
             new System.Threading.Thread(new System.Threading.ThreadStart(LoadMachinesList)).Start();
 
-            if (environment == DisciplineEnvironment.TURNING)
+            if (environment == DisciplineEnvironment.TURN)
             {
                 cplChooser.SwitchToTurnLayout();
                 MtPgContainer.HeaderText = Properties.Resources.SEQUENCE_WINDOWTITLE_TURNING;
@@ -285,7 +285,7 @@ namespace MachineManager
                 cplChooser.grdMateCPL.Visibility = Visibility.Visible;
             }
 
-            if (environment == DisciplineEnvironment.MILLING)
+            if (environment == DisciplineEnvironment.MILL)
             {
                 tabMillSetup.Visibility = Visibility.Visible;
                 tabTurningSetup.Visibility = Visibility.Collapsed;
@@ -310,7 +310,7 @@ namespace MachineManager
             chkFilterToolkitsByMachine_Click(chkFilterToolkitsByMachine, null);
 
             // Fill in Job Info
-            PDI.Get_Part_Info(Part_Information.PART_INFO_NAME, out _PartName);
+            PDI.Get_Part_Info(Part_Information.PART_NAME, out _PartName);
             #endregion
 
             this.Closed += new EventHandler(MetroCreateSequenceWindow_Closed);
@@ -330,18 +330,18 @@ namespace MachineManager
         private void GetStockDimensions()
         {
             // Entity numbers are 1-based, so the loop runs from 1 to the count inclusive.
-            int NoOfEntity = PDI.Get_Num_Ents(PDINet.Entities.ALL_ENTS);
+            int NoOfEntity = PDI.Get_Num_Ents(PDINet.Entities.ALL);
             point ptMin, ptMax;
             var lstBounds = new List<MidaTra.BoundingBox>();
             for (int i = 1; i <= NoOfEntity; i++)
             {
                 ehead head;
                 PDI.Get_Header(i, out head);
-                if (head.etype == (short)PDINet.EntityType.ENT_STOCK_3D || head.etype == (short)PDINet.EntityType.ENT_BODY)
+                if (head.etype == (short)PDINet.Entities.STOCK_FEATURE || head.etype == (short)PDINet.Entities.BREP)
                 {
                     // Only 3D stock or body entities flagged as stock count. Their boxes are
                     // merged into one overall box.
-                    if ((head.flags & PDINet.EntityFlag.MCF_IS_STOCK) > 0)
+                    if ((head.flags & DALNETRA.Methods.STOCK_ENT) > 0)
                     {
                         PDI.Measure_Entity(i, out ptMin, out ptMax);
                         lstBounds.Add(new MidaTra.BoundingBox(ptMin, ptMax));
@@ -363,14 +363,14 @@ namespace MachineManager
         /// <returns> True if solid fixtures are found in document.</returns>
         private bool findSolidFixtures()
         {
-            int nNumEnts = PDI.Get_Num_Ents(PDINet.Entities.ALL_ENTS);
+            int nNumEnts = PDI.Get_Num_Ents(PDINet.Entities.ALL);
             for (int nEnt = 1; nEnt <= nNumEnts; nEnt++)
             {
                 ehead EntHead;
                 PDI.Get_Header(nEnt, out EntHead);
                 // Any entity carrying the remnant flag counts as a solid fixture. The scan stops
                 // at the first one.
-                if ((EntHead.flags & PDINet.EntityFlag.MCF_IS_REMNANT) > 0)
+                if ((EntHead.flags & DALNETRA.Methods.FIXTURE_ENT) > 0)
                 {
                     return true;
                 }
@@ -564,10 +564,10 @@ namespace MachineManager
             string strFileExt = ".mcp";
             switch (this.environment)
             {
-                case DisciplineEnvironment.MILLING:
+                case DisciplineEnvironment.MILL:
                     strFileExt = ".mcp";
                     break;
-                case DisciplineEnvironment.TURNING:
+                case DisciplineEnvironment.TURN:
                     strFileExt = ".tcp";
                     break;
                 case DisciplineEnvironment.WIRE:
@@ -585,7 +585,7 @@ namespace MachineManager
             foreach (Machine machine in Machine.GetMachines())
             {
                 // Mill-turn machines are also offered in a milling session.
-                if (machine.Type.DisciplineEnvironment == environment || (environment == DisciplineEnvironment.MILLING && machine.Type.IsMillTurn))
+                if (machine.Type.DisciplineEnvironment == environment || (environment == DisciplineEnvironment.MILL && machine.Type.IsMillTurn))
                 {
                     // Unless all machines are shown, a machine is skipped when the stock's length,
                     // width and height do not fit it.
@@ -726,7 +726,7 @@ namespace MachineManager
 
             // Message resolution modifier
             short nUnits = 1;
-            PDI.Get_Part_Info(Part_Information.PART_INFO_UNITS, out nUnits);
+            PDI.Get_Part_Info(Part_Information.PART_UNITS, out nUnits);
             // Part units of 1 choose "0.001"; any other unit value chooses "0.0001".
             pci.SetModifier(CreateSequenceCommandHandle, (short)62, nUnits == 1 ? "0.001" : "0.0001");
 
@@ -767,7 +767,7 @@ namespace MachineManager
 
             // Sequence Creation
             pci.SetModifier(CreateSequenceCommandHandle, (short)212, "1");  // Create sequence data at end
-            if (environment == DisciplineEnvironment.MILLING)
+            if (environment == DisciplineEnvironment.MILL)
             {
                 pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_INITIAL_CPL, cplChooser.SelectedCPL.Name);
                 pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_MATE_MACHINE, cplChooser.SelectedMate);
@@ -787,7 +787,7 @@ namespace MachineManager
                     pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_BACKGROUND_PROCESSING, "0");  // Safe start position is off
                 }
             }
-            else if (environment == DisciplineEnvironment.TURNING)
+            else if (environment == DisciplineEnvironment.TURN)
             {
                 // The mate's sub-spindle state is remembered so a spindle-select command can run
                 // after setup.
@@ -953,7 +953,7 @@ namespace MachineManager
             // This flag makes the Unloaded handler finish with RECORD_FINISH instead of
             // COMMAND_FINISH.
             this.SequenceCreated = true;
-            if (this.environment == PDINet.DisciplineEnvironment.TURNING)
+            if (this.environment == PDINet.DisciplineEnvironment.TURN)
             {
                 // Remembers the component choice for the next turning wizard.
                 Properties.Settings.Default.InitialComponentModalValue = this.cmbComponent.SelectedItem as string;
@@ -1045,7 +1045,7 @@ namespace MachineManager
             if (components == 1) return 2;
             if (components > 1)
             {
-                if (DALNETRA.EdgeKrnlInterop.findSolids() == 0 || this.environment == DisciplineEnvironment.TURNING) return 1;
+                if (DALNETRA.EdgeKrnlInterop.findSolids() == 0 || this.environment == DisciplineEnvironment.TURN) return 1;
             }
             return 0;
         }
@@ -1058,7 +1058,7 @@ namespace MachineManager
             if (count == 0) return 0;
             int stocks = DALNETRA.EdgeKrnlInterop.findStocks();
             if (stocks == 1) return 2;
-            if (stocks > 1 && this.environment == DisciplineEnvironment.TURNING) return 1;
+            if (stocks > 1 && this.environment == DisciplineEnvironment.TURN) return 1;
             return 0;
         }
 
@@ -1187,7 +1187,7 @@ namespace MachineManager
                         uiElement.IsEnabled = pci.GetModifierState(this.CreateSequenceCommandHandle, Convert.ToInt16(uiElement.Tag), (int)ModifierWhat.MOD_WHAT_ENABLE) == 1;
                     }
                 }
-                if (environment == PDINet.DisciplineEnvironment.TURNING)
+                if (environment == PDINet.DisciplineEnvironment.TURN)
                 {
                     LoadTurningControls();
 
@@ -1295,16 +1295,16 @@ namespace MachineManager
                             // 0.
                             switch (nTurrents[nItinerary])
                             {
-                                case (int) PDINet.TURRET.UPPER_TURRET1:
+                                case (int) PDINet.Turret.UPPER:
                                     rx = 0;
                                     break;
-                                case (int) PDINet.TURRET.UPPER_TURRET2:
+                                case (int) PDINet.Turret.UPPER_2:
                                     rx = 2;
                                     break;
-                                case (int) PDINet.TURRET.LOWER_TURRET1:
+                                case (int) PDINet.Turret.LOWER:
                                     rx = 1;
                                     break;
-                                case (int) PDINet.TURRET.LOWER_TURRET2:
+                                case (int) PDINet.Turret.LOWER_2:
                                     rx = 3;
                                     break;
                                 default:
@@ -1333,8 +1333,8 @@ namespace MachineManager
                         }
                     }  // if (bTurretInfo == true)
 
-                }  // if (environment == PDINet.DisciplineEnvironment.TURNING)
-                else if (environment == PDINet.DisciplineEnvironment.MILLING)
+                }  // if (environment == PDINet.DisciplineEnvironment.TURN)
+                else if (environment == PDINet.DisciplineEnvironment.MILL)
                 {
                     // Background Processing.
                     PDINet.point cSafeStartPoint = new PDINet.point();
@@ -1399,14 +1399,14 @@ namespace MachineManager
             if (bSecondOp)
             {
                 short nDummy, nLastSeq;
-                PDI.MC_Get_Sequence_Info(SequenceInformation.SEQ_INFO_NUM_SEQUENCES, 0, out nDummy);
+                PDI.MC_Get_Sequence_Info(SequenceInformation.NUM, 0, out nDummy);
                 // Counts every sequence, including NC children, so this is the last sequence in
                 // the document, not the last one in cmbSequence.
                 nLastSeq = --nDummy;
                 string strMI;
-                PDI.MC_Get_Sequence_Info(SequenceInformation.SEQ_INFO_MACHINE_NAME, nLastSeq, out strMI);
+                PDI.MC_Get_Sequence_Info(SequenceInformation.POST_NAME, nLastSeq, out strMI);
                 string strTK;
-                PDI.MC_Get_Sequence_Info(SequenceInformation.SEQ_INFO_TOOLKIT_NAME, nLastSeq, out strTK);
+                PDI.MC_Get_Sequence_Info(SequenceInformation.TOOLKIT_NAME, nLastSeq, out strTK);
                 // The last sequence's job is preselected only when it used the same machine,
                 // compared case-insensitively.
                 if (SelectedMachine.Name.ToLower() == strMI.ToLower())

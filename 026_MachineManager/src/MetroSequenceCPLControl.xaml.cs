@@ -136,7 +136,7 @@ namespace MachineManager
         {
             get
             {
-                if (DALNETRA.Methods.GetUIConfig() != DisciplineEnvironment.MMT_MULTITASKING)
+                if (DALNETRA.Methods.GetUIConfig() != DisciplineEnvironment.MILLTURN)
                     return false;
 
                 return (this.lstMatingLocation.Items.Count > 1);
@@ -236,7 +236,7 @@ namespace MachineManager
                 List<string> Values = new List<string>();
 
                 int iOff = 0;
-                if (DALNETRA.Methods.GetUIConfig() != DisciplineEnvironment.MMT_MULTITASKING)
+                if (DALNETRA.Methods.GetUIConfig() != DisciplineEnvironment.MILLTURN)
                 {
                     Values.Add(ValriRix.Properties.Resources.NONE);
                     iOff = 1;
@@ -254,7 +254,7 @@ namespace MachineManager
 
                 Values.AddRange(list);
 
-                bool bDisplayed = (DALNETRA.Methods.GetUIConfig() == DisciplineEnvironment.MMT_MULTITASKING) && list.Count() > 1;
+                bool bDisplayed = (DALNETRA.Methods.GetUIConfig() == DisciplineEnvironment.MILLTURN) && list.Count() > 1;
 
                 foreach (string locName in Values)
                 {
@@ -262,7 +262,7 @@ namespace MachineManager
                     lstMatingLocation.Items.Add(item);
                 }
 
-                if (lstMatingLocation.Items.Count > 0 && DALNETRA.Methods.GetUIConfig() == DisciplineEnvironment.MMT_MULTITASKING)
+                if (lstMatingLocation.Items.Count > 0 && DALNETRA.Methods.GetUIConfig() == DisciplineEnvironment.MILLTURN)
                 {
                     ((MateListItem)lstMatingLocation.Items[0]).IsSelected = true;
                 }
@@ -351,7 +351,7 @@ namespace MachineManager
 
         private void lstMatingLocation_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (DALNETRA.Methods.GetUIConfig() != DisciplineEnvironment.MMT_MULTITASKING)
+            if (DALNETRA.Methods.GetUIConfig() != DisciplineEnvironment.MILLTURN)
                 return;
 
 

@@ -199,7 +199,7 @@ namespace StockManager
             _IsLoading = true;
 
             string strDBError;
-            if (!DALNETRADatabase.CheckConnection(out strDBError))
+            if (!WMTDatabase.CheckConnection(out strDBError))
                 MessageBox.Show(strDBError);
 
 			this.grdEditButtons.Visibility = Visibility.Hidden;
@@ -214,7 +214,7 @@ namespace StockManager
 				btnMinimize.Visibility = Visibility.Collapsed;
 				dtgStocks.SelectionMode = DataGridSelectionMode.Single;
 
-				IntfaceInterop.CommandStartup(IntfaceInterop.WorkflowCommandIds.IdStockAppRunning);
+				IntfaceInterop.CommandStartup(IntfaceInterop.WorkflowCommandIds.StockDatabase);
 
 				this.chkFilterUsingSolidParams.Visibility = Visibility.Visible;
 				this.chkFilterUsingSolidParams.IsChecked = true;
@@ -1035,7 +1035,7 @@ namespace StockManager
 				// host workflow.
 				this.ucPopupStockPicker.RemoveStockPreview();
 
-				IntfaceInterop.CommandFinish(EndCode.GoToWorkflow);
+				IntfaceInterop.CommandFinish(EndCode.DONE);
 
 				Settings.Default.Save();
 			}

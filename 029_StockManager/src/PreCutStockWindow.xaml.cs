@@ -63,12 +63,12 @@ namespace StockManager
             // filled here is later handed to each fitting page.
             if (StockUtils.CheckExistingStock(lstStocksToBeDeleted, iTotalSolidsPart == 1 ? -1 : SelectedSolidEntity)) return false;
 
-            PDI.Get_Part_Info(Part_Information.PINFO_UNITS, out CurrentUnit);
+            PDI.Get_Part_Info(Part_Information.PART_UNITS, out CurrentUnit);
             // Only an automatically determined Turning environment opens on the cylinder page;
             // every other case starts on the box page.
-            SwitchPage(!(Configurations.IsAutomaticDetermineEnvironment && Configurations.SelectedEnvironment == ECEnvironment.Turning));
+            SwitchPage(!(Configurations.IsAutomaticDetermineEnvironment && Configurations.SelectedEnvironment == ECEnvironment.Turn));
             // Keeps the cylinder radio button in step with the page chosen above.
-            rdbCylinder.IsChecked = Configurations.IsAutomaticDetermineEnvironment && Configurations.SelectedEnvironment == ECEnvironment.Turning;
+            rdbCylinder.IsChecked = Configurations.IsAutomaticDetermineEnvironment && Configurations.SelectedEnvironment == ECEnvironment.Turn;
             return true;
         }
         private void Grid_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -78,14 +78,14 @@ namespace StockManager
 
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
-            IntfaceInterop.CommandStartup(WorkflowCommandIds.ecCMD_STOCKMGR_PRECUT);
+            IntfaceInterop.CommandStartup(WorkflowCommandIds.FitStock);
             // The page's Create result decides whether the command ends as a stock edit or as no
             // action.
             StockCreated = ((IFitStockControl)frmFitStock.Content).Create();
             if (StockCreated)
-                IntfaceInterop.CommandFinish(EndCode.END_CODE_SOLIDS_STOCK_EDITED);
+                IntfaceInterop.CommandFinish(EndCode.DONE);
             else
-                IntfaceInterop.CommandFinish(EndCode.END_CODE_NO_ACTION);
+                IntfaceInterop.CommandFinish(EndCode.ABORT);
             this.Close();
         }
 

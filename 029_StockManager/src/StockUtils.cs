@@ -35,12 +35,12 @@ namespace StockManager
         /// </summary>
         public static bool CheckExistingStock(List<int> StocksToBeDeleted, int solidEnt = -1)
         {
-            int numStocks = PDI.Get_Num_Ents(Entities.ECTextEnt);
+            int numStocks = PDI.Get_Num_Ents(Entities.TEXT);
             // The text-entity count is only a gate. With no text entities there is no scan and no
             // prompt.
             if (numStocks > 0)
             {
-                int TotalEntities = PDI.Get_Num_Ents(Entities.All);
+                int TotalEntities = PDI.Get_Num_Ents(Entities.ALL);
                 //Get all details of the existing stock entity
                 for (int i = 1; i <= TotalEntities; i++)
                 {
@@ -127,7 +127,7 @@ namespace StockManager
             IPCI pci = (IPCI)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("CAC51EB4-EB8A-4946-8C6A-2A3510B78F20")));
 
             //BOUNDING CYLINDER...
-            currentPart.BoundingCylinder.GetEntityBoundingCylinder(currentPart.MeasuredSolid, true, currentPart.Environment == DisciplineEnvironment.Turning);
+            currentPart.BoundingCylinder.GetEntityBoundingCylinder(currentPart.MeasuredSolid, true, currentPart.Environment == DisciplineEnvironment.TURN);
 
             //TOTAL BLOCK LENGTH....
             Double blockLength = (stock.Length.ValueInCurrentPartUnit - DALNETRA.Methods.GetValueInCurrentUnit(FrontFaceOffSetInmm)) - currentPart.BoundingCylinder.Length;
@@ -176,7 +176,7 @@ namespace StockManager
 
         private static void Tube(Stock stock, WMTPart currentPart, Double FrontFaceOffSet, Double BackFaceOffSet)
         {
-            if (currentPart.Environment == DisciplineEnvironment.Turning)
+            if (currentPart.Environment == DisciplineEnvironment.TURN)
             {
                 TubeForTurning(stock, currentPart, FrontFaceOffSet);
             }
@@ -261,7 +261,7 @@ namespace StockManager
 
         private static void Block(Stock stock, WMTPart currentPart, Double FrontTopOffSet, Double BackSideOffSet, char[] matingPosition)
         {
-            if (currentPart.Environment == DisciplineEnvironment.Turning)
+            if (currentPart.Environment == DisciplineEnvironment.TURN)
             {
                 BlockForTurning(stock, currentPart, FrontTopOffSet);
             }
@@ -389,7 +389,7 @@ namespace StockManager
 
         private static void Polygon(Stock stock, WMTPart currentPart, Double FrontFaceOffSet, Double BackFaceOffSet)
         {
-            if (currentPart.Environment == DisciplineEnvironment.Turning)
+            if (currentPart.Environment == DisciplineEnvironment.TURN)
             {
                 PolygonForTurning(stock, currentPart, FrontFaceOffSet);
             }
@@ -505,7 +505,7 @@ namespace StockManager
                 pdiCommand.Execute();
 
                 int id = -1;
-                int TotalEntities = PDI.Get_Num_Ents(Entities.All);
+                int TotalEntities = PDI.Get_Num_Ents(Entities.ALL);
                 ehead header;
                 // The first document link found after that point is taken. If none is found, id
                 // stays -1 and is still passed to the buffer.
@@ -521,7 +521,7 @@ namespace StockManager
                 pdiCommand = new PDICommand((short)WMTInterface.CommandIds.EC_ID_CREATE_3D_SHAPE, (short)WMTInterface.ShapeType.StockType, true, false);
                 pdiCommand.SetModifierValue((short)WMTInterface.Modifiers.ColourLayerMask, "1", true);
                 // The shape type depends on the environment: 5 for milling, 6 for the others.
-                pdiCommand.SetModifierValue((short)WMTInterface.Modifiers.ShapeType, String.Format("{0}", currentPart.Environment == DisciplineEnvironment.Milling ? 5 : 6), true);
+                pdiCommand.SetModifierValue((short)WMTInterface.Modifiers.ShapeType, String.Format("{0}", currentPart.Environment == DisciplineEnvironment.MILL ? 5 : 6), true);
                 pdiCommand.SetModifierValue((short)WMTInterface.Modifiers.EntityHandling, "", true);
                 pdiCommand.SetModifierValue((short)1, "3", true);
                 pdiCommand.SetModifierValue((short)WMTInterface.Modifiers.LayerNameID, Resources.STOCK_STOCK, true);
@@ -530,8 +530,8 @@ namespace StockManager
                 // The picked link entity and a finish code make up the selection for the stock
                 // command.
                 short digBuffer = PDI.Init_Dig_Buffer();
-                PDI.Add_EntNo_Buffer(digBuffer, id, PDINet.Direction.Picked);
-                PDI.Add_Finish_Buffer(digBuffer, EndCode.DoItFinish);
+                PDI.Add_EntNo_Buffer(digBuffer, id, PDINet.Direction.FORWARD);
+                PDI.Add_Finish_Buffer(digBuffer, EndCode.DONE);
 
                 PDI.Exec_Dig_Buffer_Command(pdiCommand.IdCommand, digBuffer, false);
 
@@ -551,7 +551,7 @@ namespace StockManager
             }
 
             //BOUNDING BOX...
-            currentPart.BoundingBox.GetEntityBoundingBox(currentPart.MeasuredSolid, currentPart.CurrentMatrix, currentPart.Environment == DisciplineEnvironment.Turning);
+            currentPart.BoundingBox.GetEntityBoundingBox(currentPart.MeasuredSolid, currentPart.CurrentMatrix, currentPart.Environment == DisciplineEnvironment.TURN);
 
             point bbPosition = new point();
 

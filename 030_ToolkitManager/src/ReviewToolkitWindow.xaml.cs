@@ -98,8 +98,8 @@ namespace ToolkitManager
                 //Asignamos textos.
                 lblCurrentToolkit.Text = string.Format(ToolkitManager.Properties.Resources.REVIEW_TOOLKIT_CURRENT_TOOLKIT, CurrentToolkit.Name);
 
-                dtgUpperTurret.Visibility = (CurrentSequence.HasTurret(Turret.UPPER_1) ? Visibility.Visible : Visibility.Collapsed);
-                dtgLowerTurret.Visibility = (CurrentSequence.HasTurret(Turret.LOWER_1) ? Visibility.Visible : Visibility.Collapsed);
+                dtgUpperTurret.Visibility = (CurrentSequence.HasTurret(Turret.UPPER) ? Visibility.Visible : Visibility.Collapsed);
+                dtgLowerTurret.Visibility = (CurrentSequence.HasTurret(Turret.LOWER) ? Visibility.Visible : Visibility.Collapsed);
                 dtgUpperTurret2.Visibility = (CurrentSequence.HasTurret(Turret.UPPER_2) ? Visibility.Visible : Visibility.Collapsed);
                 dtgLowerTurret2.Visibility = (CurrentSequence.HasTurret(Turret.LOWER_2) ? Visibility.Visible : Visibility.Collapsed);
 
@@ -165,7 +165,7 @@ namespace ToolkitManager
 
         private void MetroWindow_Loaded(object sender, RoutedEventArgs e)
         {
-            if (!DALNETRADatabase.CheckConnection(out string errorMessage))
+            if (!WMTDatabase.CheckConnection(out string errorMessage))
                 MessageBox.Show(errorMessage);
 
             dtgUpperTurret.Refresh();
@@ -199,7 +199,7 @@ namespace ToolkitManager
         {
             // This runs for both close buttons, so the command always ends with a warning code and
             // the settings are saved.
-            IntfaceInterop.CommandFinish(EndCode.Warning);
+            IntfaceInterop.CommandFinish(EndCode.DONE);
             ToolkitManager.Properties.ReviewToolkit.Default.Save();
         }
 

@@ -304,7 +304,7 @@ namespace ToolkitManager
         {
             // When the sequence has an Upper, Lower or Stub2 turret, every mounting counts as
             // belonging here; the per-turret test below applies only otherwise.
-            if (CurrentSequence.HasTurret(PDINet.Turret.Upper) || CurrentSequence.HasTurret(PDINet.Turret.Lower) || CurrentSequence.HasTurret(PDINet.Turret.Stub2))
+            if (CurrentSequence.HasTurret(PDINet.Turret.UPPER) || CurrentSequence.HasTurret(PDINet.Turret.LOWER) || CurrentSequence.HasTurret(PDINet.Turret.Stub2))
                 return true;
 
             // A mounting with no turret is listed on the upper turret. Both is accepted on upper

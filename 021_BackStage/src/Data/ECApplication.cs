@@ -138,9 +138,9 @@ namespace BackStage.Data
                         // Depends on the Live Job Reports folder being registered; if it is
                         // missing the combined path points relative to whatever folder the lookup
                         // returns.
-                        return System.IO.Path.Combine(Configurations.GetApplicationFolder(ValriRix.Application.LIVEJOBREPORTS), "JobReports.Manager.exe");
+                        return System.IO.Path.Combine(Configurations.GetApplicationFolder(ValriRix.Application.LiveJobReports), "JobReports.Manager.exe");
                     case ECApplications.Adveon:
-                        return System.IO.Path.Combine(Configurations.GetApplicationFolder(ValriRix.Application.ADVEON), @"Client\AP.Adveon.Presentation.Application.exe");
+                        return System.IO.Path.Combine(Configurations.GetApplicationFolder(ValriRix.Application.Adveon), @"Client\AP.Adveon.Presentation.Application.exe");
                     case ECApplications.StockManager:
                         return System.IO.Path.Combine(BackStageConfig.CAMPath, "StockManager.exe");
                     case ECApplications.FixtureManager:
@@ -277,7 +277,7 @@ namespace BackStage.Data
                 objList.Add(new ECApplication(Properties.Resources.WORKFLOW_STOCK_MANAGER, ECApplications.StockManager));
                 // The Live Job Reports tile is only added when its application folder is
                 // registered.
-                if (!string.IsNullOrWhiteSpace(Configurations.GetApplicationFolder(ValriRix.Application.LIVEJOBREPORTS)))
+                if (!string.IsNullOrWhiteSpace(Configurations.GetApplicationFolder(ValriRix.Application.LiveJobReports)))
                 {
                     LiveJobReportsApplication objLJRApp = new LiveJobReportsApplication(Properties.Resources.LIVE_JOB_REPORTS, "");
                     objList.Add(objLJRApp);
@@ -286,7 +286,7 @@ namespace BackStage.Data
                 objList.Add(new ECApplication(Properties.Resources.MIDANIA, ECApplications.MidaNia));
                 // This brand test compares a fixed string, so its outcome does not change at run
                 // time.
-                if ("Lantario Software".ToUpper().Contains("OBTAVEX") && !string.IsNullOrWhiteSpace(Configurations.GetApplicationFolder(ValriRix.Application.ADVEON)))
+                if ("Lantario Software".ToUpper().Contains("OBTAVEX") && !string.IsNullOrWhiteSpace(Configurations.GetApplicationFolder(ValriRix.Application.Adveon)))
                 {
                     objList.Add(new ECApplication(Properties.Resources.ADVEON, ECApplications.Adveon));
                 }

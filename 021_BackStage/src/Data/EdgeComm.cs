@@ -23,7 +23,7 @@ namespace BackStage.Data {
 
                 List<EdgeCommLaunch> newLaunchEdgeCommItems = new List<EdgeCommLaunch>
                     {
-                        new EdgeCommLaunch(BackStage.Properties.Resources.EDGE_COMM, new LaunchCommand( ValriRix.Application.EDGECOMM) )
+                        new EdgeCommLaunch(BackStage.Properties.Resources.EDGE_COMM, new LaunchCommand( ValriRix.Application.EdgeComm) )
                       
                     };                     
                 return newLaunchEdgeCommItems.ToArray();

@@ -26,7 +26,7 @@ namespace BackStage.Data
             {
                 return new List<NCEditorLaunch>()
                 {
-                    new NCEditorLaunch(Properties.Resources.NCEDITOR, new LaunchCommand(ValriRix.Application.NCEDIT_DNC))
+                    new NCEditorLaunch(Properties.Resources.NCEDITOR, new LaunchCommand(ValriRix.Application.Editor))
                 }.ToArray();
             }
         }

@@ -27,7 +27,7 @@ namespace BackStage.InsertFileControls
 
             // Outside milling the auto-align row is hidden. chkAutoAlign still gets its stored
             // value and is still passed to the insert call.
-            if (Methods.GetUIConfig() != DisciplineEnvironment.MILLING)
+            if (Methods.GetUIConfig() != DisciplineEnvironment.MILL)
             {
                 rowAutoAlign.Visible = false;
             }

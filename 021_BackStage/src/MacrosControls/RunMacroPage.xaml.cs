@@ -170,7 +170,7 @@ namespace BackStage.MacrosControls
                         Methods.ExecutePCI(txtPCIJS.Text);
                         // The command is always ended with the cancel code after the script
                         // returns.
-                        IntfaceInterop.CommandFinish(EndCode.PIEND_CANCEL);
+                        IntfaceInterop.CommandFinish(EndCode.ABORT);
                     }));
                 });
                 new Thread(PCIStart).Start();

@@ -108,7 +108,7 @@ namespace BackStage.SaveAsControls
             string PartFileName;
             // Falls back to an empty folder when the part has no saved path, or the path has no
             // directory part, for example a bare file name.
-            if (PDI.Get_Part_Info(Part_Information.pi_part_file_name, out PartFileName) &&
+            if (PDI.Get_Part_Info(Part_Information.PART_NAME, out PartFileName) &&
                 !string.IsNullOrWhiteSpace(PartFileName) &&
                 !string.IsNullOrWhiteSpace(Path.GetDirectoryName(PartFileName)))
             {

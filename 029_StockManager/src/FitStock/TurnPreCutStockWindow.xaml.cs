@@ -55,7 +55,7 @@ namespace StockManager.FitStock
 			if (StockUtils.CheckExistingStock(lstStocksToBeDeleted, numOfSolids == 1?-1:SelectedSolidEntity))
 				return false;
 
-			PDINet.PDI.Get_Part_Info(PDINet.Part_Information.Tool_Units, out CurrentUnit);
+			PDINet.PDI.Get_Part_Info(PDINet.Part_Information.PART_UNITS, out CurrentUnit);
 
 			CylinderStockControl.CurrentPart = CurrentPart;
 			CylinderStockControl.CurrentUnit = CurrentUnit;
@@ -72,7 +72,7 @@ namespace StockManager.FitStock
 
 		private void Window_Loaded(object sender, RoutedEventArgs e)
 		{
-			IntfaceInterop.CommandStartup(IntfaceInterop.WorkflowCommandIds.FitStockTurnPreCutStock);
+			IntfaceInterop.CommandStartup(IntfaceInterop.WorkflowCommandIds.FitStock);
 		}
 
 		private void btnOK_Click(object sender, RoutedEventArgs e)
@@ -92,7 +92,7 @@ namespace StockManager.FitStock
 		{
 			// Runs for OK, Cancel, Escape and any other close, so only a successful Create reports
 			// OK.
-			IntfaceInterop.CommandFinish(StockCreated ? PDINet.EndCode.OK_Show_Structure : PDINet.EndCode.Cancel_dialog);
+			IntfaceInterop.CommandFinish(StockCreated ? PDINet.EndCode.DONE : PDINet.EndCode.ABORT);
 		}
 
 		protected override void OnKeyDown(KeyEventArgs e)

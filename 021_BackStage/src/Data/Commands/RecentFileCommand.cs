@@ -57,7 +57,7 @@ namespace BackStage.Data.Commands
 
             switch (Application)
             {
-                case ValriRix.Application.OBTAVEX:
+                case ValriRix.Application.Obtavex:
                     // When the CAM program is already running, the file opens in that instance
                     // instead of starting a second one.
                     if (BackStageConfig.IsObtavexActive)
@@ -71,10 +71,10 @@ namespace BackStage.Data.Commands
                         Process.Start(Path.Combine(BackStageConfig.CAMPath, "Obtavex.exe"), "\"" + FilePath + "\"" + (Configurations.OpenMRUFilesInWorkflow ? "" : " /toolbars"));
                     }
                     break;
-                case ValriRix.Application.SHAPE_MODELER:
+                case ValriRix.Application.PartModeler:
                     Process.Start(Path.Combine(BackStageConfig.PartModelerPath, "CAD", "EdgeCAD.exe"), "\"" + FilePath + "\"");
                     break;
-                case ValriRix.Application.CODE_GEN_DNC:
+                case ValriRix.Application.StrategyManager:
                     Process.Start(Path.Combine(BackStageConfig.CAMPath, "rbm.exe"), "\"" + FilePath + "\"");
                     break;
                 case ValriRix.Application.VISUAL_CAD:
@@ -82,10 +82,10 @@ namespace BackStage.Data.Commands
                     // their type.
                     Process.Start(FilePath);
                     break;
-                case Application.NCEDIT_DNC:
+                case Application.Editor:
                     Process.Start(Path.Combine(BackStageConfig.CAMPath, "EditNC.exe"), "\"" + FilePath + "\"");
                     break;
-                case ValriRix.Application.EDGECOMM_DNC:
+                case ValriRix.Application.EdgeComm:
                     Process.Start(Path.Combine(BackStageConfig.CAMPath, "edgecomm.exe"), "\"" + FilePath + "\"");
                     break;
                 default:
