@@ -13,14 +13,14 @@ namespace MidaNia.Data
     /// String escaping helpers; escaped characters take the form {code} for a single byte or
     /// {lead/trail} for a DBCS pair.
     /// </summary>
-    public class DataUtils
+    public partial class DataUtils
     {
         #region Native Region
         [DllImport("Kernel32.dll", CallingConvention = CallingConvention.Cdecl)]
-        private static extern uint GetACP();
+        private static extern uint NativeGetACP();
 
         [DllImport("Kernel32.dll", CallingConvention = CallingConvention.Cdecl)]
-        private static extern bool IsDBCSLeadByte(byte cChar);
+        private static extern bool NativeIsDBCSLeadByte(byte cChar);
         #endregion
 
         #region Public Methods

@@ -9,7 +9,6 @@ namespace MidaNia.Data.External {
     using MidaNia.Common;
     using MidaNia.Data.External.Xml;
     using C5;
-    using SimpleDataDict;
 
     /// <summary>
     /// Import MidaNia XML file into MidaNia DB.
@@ -317,7 +316,7 @@ namespace MidaNia.Data.External {
             }
             catch (Exception ex) {
                                                               // "Import of {0} data failed with: {1}"
-                throw new DataException(String.Format(MidaNia.Properties.Resources.TSD_IMPORT_OF_XML_DATA_FAILED, "TS_TOOL", ex.Message));
+                throw new DataException(String.Format(global::MidaNia.Properties.Resources.TSD_IMPORT_OF_XML_DATA_FAILED, "TS_TOOL", ex.Message));
             }
         }
         #endregion
@@ -481,7 +480,7 @@ namespace MidaNia.Data.External {
             }
             catch (Exception ex) {
                          // "Import of {0} data failed with {1}"
-                throw new DataException(String.Format(MidaNia.Properties.Resources.TSD_IMPORT_OF_XML_DATA_FAILED, "TS_MOUNTING", ex.Message));
+                throw new DataException(String.Format(global::MidaNia.Properties.Resources.TSD_IMPORT_OF_XML_DATA_FAILED, "TS_MOUNTING", ex.Message));
             }
         }
         #endregion
@@ -512,7 +511,7 @@ namespace MidaNia.Data.External {
             }
             catch (Exception ex) {
                                                                     // "Import of {0} data failed with {1}"
-                throw new DataException(String.Format(MidaNia.Properties.Resources.TSD_IMPORT_OF_XML_DATA_FAILED, "TS_JOB", ex.Message));
+                throw new DataException(String.Format(global::MidaNia.Properties.Resources.TSD_IMPORT_OF_XML_DATA_FAILED, "TS_JOB", ex.Message));
             }
         }
         #endregion

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using System.Data.OleDb;
+using System.Data.Common;
 
 namespace MidaNia.Data.Security
 {
@@ -39,8 +39,10 @@ namespace MidaNia.Data.Security
         {
             string persistedConnectionStr = "";
 
-            OleDbConnectionStringBuilder connBuilder;
-            connBuilder = new System.Data.OleDb.OleDbConnectionStringBuilder(srcConnectionStr);
+            // The OLE DB string is only edited as text, so the general builder does it; it also runs
+            // where System.Data.OleDb is not implemented (Mono).
+            DbConnectionStringBuilder connBuilder;
+            connBuilder = new DbConnectionStringBuilder { ConnectionString = srcConnectionStr };
 
             connBuilder.Remove("Integrated Security");
             connBuilder.Add("User ID", Username);

@@ -33,7 +33,9 @@ namespace MidaNia.Data.Security
         public string PersistToAdoConnectionString( string srcConnectionStr )
         {
             string result = "";
-            System.Data.OleDb.OleDbConnectionStringBuilder ocb = new System.Data.OleDb.OleDbConnectionStringBuilder( srcConnectionStr );
+            // The OLE DB string is only edited as text, so the general builder does it; it also runs
+            // where System.Data.OleDb is not implemented (Mono).
+            System.Data.Common.DbConnectionStringBuilder ocb = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = srcConnectionStr };
             ocb.Remove( "User ID" );
             ocb.Remove( "Password" );
             ocb.Add( "Integrated Security", "SSPI" );

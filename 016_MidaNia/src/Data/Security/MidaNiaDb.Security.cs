@@ -1,4 +1,5 @@
 using System;
+using System.Security;
 
 
 namespace MidaNia.Data.Security
@@ -28,8 +29,10 @@ namespace MidaNia.Data.Security
             ISqlSrvCredentials credentials = null;
 
             // Query the connection string to determine its security type
-            System.Data.OleDb.OleDbConnectionStringBuilder dbConnStringBuilder = 
-                new System.Data.OleDb.OleDbConnectionStringBuilder(connectionString);
+            // The OLE DB string is only read as text, so the general builder does it; it also runs
+            // where System.Data.OleDb is not implemented (Mono).
+            System.Data.Common.DbConnectionStringBuilder dbConnStringBuilder = 
+                new System.Data.Common.DbConnectionStringBuilder { ConnectionString = connectionString };
 
             // Only the key's presence is tested, so "Integrated Security=False" still selects
             // domain credentials.
@@ -52,7 +55,7 @@ namespace MidaNia.Data.Security
                 }
                 // Test for the load of workgroup-type credentials for the WG user
                 if (("midania_user" == username)
-                    && ("<workgroup-sql-password>" == password))
+                    && (new WorkgroupSqlSrvCredentials().Password == password))
                 {
                     // Create workgroup security credentials 
                     credentials = new WorkgroupSqlSrvCredentials();

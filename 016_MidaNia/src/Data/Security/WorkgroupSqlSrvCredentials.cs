@@ -1,5 +1,5 @@
 using System.Data.SqlClient;
-using System.Data.OleDb;
+using System.Data.Common;
 
 namespace MidaNia.Data.Security
 {
@@ -26,8 +26,10 @@ namespace MidaNia.Data.Security
         {
             string persistedConnectionStr = "";
             
-            OleDbConnectionStringBuilder connBuilder;
-            connBuilder = new System.Data.OleDb.OleDbConnectionStringBuilder(srcConnectionStr);
+            // The OLE DB string is only edited as text, so the general builder does it; it also runs
+            // where System.Data.OleDb is not implemented (Mono).
+            DbConnectionStringBuilder connBuilder;
+            connBuilder = new DbConnectionStringBuilder { ConnectionString = srcConnectionStr };
             
             // The key is removed before the user and password are added, so a SQL login is used
             // instead of the Windows identity.

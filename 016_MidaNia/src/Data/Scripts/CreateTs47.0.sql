@@ -1,0 +1,660 @@
+-- Creates the empty MidaNia database $(DB_NAME) at schema 47.0 and records the product that made
+-- it in TS_SCHEMA_VERSION. DbServer.CreateTsDb runs it on a connection to master, one batch per GO line.
+-- The tables are those of the tool-store model (the entities of ValriRix); keys are identity columns.
+
+CREATE DATABASE [$(DB_NAME)]
+GO
+USE [$(DB_NAME)]
+GO
+CREATE TABLE [dbo].[TS_BLOCK] (
+    [BL_BLOCK_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [BL_TURRET_TYPE] nvarchar(255) NOT NULL,
+    [BL_GRAPHIC_FILE] nvarchar(max) NOT NULL,
+    [BL_REACH_X] float NULL,
+    [BL_REACH_Z] float NULL,
+    [BL_FACE_X] float NULL,
+    [BL_FACE_Z] float NULL,
+    [BL_CREATED] datetime NULL,
+    [BL_MODIFIED] datetime NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_BLOCK_ASSIGNMENT] (
+    [BA_ASSIGNMENT_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [BA_RULE_ID] int NOT NULL DEFAULT 0,
+    [BA_TURRET_TYPE] nvarchar(255) NOT NULL,
+    [BA_GRAPHIC_FILE] nvarchar(max) NOT NULL,
+    [BA_CREATED] datetime NULL,
+    [BA_MODIFIED] datetime NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_BLOCK_RULE] (
+    [BR_RULE_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [BR_RULE_DESCRIPTION] nvarchar(255) NOT NULL,
+    [BR_MIN_SIZE_METRIC] float NULL,
+    [BR_MAX_SIZE_METRIC] float NULL,
+    [BR_MIN_SIZE_IMPERIAL] float NULL,
+    [BR_MAX_SIZE_IMPERIAL] float NULL,
+    [BR_CREATED] datetime NULL,
+    [BR_MODIFIED] datetime NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_JOB] (
+    [JOB_JOB_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [JOB_JOB_DESCRIPTION] nvarchar(255) NOT NULL,
+    [JOB_COMMENT] nvarchar(max) NULL,
+    [JOB_FAMILY] nvarchar(255) NULL,
+    [JOB_SEQUENCE] nvarchar(255) NULL,
+    [JOB_LOCATION] nvarchar(255) NULL,
+    [JOB_CUSTOMER] nvarchar(255) NULL,
+    [JOB_PROGRAMMER] nvarchar(255) NULL,
+    [JOB_MATERIAL_DESC] nvarchar(255) NULL,
+    [JOB_JOB_STATUS_ID] smallint NULL,
+    [JOB_CAM_FILE] nvarchar(max) NULL,
+    [JOB_CAD_FILE] nvarchar(max) NULL,
+    [JOB_NC_FILE] nvarchar(max) NULL,
+    [JOB_PREDEFINED_TOOLING] bit NOT NULL DEFAULT 0,
+    [JOB_REVISION] nvarchar(255) NULL,
+    [JOB_HISTORY] nvarchar(max) NULL,
+    [JOB_CYCLE_TIME] nvarchar(255) NULL,
+    [JOB_NOTES_SUBJECT] nvarchar(255) NULL,
+    [JOB_NOTES_FILE] nvarchar(max) NULL,
+    [JOB_NOTES] nvarchar(max) NULL,
+    [JOB_FIXTURE_NOTES_SUBJECT] nvarchar(255) NULL,
+    [JOB_FIXTURE_NOTES_FILE] nvarchar(max) NULL,
+    [JOB_FIXTURE_NOTES] nvarchar(max) NULL,
+    [JOB_STOCK_NOTES_SUBJECT] nvarchar(255) NULL,
+    [JOB_STOCK_NOTES_FILE] nvarchar(max) NULL,
+    [JOB_STOCK_NOTES] nvarchar(max) NULL,
+    [JOB_VISIBILITY] bit NOT NULL DEFAULT 1,
+    [JOB_TURRET_WARNING] bit NOT NULL DEFAULT 0,
+    [JOB_CREATED] datetime NULL,
+    [JOB_MODIFIED] datetime NULL,
+    [JOB_STICKOUT] float NULL,
+    [JOB_PROGID1] float NULL,
+    [JOB_PROGID2] float NULL,
+    [JOB_MACHINE_CONNECTION_STRING] nvarchar(max) NULL,
+    [JOB_PARENT_JOB_ID] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_JOB_DESC] (
+    [JBD_JOB_DESC_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [JBD_JOB_DESC] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_HOLDER_RULE] (
+    [HR_RULE_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [HR_RULE_DESCRIPTION] nvarchar(255) NOT NULL,
+    [HR_MIN_SIZE_METRIC] float NULL,
+    [HR_MAX_SIZE_METRIC] float NULL,
+    [HR_MIN_SIZE_IMPERIAL] float NULL,
+    [HR_MAX_SIZE_IMPERIAL] float NULL,
+    [HR_CREATED] datetime NULL,
+    [HR_MODIFIED] datetime NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_HOLDER_TOOL_MATCH] (
+    [HTM_MATCH_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [HTM_RULE_ID] int NOT NULL DEFAULT 0,
+    [HTM_TOOL_CATEGORY] int NOT NULL DEFAULT 0,
+    [HTM_TOOL_SUBTYPE] int NOT NULL DEFAULT 0,
+    [HTM_HAND] int NULL,
+    [HTM_DRIVEN] bit NULL,
+    [HTM_FLOATING] bit NULL,
+    [HTM_CREATED] datetime NULL,
+    [HTM_MODIFIED] datetime NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_INSERT] (
+    [INS_INSERT_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [INS_INSERT_DESCRIPTION] nvarchar(255) NOT NULL,
+    [INS_COMMENT] nvarchar(max) NULL,
+    [INS_FAMILY] nvarchar(255) NULL,
+    [INS_INSERT_CATEGORY_ID] smallint NOT NULL DEFAULT 0,
+    [INS_INSERT_TYPE_ID] smallint NOT NULL DEFAULT 0,
+    [INS_UNITS_ID] smallint NULL,
+    [INS_VISIBILITY] bit NOT NULL DEFAULT 1,
+    [INS_SUPPLIER] nvarchar(255) NULL,
+    [INS_GRADE] nvarchar(255) NULL,
+    [INS_NOTES_SUBJECT] nvarchar(255) NULL,
+    [INS_NOTES_FILE] nvarchar(max) NULL,
+    [INS_NOTES] nvarchar(max) NULL,
+    [INS_SOLID_TOOL_TEETH] smallint NULL,
+    [INS_SOLID_TOOL_SPEED_ID] smallint NULL,
+    [INS_SOLID_TOOL_FEED_ID] smallint NULL,
+    [INS_CREATED] datetime NULL,
+    [INS_MODIFIED] datetime NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_BLOCK_TOOL_MATCH] (
+    [BTM_MATCH_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [BTM_RULE_ID] int NOT NULL DEFAULT 0,
+    [BTM_TOOL_CATEGORY] int NULL,
+    [BTM_TOOL_SUBTYPE] int NULL,
+    [BTM_RADIAL_LOADING] bit NULL,
+    [BTM_DRIVEN] bit NULL,
+    [BTM_FLOATING] bit NULL,
+    [BTM_CREATED] datetime NULL,
+    [BTM_MODIFIED] datetime NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_CONFIG] (
+    [CFG_CONFIG_ID] smallint IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [CFG_CONFIG_DESCRIPTION] nvarchar(255) NULL,
+    [CFG_TYPE_ID] smallint NULL,
+    [CFG_USER] nvarchar(255) NULL,
+    [CFG_PRIVATE] bit NOT NULL DEFAULT 0,
+    [CFG_SORT_COLUMN_ID] smallint NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_CONFIG_COLUMNS] (
+    [CCFG_CONFIG_COLUMN_ID] smallint IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [CCFG_CONFIG_ID] smallint NOT NULL DEFAULT 0,
+    [CCFG_COLUMN_ID] smallint NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [dbo].[TS_FIXTURES_CHUCKS] (
+    [CHK_CHK_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [CHK_DESCRIPTION] nvarchar(255) NOT NULL,
+    [CHK_TYPE_ID] smallint NULL,
+    [CHK_MACHINE_MATEPOINT_X] float NULL,
+    [CHK_MACHINE_MATEPOINT_Y] float NULL,
+    [CHK_MACHINE_MATEPOINT_Z] float NULL,
+    [CHK_COMPONENT_MATEPOINT_X] float NULL,
+    [CHK_COMPONENT_MATEPOINT_Y] float NULL,
+    [CHK_COMPONENT_MATEPOINT_Z] float NULL,
+    [CHK_MODEL_PATH] nvarchar(max) NULL,
+    [CHK_CREATED] datetime NULL,
+    [CHK_MODIFIED] datetime NULL,
+    [CHK_BASE_DIAMETER] float NULL,
+    [CHK_BASE_DIAMETER_INT] nvarchar(255) NULL,
+    [CHK_BASE_DIAMETER_UNIT] nvarchar(255) NULL,
+    [CHK_BASE_LENGTH] float NULL,
+    [CHK_BASE_LENGTH_INT] nvarchar(255) NULL,
+    [CHK_BASE_LENGTH_UNIT] nvarchar(255) NULL,
+    [CHK_BORE_DIAMETER] float NULL,
+    [CHK_BORE_DIAMETER_INT] nvarchar(255) NULL,
+    [CHK_BORE_DIAMETER_UNIT] nvarchar(255) NULL,
+    [CHK_JAW_PROTRUSION] float NULL,
+    [CHK_JAW_PROTRUSION_INT] nvarchar(255) NULL,
+    [CHK_JAW_PROTRUSION_UNIT] nvarchar(255) NULL,
+    [CHK_JAW_DIAMETER] float NULL,
+    [CHK_JAW_DIAMETER_INT] nvarchar(255) NULL,
+    [CHK_JAW_DIAMETER_UNIT] nvarchar(255) NULL,
+    [CHK_JAW_MODEL_PATH] nvarchar(max) NULL,
+    [CHK_NUMBERJAWS] smallint NULL,
+    [CHK_JAWREVERSED] bit NOT NULL DEFAULT 0,
+    [CHK_FIRSTJAW_ANGLE] float NULL,
+    [CHK_JAW_LENGTH] float NULL,
+    [CHK_JAW_LENGTH_INT] nvarchar(255) NULL,
+    [CHK_JAW_LENGTH_UNIT] nvarchar(255) NULL,
+    [CHK_JAW_WIDTH] float NULL,
+    [CHK_JAW_WIDTH_INT] nvarchar(255) NULL,
+    [CHK_JAW_WIDTH_UNIT] nvarchar(255) NULL,
+    [CHK_JAW_HEIGHT] float NULL,
+    [CHK_JAW_HEIGHT_INT] nvarchar(255) NULL,
+    [CHK_JAW_HEIGHT_UNIT] nvarchar(255) NULL,
+    [CHK_EQUALSTEPS] bit NOT NULL DEFAULT 0,
+    [CHK_NUMBERSTEPS] smallint NULL,
+    [CHK_STEPS] nvarchar(max) NULL,
+    [CHK_MAXGRIPDISTANCE_UNIT] nvarchar(255) NULL,
+    [CHK_MAXGRIPDISTANCE_INT] nvarchar(255) NULL,
+    [CHK_MODEL_UNIT] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_FIXTURES_CUSTOM] (
+    [CUSTOM_CUSTOM_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [CUSTOM_DESCRIPTION] nvarchar(255) NOT NULL,
+    [CUSTOM_MACHINE_MATEPOINT_X] float NULL,
+    [CUSTOM_MACHINE_MATEPOINT_Y] float NULL,
+    [CUSTOM_MACHINE_MATEPOINT_Z] float NULL,
+    [CUSTOM_COMPONENT_MATEPOINT_X] float NULL,
+    [CUSTOM_COMPONENT_MATEPOINT_Y] float NULL,
+    [CUSTOM_COMPONENT_MATEPOINT_Z] float NULL,
+    [CUSTOM_MODEL_PATH] nvarchar(max) NULL,
+    [CUSTOM_CREATED] datetime NULL,
+    [CUSTOM_MODIFIED] datetime NULL,
+    [CUSTOM_MODEL_UNIT] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_FIXTURES_VICES] (
+    [VICE_VICE_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [VICE_DESCRIPTION] nvarchar(255) NOT NULL,
+    [VICE_MACHINE_MATEPOINT_X] float NULL,
+    [VICE_MACHINE_MATEPOINT_Y] float NULL,
+    [VICE_MACHINE_MATEPOINT_Z] float NULL,
+    [VICE_COMPONENT_MATEPOINT_X] float NULL,
+    [VICE_COMPONENT_MATEPOINT_Y] float NULL,
+    [VICE_COMPONENT_MATEPOINT_Z] float NULL,
+    [VICE_MODEL_PATH] nvarchar(max) NULL,
+    [VICE_CREATED] datetime NULL,
+    [VICE_MODIFIED] datetime NULL,
+    [VICE_BASE_HEIGHT] float NULL,
+    [VICE_BASE_HEIGHT_INT] nvarchar(255) NULL,
+    [VICE_BASE_HEIGHT_UNIT] nvarchar(255) NULL,
+    [VICE_BASE_WIDTH] float NULL,
+    [VICE_BASE_WIDTH_INT] nvarchar(255) NULL,
+    [VICE_BASE_WIDTH_UNIT] nvarchar(255) NULL,
+    [VICE_BASE_LENGTH] float NULL,
+    [VICE_BASE_LENGTH_INT] nvarchar(255) NULL,
+    [VICE_BASE_LENGTH_UNIT] nvarchar(255) NULL,
+    [VICE_MAXGRIPDISTANCE_UNIT] nvarchar(255) NULL,
+    [VICE_MAXGRIPDISTANCE_INT] nvarchar(255) NULL,
+    [VICE_MODEL_UNIT] nvarchar(255) NULL,
+    [VICE_TYPE_ID] smallint NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_FIXTURES_VICES_JAWS] (
+    [VICEJAW_VICE_ID] int NOT NULL,
+    [VICEJAW_INDEX] smallint NOT NULL,
+    [VICEJAW_MODEL_PATH] nvarchar(max) NULL,
+    [VICEJAW_FIXED] bit NOT NULL DEFAULT 0,
+    [VICEJAW_HEIGHT] float NULL,
+    [VICEJAW_HEIGHT_INT] nvarchar(255) NULL,
+    [VICEJAW_HEIGHT_UNIT] nvarchar(255) NULL,
+    [VICEJAW_LENGTH] float NULL,
+    [VICEJAW_LENGTH_INT] nvarchar(255) NULL,
+    [VICEJAW_LENGTH_UNIT] nvarchar(255) NULL,
+    [VICEJAW_EQUALSTEPS] bit NOT NULL DEFAULT 0,
+    [VICEJAW_NUMBERSTEPS] smallint NULL,
+    [VICEJAW_STEPS] nvarchar(max) NULL,
+    [VICEJAW_XOFFSET] float NULL,
+    [VICEJAW_XOFFSET_INT] nvarchar(255) NULL,
+    [VICEJAW_XOFFSET_UNIT] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_HARDNESS] (
+    [HRD_HARDNESS_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [HRD_TENSILE_STRENGTH] float NOT NULL DEFAULT 0,
+    [HRD_VICKERS] float NULL,
+    [HRD_BRINELL] float NULL,
+    [HRD_ROCKWELL] float NULL,
+    [HRD_SHORE] float NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_HOLDER] (
+    [HL_HOLDER_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [HL_HOLDER_TYPE] nvarchar(max) NOT NULL,
+    [HL_GRAPHIC_FILE] nvarchar(max) NOT NULL,
+    [HL_REACH] float NOT NULL DEFAULT 0,
+    [HL_TURN_FACE_A] float NULL,
+    [HL_TURN_FACE_B] float NULL,
+    [HL_TURN_FACE_C] float NULL,
+    [HL_MAX_TOOL_GRIP_DEPTH] float NULL,
+    [HL_CREATED] datetime NULL,
+    [HL_MODIFIED] datetime NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_HOLDER_ASSIGNMENT] (
+    [HA_ASSIGNMENT_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [HA_RULE_ID] int NOT NULL DEFAULT 0,
+    [HA_HOLDER_TYPE] nvarchar(max) NOT NULL,
+    [HA_HOLDER_NAME] nvarchar(255) NOT NULL,
+    [HA_CREATED] datetime NULL,
+    [HA_MODIFIED] datetime NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_INSERT_CUT_DATA] (
+    [ICD_INSERT_CUT_DATA_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [ICD_MATERIAL_DESC] nvarchar(255) NULL,
+    [ICD_INSERT_DESC] nvarchar(255) NULL,
+    [ICD_INSERT_TYPE_ID] smallint NOT NULL DEFAULT 0,
+    [ICD_DIAMETER_RANGE_MIN] float NULL,
+    [ICD_DIAMETER_RANGE_MAX] float NULL,
+    [ICD_CUT_DEPTH] float NULL,
+    [ICD_FEED] float NULL,
+    [ICD_PLUNGE_FEED] float NULL,
+    [ICD_SPEED] float NULL,
+    [ICD_CREATED] datetime NULL,
+    [ICD_MODIFIED] datetime NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_JOB_IMAGES] (
+    [JBP_JOB_IMAGE_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [JBP_JOB_ID] int NOT NULL DEFAULT 0,
+    [JBP_IMAGE_DESC] nvarchar(255) NULL,
+    [JBP_IMAGE_TOOLTIP] nvarchar(255) NULL,
+    [JBP_IMAGE_NAME] nvarchar(255) NULL,
+    [JBP_IMAGE_URL] nvarchar(4000) NOT NULL,
+    [JBP_IMAGE_ORDER] int NULL,
+    [JBP_CREATED] datetime NULL,
+    [JBP_MODIFIED] datetime NULL,
+    [JBP_IMAGE_BLOB] varbinary(max) NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_JOB_INSTRUCTION] (
+    [JBI_JOB_INSTRUCTION_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [JBI_JOB_DESC] nvarchar(255) NULL,
+    [JBI_INSTRUCTION] nvarchar(255) NULL,
+    [JBI_TURRET] smallint NOT NULL DEFAULT 0,
+    [JBI_INSTRUCTION_TYPE_ID] smallint NULL,
+    [JBI_TURRET_POSITION] nvarchar(255) NULL,
+    [JBI_INSTRUCTION_DESC] nvarchar(255) NULL,
+    [JBI_COMMENT] nvarchar(max) NULL,
+    [JBI_SPEED] float NULL,
+    [JBI_FEED] float NULL,
+    [JBI_PLUNGE] float NULL,
+    [JBI_GAUGE_X] float NULL,
+    [JBI_GAUGE_Y] float NULL,
+    [JBI_GAUGE_Z] float NULL,
+    [JBI_TIME] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_MACHINES] (
+    [MAC_MACHINE_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [MAC_MACHINE_NAME] nvarchar(255) NOT NULL,
+    [MAC_TYPE] int NULL,
+    [MAC_CONTROLLER_NAME] nvarchar(255) NULL,
+    [MAC_X] float NULL,
+    [MAC_Y] float NULL,
+    [MAC_Z] float NULL,
+    [MAC_CREATED] datetime NULL,
+    [MAC_MODIFIED] datetime NULL,
+    [MAC_X_INT] nvarchar(255) NULL,
+    [MAC_Y_INT] nvarchar(255) NULL,
+    [MAC_Z_INT] nvarchar(255) NULL,
+    [MAC_X_UNIT] nvarchar(255) NULL,
+    [MAC_Y_UNIT] nvarchar(255) NULL,
+    [MAC_Z_UNIT] nvarchar(255) NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_MOUNTING] (
+    [MNT_MOUNTING_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [MNT_JOB_DESC] nvarchar(255) NULL,
+    [MNT_TOOL_ID] int NULL,
+    [MNT_COMMENT] nvarchar(max) NULL,
+    [MNT_LOADING_ANGLE] float NULL,
+    [MNT_REVERSE] bit NOT NULL DEFAULT 0,
+    [MNT_GAUGE_X] float NULL,
+    [MNT_GAUGE_Y] float NULL,
+    [MNT_GAUGE_Z] float NULL,
+    [MNT_GAUGE_POINT_ID] smallint NULL,
+    [MNT_SPINDLE_DIR_ID] smallint NULL,
+    [MNT_TURRET_POSITION] int NULL,
+    [MNT_TOOL_OFFSET] int NULL,
+    [MNT_MACHINING_MODE_ID] smallint NULL,
+    [MNT_TOOL_LIFE] smallint NULL,
+    [MNT_COLOUR] smallint NULL,
+    [MNT_LAYER] smallint NULL,
+    [MNT_NOTES_SUBJECT] nvarchar(4000) NULL,
+    [MNT_NOTES_FILE] nvarchar(max) NULL,
+    [MNT_NOTES] nvarchar(max) NULL,
+    [MNT_SPEC_SHEET] nvarchar(max) NULL,
+    [MNT_LAST_MATERIAL] nvarchar(40) NULL,
+    [MNT_CUT_DEPTH] float NULL,
+    [MNT_FIXED] bit NOT NULL DEFAULT 0,
+    [MNT_TOOL_GRAPHIC_FILE] nvarchar(max) NULL,
+    [MNT_HOLDER_TYPE] nvarchar(max) NULL,
+    [MNT_X_OFFSET] float NULL,
+    [MNT_Y_OFFSET] float NULL,
+    [MNT_Z_OFFSET] float NULL,
+    [MNT_REACH] float NULL,
+    [MNT_TOOL_SORT_PRIORITY] smallint NULL,
+    [MNT_RADIUS_OFFSET] int NULL,
+    [MNT_TURRET_ID] smallint NULL,
+    [MNT_ANGLE_B] float NULL,
+    [MNT_ANGLE_C] float NULL,
+    [MNT_GROUP_CODE] nvarchar(max) NULL,
+    [MNT_ID_CODE] nvarchar(max) NULL,
+    [MNT_CREATED] datetime NULL,
+    [MNT_MODIFIED] datetime NULL,
+    [MNT_MINIMUM_BORE] float NULL,
+    [MNT_BORE_REACH] float NULL,
+    [MNT_AH_HEAD_ANGLE] float NULL,
+    [MNT_AH_ARM_OFFSET] float NULL,
+    [MNT_AH_LOWER_ARM_LENGTH] float NULL,
+    [MNT_AH_UPPER_ARM_LENGTH] float NULL,
+    [MNT_AH_LOWER_ARM_DIAMETER] float NULL,
+    [MNT_AH_UPPER_ARM_DIAMETER] float NULL,
+    [MNT_AH_LOWER_ARM_EXTENSION] float NULL,
+    [MNT_AH_GRAPHIC_FILE] nvarchar(max) NULL,
+    [MNT_ROUGHING_TOOL] bit NOT NULL DEFAULT 0,
+    [MNT_FINISHING_TOOL] bit NOT NULL DEFAULT 0,
+    [MNT_AH_RATIO] float NULL,
+    [MNT_AH_INVERT] bit NOT NULL DEFAULT 0,
+    [MNT_AH_MNT_ANGLE] float NULL,
+    [MNT_MULTIPOINT_TOOL] nvarchar(255) NULL,
+    [MNT_DESCRIPTION] nvarchar(255) NULL,
+    [MNT_INDEX_TURRET] bit NOT NULL DEFAULT 0,
+    [MNT_UNIQUE_CONSTRAINT] rowversion,
+    [MNT_IMPORTED_DATA_STATE] int NULL,
+    [MNT_IMPORTED] datetime NULL,
+    [MNT_TOOL_OFFSET_SECONDARY] int NULL,
+    [MNT_HOLDER_MATING_ANGLE] float NULL,
+    [MNT_HOLDER_MATING_ROTATION] float NULL,
+    [MNT_HOLDER_MATING_POINT] smallint NULL,
+    [MNT_HOLDER_OFFSET_ORIGIN] smallint NULL,
+    [MNT_COOLANT] smallint NULL,
+    [MNT_COOLANT_TAPS] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_TOOL] (
+    [TL_TOOL_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [TL_TOOL_DESCRIPTION] nvarchar(255) NOT NULL,
+    [TL_INSERT_DESC] nvarchar(255) NULL,
+    [TL_TOOL_CATEGORY_ID] smallint NOT NULL DEFAULT 0,
+    [TL_TOOL_TYPE_MILL_ID] smallint NULL,
+    [TL_TOOL_TYPE_TURN_ID] smallint NULL,
+    [TL_TOOL_TYPE_HOLE_ID] smallint NULL,
+    [TL_STANDARD_CODE] nvarchar(4000) NULL,
+    [TL_TEETH] smallint NULL,
+    [TL_UNITS_ID] smallint NULL,
+    [TL_HAND_OF_TOOL_ID] smallint NULL,
+    [TL_DIAMETER] float NULL,
+    [TL_SMALL_DIAMETER] float NULL,
+    [TL_TAPER_PARAM_DERIVED_ID] smallint NULL,
+    [TL_CORNER_RADIUS] float NULL,
+    [TL_FLUTE_LENGTH] float NULL,
+    [TL_THREAD] float NULL,
+    [TL_THREAD_STORED_ID] smallint NULL,
+    [TL_HAND_OF_THREAD_ID] smallint NULL,
+    [TL_TIP_ANGLE] float NULL,
+    [TL_SYMBOL_ID] smallint NULL,
+    [TL_INCLUDED_ANGLE] float NULL,
+    [TL_ANGLE] float NULL,
+    [TL_ANGLE_STORED_ID] smallint NULL,
+    [TL_CLEARANCE_ANGLE] float NULL,
+    [TL_INSERT_SIZE] float NULL,
+    [TL_INSERT_SIZE_STORED_ID] smallint NULL,
+    [TL_STYLE_ID] smallint NULL,
+    [TL_WIDTH] float NULL,
+    [TL_REACH] float NULL,
+    [TL_EDGE_ANGLE] float NULL,
+    [TL_SHANK_LENGTH] float NULL,
+    [TL_SHANK_WIDTH] float NULL,
+    [TL_SHANK_DEPTH] float NULL,
+    [TL_VISIBILITY] bit NOT NULL DEFAULT 1,
+    [TL_TOOL_LOCATION_ID] smallint NULL,
+    [TL_MACHINE] nvarchar(4000) NULL,
+    [TL_INSERT_THICKNESS] float NULL,
+    [TL_TOOL_GRAPHIC_FILE] nvarchar(max) NULL,
+    [TL_CENTRE_CUTTING] bit NOT NULL DEFAULT 0,
+    [TL_MAX_PLUNGE_DEPTH] float NULL,
+    [TL_RAMP_ANGLE] float NULL,
+    [TL_TOOL_SORT_PRIORITY] smallint NULL,
+    [TL_THROUGH_COOLANT] smallint NULL,
+    [TL_USER1] nvarchar(255) NULL,
+    [TL_USER2] nvarchar(255) NULL,
+    [TL_USER3] float NULL,
+    [TL_USER4] float NULL,
+    [TL_UNDERCUT_DISTANCE] float NULL,
+    [TL_END_CLEARANCE_ANGLE] float NULL,
+    [TL_PRC_FEED_NON_WIPER] smallint NULL,
+    [TL_WIPER_STYLE_ID] smallint NULL,
+    [TL_INSERT_GEOMETRY_TYPE] smallint NULL,
+    [TL_BACK_BORING_RETRACTABLE_INSERT] bit NULL,
+    [TL_MIN_HOLE_DIAMETER] float NULL,
+    [TL_SHANK_INSERT_OFFSET] float NULL,
+    [TL_CREATED] datetime NULL,
+    [TL_MODIFIED] datetime NULL,
+    [TL_TOOL_TYPE_PROBE_ID] smallint NULL,
+    [TL_SHANK_F_PARAM] float NULL,
+    [TL_DEPTH_OF_THREAD] float NULL,
+    [TL_NUMBER_OF_THREAD_TEETH] int NULL,
+    [TL_THREAD_STANDARDS] nvarchar(max) NULL,
+    [TL_TAP_TYPE] smallint NULL,
+    [TL_DIAMETER_ACTUAL] float NULL,
+    [TL_RAKE_ANGLE] float NULL,
+    [TL_INCLINATION_ANGLE] float NULL,
+    [TL_SHANK_VISIBILITY] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [dbo].[TS_TOOL_CUT_DATA] (
+    [TCD_TOOL_CUT_DATA_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [TCD_JOB_DESC] nvarchar(255) NULL,
+    [TCD_TOOL_DESC] nvarchar(255) NULL,
+    [TCD_APPLICATION_TYPE_ID] smallint NOT NULL DEFAULT 0,
+    [TCD_MATERIAL_DESC] nvarchar(255) NULL,
+    [TCD_FEEDRATE_TURN_ID] smallint NULL,
+    [TCD_FEEDRATE_MILL_ID] smallint NULL,
+    [TCD_FEEDRATE] float NULL,
+    [TCD_PLUNGE_MILL_ID] smallint NULL,
+    [TCD_PLUNGE_HOLE_ID] smallint NULL,
+    [TCD_PLUNGE_FEED] float NULL,
+    [TCD_SPEED_RPM_ID] smallint NULL,
+    [TCD_SPEED_TURN_ID] smallint NULL,
+    [TCD_SPEED] float NULL,
+    [TCD_DEPTH_MILL_ID] smallint NULL,
+    [TCD_DEPTH_TURN_ID] smallint NULL,
+    [TCD_DEPTH_HOLE_ID] smallint NULL,
+    [TCD_DEPTH] float NULL,
+    [TCD_MAX_DEPTH] float NULL,
+    [TCD_STEPOVER] float NULL,
+    [TCD_CREATED] datetime NULL,
+    [TCD_MODIFIED] datetime NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_MATERIAL] (
+    [MAT_MATERIAL_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [MAT_MATERIAL_DESCRIPTION] nvarchar(255) NOT NULL,
+    [MAT_COMMENT] nvarchar(max) NULL,
+    [MAT_CODE] nvarchar(255) NULL,
+    [MAT_REVISION] nvarchar(255) NULL,
+    [MAT_FAMILY] nvarchar(255) NULL,
+    [MAT_K_FACTOR] float NULL,
+    [MAT_POWER_UNITS_ID] smallint NULL,
+    [MAT_DENSITY] float NULL,
+    [MAT_DENSITY_UNITS_ID] smallint NULL,
+    [MAT_VISIBILITY] bit NOT NULL DEFAULT 1,
+    [MAT_SUPPLIER] nvarchar(255) NULL,
+    [MAT_HARDNESS_ID] smallint NULL,
+    [MAT_HARDNESS_MIN] float NULL,
+    [MAT_HARDNESS_MAX] float NULL,
+    [MAT_NOTES_SUBJECT] nvarchar(255) NULL,
+    [MAT_NOTES_FILE] nvarchar(max) NULL,
+    [MAT_NOTES] nvarchar(max) NULL,
+    [MAT_SPEC_SHEET] nvarchar(max) NULL,
+    [MAT_CREATED] datetime NULL,
+    [MAT_MODIFIED] datetime NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_MATERIAL_STD] (
+    [MSTD_MATERIAL_STD_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [MSTD_MATERIAL_DESC] nvarchar(255) NULL,
+    [MSTD_STANDARD_TYPE_ID] smallint NULL,
+    [MSTD_VALUE] nvarchar(255) NULL,
+    [MSTD_CREATED] datetime NULL,
+    [MSTD_MODIFIED] datetime NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_MESSAGES] (
+    [MES_MESSAGE_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [MES_IMAGE_URL] nvarchar(max) NULL,
+    [MES_NEW_TITLE] nvarchar(255) NOT NULL,
+    [MES_DESCRIPTION] nvarchar(255) NULL,
+    [MES_CREATED] datetime NULL,
+    [MES_MODIFIED] datetime NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_SCHEMA_VERSION] (
+    [TSV_MAJOR_VERSION] smallint NOT NULL,
+    [TSV_MINOR_VERSION] smallint NOT NULL,
+    [TSV_DB_CREATE_PRODUCT_NAME] nvarchar(255) NOT NULL,
+    [TSV_DB_CREATE_PRODUCT_VER_STRING] nvarchar(max) NOT NULL,
+    [TSV_DB_CREATE_PRODUCT_BUILD_STAMP] nvarchar(255) NOT NULL,
+    [TSV_DB_LAST_MODIFY_PRODUCT_NAME] nvarchar(255) NOT NULL,
+    [TSV_DB_LAST_MODIFY_PRODUCT_VER_STRING] nvarchar(max) NOT NULL,
+    [TSV_DB_LAST_MODIFY_PRODUCT_BUILD_STAMP] nvarchar(255) NOT NULL
+)
+GO
+
+CREATE TABLE [dbo].[TS_STOCKS] (
+    [STOCK_STOCK_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [STOCK_TYPE_ID] int NOT NULL DEFAULT 0,
+    [STOCK_MATERIAL_ID] int NOT NULL DEFAULT 0,
+    [STOCK_LENGTH] float NULL,
+    [STOCK_HEIGHT] float NULL,
+    [STOCK_WIDTH] float NULL,
+    [STOCK_NSIDES] int NULL,
+    [STOCK_EXDIAMETER] float NULL,
+    [STOCK_INDIAMETER] float NULL,
+    [STOCK_SIDESIZE] float NULL,
+    [STOCK_DIAMETER_TYPE] smallint NULL,
+    [STOCK_REFID] nvarchar(255) NOT NULL,
+    [STOCK_COMMENT] nvarchar(max) NULL,
+    [STOCK_MODELPATH] nvarchar(max) NULL,
+    [STOCK_LENGTH_INT] nvarchar(255) NULL,
+    [STOCK_HEIGHT_INT] nvarchar(255) NULL,
+    [STOCK_EXDIAMETER_INT] nvarchar(255) NULL,
+    [STOCK_INDIAMETER_INT] nvarchar(255) NULL,
+    [STOCK_WIDTH_INT] nvarchar(255) NULL,
+    [STOCK_SIDESIZE_INT] nvarchar(255) NULL,
+    [STOCK_LENGTH_UNIT] nvarchar(255) NULL,
+    [STOCK_HEIGHT_UNIT] nvarchar(255) NULL,
+    [STOCK_EXDIAMETER_UNIT] nvarchar(255) NULL,
+    [STOCK_INDIAMETER_UNIT] nvarchar(255) NULL,
+    [STOCK_WIDTH_UNIT] nvarchar(255) NULL,
+    [STOCK_SIDESIZE_UNIT] nvarchar(255) NULL,
+    [STOCK_CREATED] datetime NULL,
+    [STOCK_MODIFIED] datetime NULL
+)
+GO
+
+-- The view adds the TLV_ columns to TS_TOOL. Their formulas are not in the tree, so they are NULL here.
+CREATE VIEW [dbo].[TS_TOOL_RBM_VIEW] AS
+SELECT TS_TOOL.*,
+    CAST(NULL AS float) AS [TLV_INSERT_REACH],
+    CAST(NULL AS float) AS [TLV_COMPUTED_END_ANGLE],
+    CAST(NULL AS float) AS [TLV_COMPUTED_SIDE_ANGLE],
+    CAST(NULL AS float) AS [TLV_COMPUTED_TPI],
+    CAST(NULL AS float) AS [TLV_COMPUTED_PITCH],
+    CAST(NULL AS float) AS [TLV_COMPUTED_CENTRE_ANGLE],
+    CAST(NULL AS float) AS [TLV_COMPUTED_TOTAL_END_ANGLE],
+    CAST(NULL AS float) AS [TLV_COMPUTED_TOTAL_SIDE_ANGLE],
+    CAST(NULL AS float) AS [TLV_COMPUTED_EDGE_LENGTH],
+    CAST(NULL AS float) AS [TLV_COMPUTED_INSCRIBED_CIRCLE]
+FROM TS_TOOL
+GO
+
+INSERT INTO TS_SCHEMA_VERSION (TSV_MAJOR_VERSION, TSV_MINOR_VERSION, TSV_DB_CREATE_PRODUCT_NAME, TSV_DB_CREATE_PRODUCT_VER_STRING, TSV_DB_CREATE_PRODUCT_BUILD_STAMP,
+    TSV_DB_LAST_MODIFY_PRODUCT_NAME, TSV_DB_LAST_MODIFY_PRODUCT_VER_STRING, TSV_DB_LAST_MODIFY_PRODUCT_BUILD_STAMP)
+VALUES (47, 0, $(PRODUCT_NAME), $(PRODUCT_VER_STRING), $(PRODUCT_BUILD_STAMP),
+    $(PRODUCT_NAME), $(PRODUCT_VER_STRING), $(PRODUCT_BUILD_STAMP))
+GO

@@ -1,0 +1,9 @@
+-- Upgrades the MidaNia database $(DB_NAME) from schema 27.0 to 28.0 and records the product that did it.
+-- The tables that CreateTs13.0.sql makes already have the 47.0 layout, so this step only records the version.
+USE [$(DB_NAME)]
+GO
+UPDATE TS_SCHEMA_VERSION SET TSV_MAJOR_VERSION = 28, TSV_MINOR_VERSION = 0,
+    TSV_DB_LAST_MODIFY_PRODUCT_NAME = $(PRODUCT_NAME),
+    TSV_DB_LAST_MODIFY_PRODUCT_VER_STRING = $(PRODUCT_VER_STRING),
+    TSV_DB_LAST_MODIFY_PRODUCT_BUILD_STAMP = $(PRODUCT_BUILD_STAMP)
+GO

@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using MidaNia.Cam;
+using Xunit;
+
+// Every test here may point CamConfig at its own configuration file through one process-wide
+// environment variable, so the tests of this assembly run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MidaNia.Tests
+{
+    /// <summary>
+    /// A temporary CamConfig file (the stand-in for the host's configuration records), made active
+    /// for the life of the object.
+    /// </summary>
+    public sealed class HostConfig : IDisposable
+    {
+        public readonly string FilePath = Path.GetTempFileName();
+
+        public HostConfig(params string[] lines)
+        {
+            File.WriteAllLines(FilePath, lines);
+            Environment.SetEnvironmentVariable(CamConfig.HOST_CONFIG_FILE_VARIABLE, FilePath);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable(CamConfig.HOST_CONFIG_FILE_VARIABLE, null);
+            File.Delete(FilePath);
+        }
+    }
+}
