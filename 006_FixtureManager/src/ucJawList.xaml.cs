@@ -94,7 +94,7 @@ namespace FixtureManager
 
             // For a fixed-and-moving vice, jaw 0 is the fixed jaw and jaw 1 moves. The Fixed flag
             // is locked for jaw 0 and left editable for jaw 1.
-            if (vice.ViceType == ViceType.FixedAndMoving)
+            if (vice.ViceType == ViceType.MultipleJaws)
             {
                 JawsSource[0].FixedIsEnabled = false;
                 JawsSource[0].Fixed = true;

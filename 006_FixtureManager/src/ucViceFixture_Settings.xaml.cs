@@ -131,7 +131,7 @@ namespace FixtureManager
 
             // Setting IsChecked may raise Checked/Unchecked, which writes ViceType back and
             // reloads the jaw list.
-            chkSelfCenteringVice.IsChecked = (bool)(Vice.ViceType == ViceType.SelfCenteringVice);
+            chkSelfCenteringVice.IsChecked = (bool)(Vice.ViceType == ViceType.SelfCentering);
 
             ucJawList1.LoadControl(Vice, ParentWindow);
 
@@ -214,14 +214,14 @@ namespace FixtureManager
         {
             Vice vice = (Vice)DataContext;
             // The jaw list is reloaded because its contents depend on the vice type.
-            vice.ViceType = ViceType.SelfCenteringVice;
+            vice.ViceType = ViceType.SelfCentering;
             ucJawList1.LoadControl(vice, _ParentWindow);
         }
 
         private void chkSelfCenteringVice_Unchecked(object sender, RoutedEventArgs e)
         {
             Vice vice = (Vice)DataContext;
-            vice.ViceType = ViceType.MachineVice;
+            vice.ViceType = ViceType.MultipleJaws;
             ucJawList1.LoadControl(vice, _ParentWindow);
         }
         

@@ -284,7 +284,7 @@ namespace ECLauncher
                 new HelpMenuItem () {Header = Properties.Resources.HELP_WHATS_NEW, HelpFile = HelpUtils.WhatsNewFile , OpenAsChildren = false},
                 new HelpMenuItem () {Header = Properties.Resources.HELP_OBTAVEX_TUTORIAL, HelpFile = HelpUtils.ObtavexTutorials , OpenAsChildren = false},
                 new HelpMenuItem () {Header = Properties.Resources.HELP_OBTAVEX, HelpFile = HelpUtils.ObtavexUserGuide , OpenAsChildren = false},
-                new HelpMenuItem () {Header = Properties.Resources.HELP_LAUNCHER, HelpFile = HelpUtils.LauncherFile , Context = HelpContexts.HelpContextSTARTPAGE, OpenAsChildren = true}
+                new HelpMenuItem () {Header = Properties.Resources.HELP_LAUNCHER, HelpFile = HelpUtils.LauncherFile , Context = HelpContexts.Launcher, OpenAsChildren = true}
 
                 ,new HelpMenuItem () {Header = Properties.Resources.HELP_INSTALLATION, HelpFile = HelpUtils.InstallationFile , OpenAsChildren = false}
 

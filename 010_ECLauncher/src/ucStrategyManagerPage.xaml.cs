@@ -20,7 +20,7 @@ namespace ECLauncher
             // Filled on Loaded, so both tile lists are rebuilt whenever the page is shown again.
             this.NewFilePanorama.ItemsSource = PanoramaData.GetNewRBMSource();
             // Recent files are limited to the Strategy application.
-            this.MRUPanorama.ItemsSource = PanoramaData.GetRecentlyUsedFilesSource(ValriRix.Application.Strategy);
+            this.MRUPanorama.ItemsSource = PanoramaData.GetRecentlyUsedFilesSource(ValriRix.Application.StrategyManager);
         }
     }
 }

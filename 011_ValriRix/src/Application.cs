@@ -23,6 +23,16 @@ namespace ValriRix
 
         LiveJobReports,
 
-        Adveon
+        Adveon,
+
+        // Used by other parts with no counterpart above; appended so the values above stay.
+        // Files opened by the shell with their associated program.
+        VISUAL_CAD,
+
+        // The save-as dialog's recent folders.
+        eSave_As,
+
+        // The licensing windows service, looked up by its install folder.
+        LicensingWindowsService
     }
 }

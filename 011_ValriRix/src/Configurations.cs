@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
-using IntfaceInterop;
+using static ValriRix.IntfaceInterop;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Management;

@@ -228,7 +228,7 @@ namespace ValriRix
         /// <returns></returns>
         public string ToConnectionString(bool RemoveInvalidParametersForAspNetConnection = false)
         {
-            string ConnectionString = TsInterop.GetActiveDatabaseConnectionString();
+            TsInterop.GetActiveDatabaseConnectionString();
             // Starts from the active connection string, so its other keywords, such as the
             // provider, are carried over. Only sign-in, server and database are replaced.
             System.Data.OleDb.OleDbConnectionStringBuilder builder = new System.Data.OleDb.OleDbConnectionStringBuilder(TsInterop.ActiveDatabaseConnectionString);

@@ -547,7 +547,12 @@ namespace ValriRix
             FixtureDatabase = 50739,
             SelectMachine = 50732,
             ReviewToolkit = 50766,
-            Generic = 0
+            Generic = 0,
+            // Workflow steps of the info panel (transforms, environment change) whose host ids are
+            // not known here; they run as the generic workflow command.
+            ATTRIBUTE = Generic,
+            Simple_transforms = Generic,
+            NativeCadWorkflow = Generic
         }
         #endregion
     }

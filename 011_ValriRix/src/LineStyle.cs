@@ -16,6 +16,11 @@ namespace ValriRix
 
         Dashed = 5,
 
-        Chained = 6
+        Chained = 6,
+
+        // Offered by the colours page; the host's font list (PDINet.Font) has no equal for them.
+        LONG_DASH = 7,
+
+        DOTTED_DASH = 8
     }
 }

@@ -83,7 +83,7 @@ namespace ValriRix
             get
             {
                 short unit = 0;
-                PDI.Get_Part_Info(Part_Information.Millimeters, out unit);
+                PDI.Get_Part_Info(Part_Information.PART_UNITS, out unit);
                 // A non-zero flag means the current part is metric; zero returns the inch value.
                 if (unit != 0)
                 {

@@ -302,7 +302,9 @@ namespace ValriRix
             // An empty SID means the user running this process.
             if (String.IsNullOrEmpty(UserSID))
             {
-                UserSID = WindowsIdentity.GetCurrent().User.Value;
+                // Mono has no Windows SIDs (WindowsIdentity.User throws there), so its emulated
+                // registry keeps the user's keys under the user name.
+                UserSID = Type.GetType("Mono.Runtime") == null ? WindowsIdentity.GetCurrent().User.Value : Environment.UserName;
             }
 
             // Opened writable under HKEY_USERS\SID\Software\company, and created when absent.

@@ -13,7 +13,7 @@ namespace ValriRix
 {
     [Serializable]
     [DataContract(IsReference = true)]
-    [EdmEntityTypeAttribute(NamespaceName = "WMTModel", Name = "TS_FIXTURES_CUSTOM")]
+    [EdmEntityTypeAttribute(NamespaceName = "DALNETRAModel", Name = "TS_FIXTURES_CUSTOM")]
     public partial class TS_FIXTURES_CUSTOM : EntityObject
     {
         /// <summary>

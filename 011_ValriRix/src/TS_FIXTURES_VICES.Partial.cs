@@ -14,7 +14,7 @@ namespace ValriRix
 {
     [Serializable]
     [DataContract(IsReference = true)]
-    [EdmEntityTypeAttribute(NamespaceName = "WMTModel", Name = "TS_FIXTURES_VICES")]
+    [EdmEntityTypeAttribute(NamespaceName = "DALNETRAModel", Name = "TS_FIXTURES_VICES")]
     public partial class TS_FIXTURES_VICES : EntityObject
     {
         /// <summary>
@@ -609,7 +609,7 @@ namespace ValriRix
         [XmlIgnoreAttribute()]
         [SoapIgnore()]
         [DataMemberAttribute()]
-        [EdmRelationshipNavigationPropertyAttribute("WMTModel", "FK__TS_FIXTUR__VICEJ__373B3228", "TS_FIXTURES_VICES_JAWS")]
+        [EdmRelationshipNavigationPropertyAttribute("DALNETRAModel", "FK__TS_FIXTUR__VICEJ__373B3228", "TS_FIXTURES_VICES_JAWS")]
         public EntityCollection<TS_FIXTURES_VICES_JAWS> TS_FIXTURES_VICES_JAWS
         {
             get
@@ -617,7 +617,7 @@ namespace ValriRix
                 // Returns the collection owned by the relationship manager, creating an empty one
                 // on first use. It contains whatever jaws the context has loaded or the caller has
                 // added.
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<TS_FIXTURES_VICES_JAWS>("WMTModel.FK__TS_FIXTUR__VICEJ__373B3228", "TS_FIXTURES_VICES_JAWS");
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<TS_FIXTURES_VICES_JAWS>("DALNETRAModel.FK__TS_FIXTUR__VICEJ__373B3228", "TS_FIXTURES_VICES_JAWS");
             }
             set
             {
@@ -627,7 +627,7 @@ namespace ValriRix
                 // the collection already belongs to another entity.
                 if ((value != null))
                 {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<TS_FIXTURES_VICES_JAWS>("WMTModel.FK__TS_FIXTUR__VICEJ__373B3228", "TS_FIXTURES_VICES_JAWS", value);
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<TS_FIXTURES_VICES_JAWS>("DALNETRAModel.FK__TS_FIXTUR__VICEJ__373B3228", "TS_FIXTURES_VICES_JAWS", value);
                 }
             }
         }

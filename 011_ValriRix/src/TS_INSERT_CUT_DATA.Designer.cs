@@ -8,7 +8,7 @@ namespace ValriRix
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [EdmEntityTypeAttribute(NamespaceName="WMTModel", Name="TS_INSERT_CUT_DATA")]
+    [EdmEntityTypeAttribute(NamespaceName="DALNETRAModel", Name="TS_INSERT_CUT_DATA")]
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     public partial class TS_INSERT_CUT_DATA : EntityObject

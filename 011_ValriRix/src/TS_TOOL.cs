@@ -8,7 +8,7 @@ namespace ValriRix
     /// <summary>
     /// Tool data
     /// </summary>
-    [EdmEntityType(NamespaceName="WMTModel", Name="TS_TOOL")]
+    [EdmEntityType(NamespaceName="DALNETRAModel", Name="TS_TOOL")]
     [DataContractAttribute(IsReference=true)]
     [Serializable()]
     public class TS_TOOL : EntityObject
@@ -1529,7 +1529,7 @@ namespace ValriRix
         [XmlIgnoreAttribute()]
         [SoapIgnoreAttribute()]
         [DataMemberAttribute()]
-        [EdmRelationshipNavigationPropertyAttribute("WMTModel", "FK__TS_MOUNTI__MNT_T__18EBB532", "TS_MOUNTING")]
+        [EdmRelationshipNavigationPropertyAttribute("DALNETRAModel", "FK__TS_MOUNTI__MNT_T__18EBB532", "TS_MOUNTING")]
         public EntityCollection<TS_MOUNTING> TS_MOUNTING
         {
             get
@@ -1538,7 +1538,7 @@ namespace ValriRix
                 // manager creates an empty collection on first use, so the getter does not return
                 // null. The relationship name must match the model exactly, or the lookup fails at
                 // run time.
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<TS_MOUNTING>("WMTModel.FK__TS_MOUNTI__MNT_T__18EBB532", "TS_MOUNTING");
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<TS_MOUNTING>("DALNETRAModel.FK__TS_MOUNTI__MNT_T__18EBB532", "TS_MOUNTING");
             }
             set
             {
@@ -1546,7 +1546,7 @@ namespace ValriRix
                 // non-null collection is handed to the relationship manager.
                 if ((value != null))
                 {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<TS_MOUNTING>("WMTModel.FK__TS_MOUNTI__MNT_T__18EBB532", "TS_MOUNTING", value);
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<TS_MOUNTING>("DALNETRAModel.FK__TS_MOUNTI__MNT_T__18EBB532", "TS_MOUNTING", value);
                 }
             }
         }

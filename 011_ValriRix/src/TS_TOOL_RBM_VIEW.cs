@@ -4,7 +4,7 @@ namespace ValriRix {
     using System.Runtime.Serialization;
 
     [Serializable()]
-    [EdmEntityTypeAttribute(NamespaceName="WMTModel", Name="TS_TOOL_RBM_VIEW")]
+    [EdmEntityTypeAttribute(NamespaceName="DALNETRAModel", Name="TS_TOOL_RBM_VIEW")]
     [DataContract(IsReference=true)]
     public partial class TS_TOOL_RBM_VIEW: EntityObject {
         /// <summary>

@@ -188,7 +188,7 @@ namespace ValriRix
         /// then use. Returns false with cn null when server or database is blank, or when building
         /// the context throws.
         /// </summary>
-        public static System.Boolean GetTsEntityConnection(string Metadata, string connString, out DALNETRAEntities cn)
+        public static System.Boolean GetTsEntityConnection(string Metadata, string connString, out WMTEntities cn)
         {
             ActiveDatabaseConnectionString = connString;
             EntityConnectionStringBuilder b = new EntityConnectionStringBuilder();
@@ -203,7 +203,7 @@ namespace ValriRix
             {
                 try
                 {
-                    cn = new DALNETRAEntities(new EntityConnection(GetActiveTsEntityConnectionString(Metadata)));
+                    cn = new WMTEntities(new EntityConnection(GetActiveTsEntityConnectionString(Metadata)));
                 }
                 catch
                 {
@@ -219,7 +219,7 @@ namespace ValriRix
         /// Same as GetTsEntityConnection, but first reloads the cached string from the stored
         /// setting.
         /// </summary>
-        public static System.Boolean GetActiveTsEntityConnection(string Metadata, out DALNETRAEntities cn)
+        public static System.Boolean GetActiveTsEntityConnection(string Metadata, out WMTEntities cn)
         {
             GetActiveDatabaseConnectionString();
             EntityConnectionStringBuilder b = new EntityConnectionStringBuilder();
@@ -234,7 +234,7 @@ namespace ValriRix
             {
                 try
                 {
-                    cn = new DALNETRAEntities(new EntityConnection(GetActiveTsEntityConnectionString(Metadata)));
+                    cn = new WMTEntities(new EntityConnection(GetActiveTsEntityConnectionString(Metadata)));
                 }
                 catch 
                 {
@@ -320,7 +320,7 @@ namespace ValriRix
                 }
                 else
                 {
-                    if (SQL_ILLEGAL_CHARS.IndexOf(myChar) > 0)
+                    if (SQL_ILLEGAL_CHARS.IndexOf(myChar) >= 0)
                     {
                         myText = "{" + ((int)myChar).ToString() + "}";
                     }

@@ -5,13 +5,13 @@ namespace ValriRix
     using System.Runtime.Serialization;
     using System.Xml.Serialization;
     
-    [EdmEntityTypeAttribute(NamespaceName="WMTModel", Name="TS_MATERIAL")]
+    [EdmEntityTypeAttribute(NamespaceName="DALNETRAModel", Name="TS_MATERIAL")]
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     public partial class TS_MATERIAL : EntityObject
     {
         /// <summary>
-        /// TS_MATERIAL maps the WMTModel entity of the same name. Edits are seen by the tracking
+        /// TS_MATERIAL maps the DALNETRAModel entity of the same name. Edits are seen by the tracking
         /// context only because each setter reports them, so any new member that bypasses the
         /// setters and writes a field directly is not saved. This factory takes exactly the members
         /// the model marks non-nullable (key, description, visibility), so a new instance has every
@@ -524,16 +524,16 @@ namespace ValriRix
         [XmlIgnore]
         [SoapIgnore]
         [DataMemberAttribute()]
-        [EdmRelationshipNavigationPropertyAttribute("WMTModel", "FK__TS_STOCKS__STOCK__19AACF41", "TS_STOCKS")]
+        [EdmRelationshipNavigationPropertyAttribute("DALNETRAModel", "FK__TS_STOCKS__STOCK__19AACF41", "TS_STOCKS")]
         public EntityCollection<TS_STOCKS> TS_STOCKS
         {
             get
             {
-                // The relationship name must match the association declared in the WMTModel
+                // The relationship name must match the association declared in the DALNETRAModel
                 // conceptual model exactly, including the namespace prefix, and "TS_STOCKS" names
                 // the target role. The relationship manager creates the collection on first
                 // access, so the getter never returns null.
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<TS_STOCKS>("WMTModel.FK__TS_STOCKS__STOCK__19AACF41", "TS_STOCKS");
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<TS_STOCKS>("DALNETRAModel.FK__TS_STOCKS__STOCK__19AACF41", "TS_STOCKS");
             }
             set
             {
@@ -544,7 +544,7 @@ namespace ValriRix
                 // new one.
                 if ((value != null))
                 {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<TS_STOCKS>("WMTModel.FK__TS_STOCKS__STOCK__19AACF41", "TS_STOCKS", value);
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<TS_STOCKS>("DALNETRAModel.FK__TS_STOCKS__STOCK__19AACF41", "TS_STOCKS", value);
                 }
             }
         }
@@ -553,7 +553,7 @@ namespace ValriRix
 
     }
     
-    [EdmEntityTypeAttribute(NamespaceName="WMTModel", Name="TS_MATERIAL_STD")]
+    [EdmEntityTypeAttribute(NamespaceName="DALNETRAModel", Name="TS_MATERIAL_STD")]
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     public partial class TS_MATERIAL_STD : EntityObject
@@ -715,7 +715,7 @@ namespace ValriRix
     
     }
     
-    [EdmEntityTypeAttribute(NamespaceName="WMTModel", Name="TS_MESSAGES")]
+    [EdmEntityTypeAttribute(NamespaceName="DALNETRAModel", Name="TS_MESSAGES")]
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     public partial class TS_MESSAGES : EntityObject

@@ -5,7 +5,7 @@ namespace ValriRix {
     /// string and build stamp matches.
     /// </summary>
     [System.Serializable()]
-    [System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="WMTModel", Name="TS_SCHEMA_VERSION")]
+    [System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DALNETRAModel", Name="TS_SCHEMA_VERSION")]
     [System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     public class TS_SCHEMA_VERSION : global::System.Data.Objects.DataClasses.EntityObject {
         /// <summary>
@@ -188,12 +188,12 @@ namespace ValriRix {
 
     /// <summary>
     /// Entity for one stock item. STOCK_STOCK_ID is the only key. Dimensions, units, comment, model
-    /// path and timestamps are optional, and the item links to a material through the WMTModel
+    /// path and timestamps are optional, and the item links to a material through the DALNETRAModel
     /// relationship below. IsReference=true lets the data contract serializer keep shared
     /// references, so a material reached from several stocks is written once.
     /// </summary>
     [System.Serializable()]
-    [System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="WMTModel", Name="TS_STOCKS")]
+    [System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="DALNETRAModel", Name="TS_STOCKS")]
     [System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     public class TS_STOCKS : global::System.Data.Objects.DataClasses.EntityObject {
         /// <summary>
@@ -672,7 +672,7 @@ namespace ValriRix {
         /// and SOAP serialization. An XmlSerializer round trip therefore drops the material link.
         /// The relationship and role names must match the model exactly.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("WMTModel", "FK__TS_STOCKS__STOCK__19AACF41", "TS_MATERIAL")]
+        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("DALNETRAModel", "FK__TS_STOCKS__STOCK__19AACF41", "TS_MATERIAL")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
@@ -680,12 +680,12 @@ namespace ValriRix {
             get {
                 // Returns the Value of the shared EntityReference. This is null when no material
                 // is related or the reference has not been loaded.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<TS_MATERIAL>("WMTModel.FK__TS_STOCKS__STOCK__19AACF41", "TS_MATERIAL").Value;
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<TS_MATERIAL>("DALNETRAModel.FK__TS_STOCKS__STOCK__19AACF41", "TS_MATERIAL").Value;
             }
             // Assigning through Value relates the material in the relationship manager, and
             // assigning null removes the link.
             set {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<TS_MATERIAL>("WMTModel.FK__TS_STOCKS__STOCK__19AACF41", "TS_MATERIAL").Value = value;
+                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<TS_MATERIAL>("DALNETRAModel.FK__TS_STOCKS__STOCK__19AACF41", "TS_MATERIAL").Value = value;
             }
         }
         
@@ -697,14 +697,14 @@ namespace ValriRix {
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Data.Objects.DataClasses.EntityReference<TS_MATERIAL> TS_MATERIALReference {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<TS_MATERIAL>("WMTModel.FK__TS_STOCKS__STOCK__19AACF41", "TS_MATERIAL");
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<TS_MATERIAL>("DALNETRAModel.FK__TS_STOCKS__STOCK__19AACF41", "TS_MATERIAL");
             }
             set {
                 // A null assignment is ignored and the existing reference is kept. A non-null
                 // reference is installed with InitializeRelatedReference, as when a deserializer
                 // supplies one.
                 if ((value != null)) {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<TS_MATERIAL>("WMTModel.FK__TS_STOCKS__STOCK__19AACF41", "TS_MATERIAL", value);
+                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<TS_MATERIAL>("DALNETRAModel.FK__TS_STOCKS__STOCK__19AACF41", "TS_MATERIAL", value);
                 }
             }
         }

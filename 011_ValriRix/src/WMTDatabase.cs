@@ -38,6 +38,18 @@ namespace ValriRix
         }
 
         /// <summary>
+        /// Creates a connection to the midania, for callers that hold the context under its
+        /// DALNETRA name.
+        /// </summary>
+        public static bool CreateMidaniaConnection(out DALNETRAEntities cn)
+        {
+            WMTEntities wmt;
+            var valid = CreateMidaniaConnection(out wmt);
+            cn = wmt;
+            return valid;
+        }
+
+        /// <summary>
         /// Creates a connection to the midania.
         /// </summary>
         /// <param name="connString">The specific connection string.</param>

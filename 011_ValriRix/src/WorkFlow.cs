@@ -8,7 +8,6 @@ using System.Windows.Documents;
 using System.Net.NetworkInformation;
 using System.Management;
 using System.Security.Principal;
-using PDI.Renishaw;
 using System.Windows.Threading;
 
 namespace ValriRix
@@ -231,7 +230,7 @@ namespace ValriRix
         public static string GetValueString(String Dimension)
         {
             // Keeps digits, dots, hyphens, spaces and slashes, so "1 1/2in" becomes "1 1/2".
-            return Regex.Replace(Dimension, @"[^0-9.[-] /]", "");
+            return Regex.Replace(Dimension, @"[^0-9.\- /]", "");
         }
 
         /// <summary>

@@ -112,7 +112,7 @@ namespace StockManager
 			}
 
 			// Values of 0 or below are all passed as 0.
-			this.ucPopupStockPicker.CurrentPart = DALNETRAPart.GetCurrentPart(iSelectedSolid > 0 ? iSelectedSolid : 0);
+			this.ucPopupStockPicker.CurrentPart = WMTPart.GetCurrentPart(iSelectedSolid > 0 ? iSelectedSolid : 0);
 
             //First verify if stock exists
             if (StockUtils.CheckExistingStock(this.ucPopupStockPicker.StocksToBeDeleted, iSelectedSolid))

@@ -26,7 +26,7 @@ namespace StockManager
 
         #region Variables
         public int SelectedSolidEntity = -1;
-        private DALNETRAPart CurrentPart;
+        private WMTPart CurrentPart;
         private bool StockCreated;
         private short CurrentUnit = 1;
         private List<int> lstStocksToBeDeleted = new List<int>();
@@ -55,7 +55,7 @@ namespace StockManager
             }
             // SelectedSolidEntity stays -1 when the part has no solids, and a non-positive choice
             // falls back to 0 here.
-            CurrentPart = DALNETRAPart.GetCurrentPart(SelectedSolidEntity > 0 ? SelectedSolidEntity : 0);
+            CurrentPart = WMTPart.GetCurrentPart(SelectedSolidEntity > 0 ? SelectedSolidEntity : 0);
             CurrentPart.BoundingCylinder.GetEntityBoundingCylinder(SelectedSolidEntity, true, false);
 
             // When stock already exists on the part, returning false keeps the dialog from

@@ -87,7 +87,7 @@ namespace StockManager
 
                 // No measure has been chosen yet for a new irregular stock, so all three boxes
                 // start enabled.
-                if (EditedStock.Type.ID == (int)StockType.IRREGULAR)
+                if (EditedStock.Type.ID == (int)StockTypes.Polygon)
                 {
                     txtExDiameter.IsEnabled = true;
                     txtInDiameter.IsEnabled = true;
@@ -122,14 +122,14 @@ namespace StockManager
             dctTypeFielsMustValidade = new Dictionary<int, DependencyObject[]>()
             {
                     
-                {(int)StockType.BAR,
+                {(int)StockTypes.Cylinder,
                  new DependencyObject[] { 
                          cmbMaterialName,
                          txtName, 
                          txtLength, 
                          txtExDiameter } },
 
-                {(int)StockType.TUBE,
+                {(int)StockTypes.Tube,
                  new DependencyObject[] { 
                          cmbMaterialName,
                          txtName, 
@@ -137,14 +137,14 @@ namespace StockManager
                          txtExDiameter, 
                          txtInDiameter } },
 
-                {(int)StockType.RECTANGULAR,
+                {(int)StockTypes.Block,
                  new DependencyObject[] { 
                          cmbMaterialName,
                          txtName, 
                          txtLength, 
                          txtWidth } },
 
-                {(int)StockType.IRREGULAR,
+                {(int)StockTypes.Polygon,
                  new DependencyObject[] { 
                          cmbMaterialName,
                          txtName, 
@@ -154,7 +154,7 @@ namespace StockManager
                          txtInDiameter,
                          txtExDiameter} },
 
-                {(int)StockType.MODEL,
+                {(int)StockTypes.SolidModel,
                  new DependencyObject[] { 
                          cmbMaterialName,
                          txtName, 
@@ -183,7 +183,7 @@ namespace StockManager
             // An irregular stock needs exactly one of outer diameter, inner diameter or side size.
             // Filling any one clears the mandatory flag on the other two. If none is filled, all
             // three stay mandatory and all are flagged.
-            if (EditedStock.Type.ID == (int)StockType.IRREGULAR)
+            if (EditedStock.Type.ID == (int)StockTypes.Polygon)
             {
                 txtInDiameter.IsMandatory = true;
                 txtExDiameter.IsMandatory = true;
@@ -217,7 +217,7 @@ namespace StockManager
                 IsValid = false;
 
             //verify if OuterDiameter is smaller then InnerDiameter
-            if (EditedStock.Type.ID == (int)StockType.TUBE &&
+            if (EditedStock.Type.ID == (int)StockTypes.Tube &&
                 DimensionUnitsHandler.EvalDimensionToMillimetres(txtInDiameter.Text, txtInDiameter.Unit) >
                 DimensionUnitsHandler.EvalDimensionToMillimetres(txtExDiameter.Text, txtExDiameter.Unit))
             {
@@ -232,7 +232,7 @@ namespace StockManager
         {
             switch (TypeId)
             {
-                case (int)StockType.BAR:
+                case (int)StockTypes.Cylinder:
                     rDefHeight.Visible = false;
                     rDefWidth.Visible = false;
                     rDefNrSides.Visible = false;
@@ -243,7 +243,7 @@ namespace StockManager
                     rDefModel.Visible = false;
 
                     break;
-                case (int)StockType.TUBE:
+                case (int)StockTypes.Tube:
                     rDefHeight.Visible = false;
                     rDefWidth.Visible = false;
                     rDefNrSides.Visible = false;
@@ -253,7 +253,7 @@ namespace StockManager
                     rDefLength.Visible = true;
                     rDefModel.Visible = false;
                     break;
-                case (int)StockType.RECTANGULAR:
+                case (int)StockTypes.Block:
                     rDefHeight.Visible = true;
                     rDefWidth.Visible = true;
                     rDefNrSides.Visible = false;
@@ -263,7 +263,7 @@ namespace StockManager
                     rDefLength.Visible = true;
                     rDefModel.Visible = false;
                     break;
-                case (int)StockType.IRREGULAR:
+                case (int)StockTypes.Polygon:
                     rDefHeight.Visible = false;
                     rDefWidth.Visible = false;
                     rDefNrSides.Visible = true;
@@ -274,7 +274,7 @@ namespace StockManager
                     rDefModel.Visible = false;
 
                     break;
-                case (int)StockType.MODEL:
+                case (int)StockTypes.SolidModel:
                     rDefHeight.Visible = false;
                     rDefWidth.Visible = false;
                     rDefNrSides.Visible = false;
@@ -287,11 +287,11 @@ namespace StockManager
             }
 
             //change diameters textbox enable if is edit mode and is IRREGULAR stock type
-            if (!bIsAdd && EditedStock.Type.ID == (int)StockType.IRREGULAR && EditedStock.DiameterType.HasValue)
+            if (!bIsAdd && EditedStock.Type.ID == (int)StockTypes.Polygon && EditedStock.DiameterType.HasValue)
             {
-                txtExDiameter.IsEnabled = EditedStock.DiameterType == (short)DiameterTypes.OUTER;
-                txtInDiameter.IsEnabled = EditedStock.DiameterType == (short)DiameterTypes.INNER;
-                txtSideSize.IsEnabled = EditedStock.DiameterType == (short)DiameterTypes.SIDESIZE;
+                txtExDiameter.IsEnabled = EditedStock.DiameterType == (short)PolygonExternalDiameterTypes.ExternalDiameter;
+                txtInDiameter.IsEnabled = EditedStock.DiameterType == (short)PolygonExternalDiameterTypes.InternalDiameter;
+                txtSideSize.IsEnabled = EditedStock.DiameterType == (short)PolygonExternalDiameterTypes.SideSize;
             }
 
             // The image is fetched on a worker thread. It is assigned through the Dispatcher
@@ -308,7 +308,7 @@ namespace StockManager
 
         private void Diameter_TextChanged(object sender, TextChangedEventArgs e)
         {
-            if (EditedStock.Type.ID != (int)StockType.IRREGULAR)
+            if (EditedStock.Type.ID != (int)StockTypes.Polygon)
                 return;
 
             // The box that changed is now blank, so all three are re-enabled and the user can pick
@@ -335,21 +335,21 @@ namespace StockManager
                 //Disable the other diameters textboxes
                 txtInDiameter.IsEnabled = false;
                 txtSideSize.IsEnabled = false;
-                EditedStock.DiameterType = (short)DiameterTypes.OUTER;
+                EditedStock.DiameterType = (short)PolygonExternalDiameterTypes.ExternalDiameter;
             }
             if (!string.IsNullOrWhiteSpace(txtInDiameter.Text))
             {
                 //Disable the other diameters textboxes
                 txtExDiameter.IsEnabled = false;
                 txtSideSize.IsEnabled = false;
-                EditedStock.DiameterType = (short)DiameterTypes.INNER;
+                EditedStock.DiameterType = (short)PolygonExternalDiameterTypes.InternalDiameter;
             }
             if (!string.IsNullOrWhiteSpace(txtSideSize.Text))
             {
                 //Disable the other diameters textboxes
                 txtExDiameter.IsEnabled = false;
                 txtInDiameter.IsEnabled = false;
-                EditedStock.DiameterType = (short)DiameterTypes.SIDESIZE;
+                EditedStock.DiameterType = (short)PolygonExternalDiameterTypes.SideSize;
             }
 
             if (string.IsNullOrWhiteSpace(txtExDiameter.Text) &&
@@ -374,7 +374,7 @@ namespace StockManager
             {
                 // The three irregular measures form a single requirement, so leaving any of them
                 // clears the error effect on all three.
-                if (EditedStock.Type.ID == (int)StockType.IRREGULAR &&
+                if (EditedStock.Type.ID == (int)StockTypes.Polygon &&
                     (senderControl == txtExDiameter || senderControl == txtInDiameter || senderControl == txtSideSize))
                 {
                     txtExDiameter.Effect = null;

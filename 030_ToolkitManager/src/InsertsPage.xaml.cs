@@ -60,13 +60,13 @@ namespace ToolkitManager
         private void LoadFiltersControls()
         {
             this.cmbCategory.Items.Add(new { ID = InsertCategory.All, Text = ToolkitManager.Properties.Resources.ALL });
-            this.cmbCategory.Items.Add(new { ID = InsertCategory.MillDrillHoleMaking, Text = ToolkitManager.Properties.Resources.INSERT_CATEGORY_MILL_DRILL });
+            this.cmbCategory.Items.Add(new { ID = InsertCategory.MillDrill, Text = ToolkitManager.Properties.Resources.INSERT_CATEGORY_MILL_DRILL });
             this.cmbCategory.Items.Add(new { ID = InsertCategory.SolidTool, Text = ToolkitManager.Properties.Resources.INSERT_CATEGORY_SOLID_TOOL });
-            this.cmbCategory.Items.Add(new { ID = InsertCategory.GeneralTurning, Text = ToolkitManager.Properties.Resources.INSERT_CATEGORY_GENERAL_TURN });
-            this.cmbCategory.Items.Add(new { ID = InsertCategory.GroovingParting, Text = ToolkitManager.Properties.Resources.INSERT_CATEGORY_GROOVING_PARTING });
-            this.cmbCategory.Items.Add(new { ID = InsertCategory.Taps, Text = ToolkitManager.Properties.Resources.INSERT_CATEGORY_TAP });
+            this.cmbCategory.Items.Add(new { ID = InsertCategory.GeneralTurn, Text = ToolkitManager.Properties.Resources.INSERT_CATEGORY_GENERAL_TURN });
+            this.cmbCategory.Items.Add(new { ID = InsertCategory.GroovePart, Text = ToolkitManager.Properties.Resources.INSERT_CATEGORY_GROOVING_PARTING });
+            this.cmbCategory.Items.Add(new { ID = InsertCategory.Tap, Text = ToolkitManager.Properties.Resources.INSERT_CATEGORY_TAP });
             this.cmbCategory.Items.Add(new { ID = InsertCategory.Thread, Text = ToolkitManager.Properties.Resources.INSERT_CATEGORY_THREAD });
-            this.cmbCategory.Items.Add(new { ID = InsertCategory.MillDrillSolidTool, Text = ToolkitManager.Properties.Resources.INSERT_CATEGORY_MILL_DRILL_SOLID_TOOL });
+            this.cmbCategory.Items.Add(new { ID = InsertCategory.MillDrillSolid, Text = ToolkitManager.Properties.Resources.INSERT_CATEGORY_MILL_DRILL_SOLID_TOOL });
             this.cmbCategory.DisplayMemberPath = "Text";
             this.cmbCategory.SelectedValuePath = "ID";
             this.cmbCategory.SelectedValue = InsertCategory.All;
@@ -80,13 +80,13 @@ namespace ToolkitManager
             this.cmbVisibility.SelectedValuePath = "Value";
             this.cmbVisibility.SelectedValue = null;
 
-            this.cmbType.Items.Add(new { ID = InsertType.All, Text = ToolkitManager.Properties.Resources.INSERT_TYPE_ANY });
-            this.cmbType.Items.Add(new { ID = InsertType.GENERAL, Text = ToolkitManager.Properties.Resources.INSERT_TYPE_GENERAL });
-            this.cmbType.Items.Add(new { ID = InsertType.FINISH, Text = ToolkitManager.Properties.Resources.INSERT_TYPE_FINISH });
-            this.cmbType.Items.Add(new { ID = InsertType.BOTH, Text = ToolkitManager.Properties.Resources.INSERT_TYPE_BOTH });
+            this.cmbType.Items.Add(new { ID = InsertType.Any, Text = ToolkitManager.Properties.Resources.INSERT_TYPE_ANY });
+            this.cmbType.Items.Add(new { ID = InsertType.General, Text = ToolkitManager.Properties.Resources.INSERT_TYPE_GENERAL });
+            this.cmbType.Items.Add(new { ID = InsertType.Finish, Text = ToolkitManager.Properties.Resources.INSERT_TYPE_FINISH });
+            this.cmbType.Items.Add(new { ID = InsertType.Both, Text = ToolkitManager.Properties.Resources.INSERT_TYPE_BOTH });
             this.cmbType.DisplayMemberPath = "Text";
             this.cmbType.SelectedValuePath = "ID";
-            this.cmbType.SelectedValue = InsertType.All;
+            this.cmbType.SelectedValue = InsertType.Any;
         }
 
         public void Filter(bool filter)
@@ -97,7 +97,7 @@ namespace ToolkitManager
             short? TeethFlute = null;
             double? Diameter = null;
             MidaTra.Inserts.InsertCategory SelectedCategory = MidaTra.Inserts.InsertCategory.All;
-            MidaTra.Inserts.InsertType SelectedType = MidaTra.Inserts.InsertType.All;
+            MidaTra.Inserts.InsertType SelectedType = MidaTra.Inserts.InsertType.Any;
             bool? Visibility = null;
                       
             // When filter is false, every criterion keeps its "all" or null default, so only the

@@ -58,17 +58,17 @@ namespace ToolkitManager
 
         private void LoadFiltersControls()
         {
-            cmbHardness.Items.Add(new { ID = MaterialHardness.ANY, Text = ToolkitManager.Properties.Resources.HARDNESS_ANY });
-            cmbHardness.Items.Add(new { ID = MaterialHardness.BRINELL, Text = ToolkitManager.Properties.Resources.HARDNESS_BRINELL });
-            cmbHardness.Items.Add(new { ID = MaterialHardness.ROCKWELL, Text = ToolkitManager.Properties.Resources.HARDNESS_ROCKWELL });
-            cmbHardness.Items.Add(new { ID = MaterialHardness.SHORE, Text = ToolkitManager.Properties.Resources.HARDNESS_SHORE });
-            cmbHardness.Items.Add(new { ID = MaterialHardness.TENSILE, Text = ToolkitManager.Properties.Resources.HARDNESS_TENSILE });
-            cmbHardness.Items.Add(new { ID = MaterialHardness.VICKERS, Text = ToolkitManager.Properties.Resources.HARDNESS_VICKERS });
+            cmbHardness.Items.Add(new { ID = MaterialHardness.Any, Text = ToolkitManager.Properties.Resources.HARDNESS_ANY });
+            cmbHardness.Items.Add(new { ID = MaterialHardness.Brinell, Text = ToolkitManager.Properties.Resources.HARDNESS_BRINELL });
+            cmbHardness.Items.Add(new { ID = MaterialHardness.Rockwell, Text = ToolkitManager.Properties.Resources.HARDNESS_ROCKWELL });
+            cmbHardness.Items.Add(new { ID = MaterialHardness.Shore, Text = ToolkitManager.Properties.Resources.HARDNESS_SHORE });
+            cmbHardness.Items.Add(new { ID = MaterialHardness.Tensile, Text = ToolkitManager.Properties.Resources.HARDNESS_TENSILE });
+            cmbHardness.Items.Add(new { ID = MaterialHardness.Vickers, Text = ToolkitManager.Properties.Resources.HARDNESS_VICKERS });
 
             cmbHardness.DisplayMemberPath = "Text";
             cmbHardness.SelectedValuePath = "ID";
             // Starting at ANY keeps the enum cast in Filter from unboxing null.
-            cmbHardness.SelectedValue = MaterialHardness.ANY;
+            cmbHardness.SelectedValue = MaterialHardness.Any;
 
             cmbVisibility.Items.Add(new { Value = (bool?)null, Text = ToolkitManager.Properties.Resources.ALL });
             cmbVisibility.Items.Add(new { Value = true, Text = ToolkitManager.Properties.Resources.VISIBLE });
@@ -87,7 +87,7 @@ namespace ToolkitManager
                 return;
 
             Range hardnessMinMax = null;
-            MaterialHardness SelectedHardness = MaterialHardness.ANY;
+            MaterialHardness SelectedHardness = MaterialHardness.Any;
             bool? Visibility = null;
 
             // With filter false, only the search text applies; hardness, range and visibility go

@@ -367,7 +367,7 @@ namespace ToolkitManager
 		{
 			switch (this.SelectedType)
 			{
-			case ToolTypes.All:
+			case ToolTypes.Any:
 				return Properties.Resources.ALL_TOOLS;
 			case ToolTypes.Mill:
 				return Properties.Resources.MILL;

@@ -76,22 +76,22 @@ namespace ToolkitManager
 
         private void LoadFiltersControls()
         {
-            this.cmbDiscipline.Items.Add(new {ID = Job.Discipline.All, Text = ToolkitManager.Properties.Resources.DISCIPLINE_ANY});
-            this.cmbDiscipline.Items.Add(new { ID = Job.Discipline.NONTURN, Text = ToolkitManager.Properties.Resources.DISCIPLINE_MILL });
-            this.cmbDiscipline.Items.Add(new { ID = Job.Discipline.TURN, Text = ToolkitManager.Properties.Resources.DISCIPLINE_TURN });
-            this.cmbDiscipline.Items.Add(new { ID = Job.Discipline.WIRE, Text = ToolkitManager.Properties.Resources.DISCIPLINE_WIRE });
+            this.cmbDiscipline.Items.Add(new {ID = Job.Discipline.Any, Text = ToolkitManager.Properties.Resources.DISCIPLINE_ANY});
+            this.cmbDiscipline.Items.Add(new { ID = Job.Discipline.Mill, Text = ToolkitManager.Properties.Resources.DISCIPLINE_MILL });
+            this.cmbDiscipline.Items.Add(new { ID = Job.Discipline.Turn, Text = ToolkitManager.Properties.Resources.DISCIPLINE_TURN });
+            this.cmbDiscipline.Items.Add(new { ID = Job.Discipline.Wire, Text = ToolkitManager.Properties.Resources.DISCIPLINE_WIRE });
             this.cmbDiscipline.DisplayMemberPath = "Text";
             this.cmbDiscipline.SelectedValuePath = "ID";
-            this.cmbDiscipline.SelectedValue = Job.Discipline.All;
+            this.cmbDiscipline.SelectedValue = Job.Discipline.Any;
 
-            this.cmbStatus.Items.Add(new { ID = MidaTra.JobStatus.ANY, Text = ToolkitManager.Properties.Resources.JOB_STATUS_ANY });
-            this.cmbStatus.Items.Add(new { ID = MidaTra.JobStatus.UNPROVEN, Text = ToolkitManager.Properties.Resources.JOB_STATUS_UNPROVEN });
-            this.cmbStatus.Items.Add(new { ID = MidaTra.JobStatus.PROVEN, Text = ToolkitManager.Properties.Resources.JOB_STATUS_PROVEN });
-            this.cmbStatus.Items.Add(new { ID = MidaTra.JobStatus.QUARANTINED, Text = ToolkitManager.Properties.Resources.JOB_STATUS_QUARANTINED });
-            this.cmbStatus.Items.Add(new { ID = MidaTra.JobStatus.SUPERCEDED, Text = ToolkitManager.Properties.Resources.JOB_STATUS_SUPERCEDED });
+            this.cmbStatus.Items.Add(new { ID = MidaTra.JobStatus.Any, Text = ToolkitManager.Properties.Resources.JOB_STATUS_ANY });
+            this.cmbStatus.Items.Add(new { ID = MidaTra.JobStatus.Unproven, Text = ToolkitManager.Properties.Resources.JOB_STATUS_UNPROVEN });
+            this.cmbStatus.Items.Add(new { ID = MidaTra.JobStatus.Proven, Text = ToolkitManager.Properties.Resources.JOB_STATUS_PROVEN });
+            this.cmbStatus.Items.Add(new { ID = MidaTra.JobStatus.Quarantined, Text = ToolkitManager.Properties.Resources.JOB_STATUS_QUARANTINED });
+            this.cmbStatus.Items.Add(new { ID = MidaTra.JobStatus.Superceded, Text = ToolkitManager.Properties.Resources.JOB_STATUS_SUPERCEDED });
             this.cmbStatus.DisplayMemberPath = "Text";
             this.cmbStatus.SelectedValuePath = "ID";
-            this.cmbStatus.SelectedValue = MidaTra.JobStatus.ANY;
+            this.cmbStatus.SelectedValue = MidaTra.JobStatus.Any;
 
             this.cmbVisibility.Items.Add(new { Value = (bool?)null, Text = ToolkitManager.Properties.Resources.ALL });
             this.cmbVisibility.Items.Add(new { Value = true, Text = ToolkitManager.Properties.Resources.VISIBLE });
@@ -106,8 +106,8 @@ namespace ToolkitManager
             // Until the load completes there is nothing to filter, and the request is dropped.
             if (this.arToolkits == null) { return; }
 
-            Job.Discipline SelectedDiscipline = Job.Discipline.All;
-            JobStatus SelectedStatus = JobStatus.ANY;
+            Job.Discipline SelectedDiscipline = Job.Discipline.Any;
+            JobStatus SelectedStatus = JobStatus.Any;
             bool? Visibility = null;
                       
             // When filter is false, discipline, status and visibility keep their "all" defaults,

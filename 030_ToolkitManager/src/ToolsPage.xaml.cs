@@ -282,7 +282,7 @@ namespace ToolkitManager
 
             ToolFilters filters = null;
             
-            ToolTypes SelectedType = ToolTypes.Unknown;
+            ToolTypes SelectedType = ToolTypes.Any;
             ToolSubTypes[] SelectedSubTypes = null;
 
             // With filter false the advanced filters, type and subtypes stay null or Unknown. The
@@ -373,7 +373,7 @@ namespace ToolkitManager
             ToolTypes SelectedType = GetSelectedToolType();
 
             //Redifine array of tools to those of Selected type
-            arToolsForSelectedType = (SelectedType == ToolTypes.Unknown) ?
+            arToolsForSelectedType = (SelectedType == ToolTypes.Any) ?
                         arTools : arTools.Where(t => t.CategoryID == SelectedType).ToArray();
 
             // Re-applies the current filter state to the new category. With IsFiltering false only
@@ -401,7 +401,7 @@ namespace ToolkitManager
             if (rdbProbe.IsChecked == true)
                 return ToolTypes.Probe;
 
-            return ToolTypes.Unknown;
+            return ToolTypes.Any;
         } 
       
         /// <summary>
@@ -412,7 +412,7 @@ namespace ToolkitManager
             short[] arColsForSelectedType;
             switch (GetSelectedToolType())
             {
-                case ToolTypes.Unknown: 
+                case ToolTypes.Any: 
                     arColsForSelectedType = AllToolsColumns;
                     break;
                 case ToolTypes.Mill: 
@@ -531,7 +531,7 @@ namespace ToolkitManager
             ToolTypes TT = GetSelectedToolType();
             switch (TT)
             {
-                case ToolTypes.Unknown: return new ToggleButton[] { };
+                case ToolTypes.Any: return new ToggleButton[] { };
                 case ToolTypes.Mill: return new ToggleButton[] { tbnEndmill, tbnBullnose, tbnBallnose, tbnSlotDrill, tbnTaper, tbnFacemill, tbnTSlot, tbnLollipop, tbnThreadmill};
                 case ToolTypes.Turn: return new ToggleButton[] { tbnTurn, tbnBore, tbnInternalGroove, tbnExternalGroove, tbnInternalParting, tbnExternalParting, tbnInternalThread, tbnExternalThread };
                 case ToolTypes.Hole: return new ToggleButton[] { tbnDrill, tbnReam, tbnTap, tbnHoleBore, tbnCountersink, tbnCentreDrill, tbnSpotDrill, tbnBackBore };
@@ -583,25 +583,25 @@ namespace ToolkitManager
                         lstSelectedToolSubTypes.Add(ToolSubTypes.Turn);
 
                     if (tbnBore.IsChecked == true)
-                        lstSelectedToolSubTypes.Add(ToolSubTypes.Bore);
+                        lstSelectedToolSubTypes.Add(ToolSubTypes.TurnBore);
 
                     if (tbnInternalGroove.IsChecked == true)
-                        lstSelectedToolSubTypes.Add(ToolSubTypes.InternalGroove);
+                        lstSelectedToolSubTypes.Add(ToolSubTypes.IntGroove);
 
                     if (tbnExternalGroove.IsChecked == true)
-                        lstSelectedToolSubTypes.Add(ToolSubTypes.ExternalGroove);
+                        lstSelectedToolSubTypes.Add(ToolSubTypes.ExtGroove);
 
                     if (tbnInternalParting.IsChecked == true)
-                        lstSelectedToolSubTypes.Add(ToolSubTypes.InternalParting);
+                        lstSelectedToolSubTypes.Add(ToolSubTypes.IntParting);
 
                     if (tbnExternalParting.IsChecked == true)
-                        lstSelectedToolSubTypes.Add(ToolSubTypes.ExternalParting);
+                        lstSelectedToolSubTypes.Add(ToolSubTypes.ExtParting);
 
                     if (tbnInternalThread.IsChecked == true)
-                        lstSelectedToolSubTypes.Add(ToolSubTypes.InternalThread);
+                        lstSelectedToolSubTypes.Add(ToolSubTypes.IntThread);
 
                     if (tbnExternalThread.IsChecked == true)
-                        lstSelectedToolSubTypes.Add(ToolSubTypes.ExternalThread);
+                        lstSelectedToolSubTypes.Add(ToolSubTypes.ExtThread);
 
                     break;
                 case ToolTypes.Hole:
@@ -630,7 +630,7 @@ namespace ToolkitManager
                         lstSelectedToolSubTypes.Add(ToolSubTypes.BackBore);
 
                     break;
-                case ToolTypes.Unknown: break;
+                case ToolTypes.Any: break;
                 case ToolTypes.Probe: break;
                 default: break;
             }

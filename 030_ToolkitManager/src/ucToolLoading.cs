@@ -60,32 +60,32 @@ namespace ToolkitManager
                 // (see SwapToggleButton), so the partner is read to get the same loading value.
                 // "== true" counts a null (indeterminate) state as unchecked.
                 if ((tbnAxial.IsChecked == true && !bVertical) || (tbnRadial.IsChecked == true && bVertical))
-                    loads.Add(MountingToolLoadings.AxialExternal);
+                    loads.Add(MountingToolLoadings.MillAxial);
                 if ((tbnBackAxial.IsChecked == true && !bVertical) || (tbnInternalRadial.IsChecked == true && bVertical))
-                    loads.Add(MountingToolLoadings.AxialInternal);
+                    loads.Add(MountingToolLoadings.MillBackAxial);
                 if ((tbnInternalRadial.IsChecked == true && !bVertical) || (tbnBackAxial.IsChecked == true && bVertical))
-                    loads.Add(MountingToolLoadings.RadialInternal);
+                    loads.Add(MountingToolLoadings.MillInternalRadial);
                 if ((tbnRadial.IsChecked == true && !bVertical) || (tbnAxial.IsChecked == true && bVertical))
-                    loads.Add(MountingToolLoadings.RadialExternal);
+                    loads.Add(MountingToolLoadings.MillRadial);
 
                 // The turn buttons reuse some of the mill values. For example, tbnAxial and
                 // tbnTurnAxial both add AxialExternal.
                 if ((tbnTurnAxial.IsChecked == true && !bVertical) || (tbnTurnRadial.IsChecked == true && bVertical))
-                    loads.Add(MountingToolLoadings.AxialExternal);
+                    loads.Add(MountingToolLoadings.TurnAxial);
                 if ((tbnTurnRadial.IsChecked == true && !bVertical) || (tbnTurnAxial.IsChecked == true && bVertical))
-                    loads.Add(MountingToolLoadings.RadialExternal);
+                    loads.Add(MountingToolLoadings.TurnRadial);
                 if ((tbnTurnInternalAxial.IsChecked == true && !bVertical) || (tbnTurnBackRadial.IsChecked == true && bVertical))
-                    loads.Add(MountingToolLoadings.MillInternal);
+                    loads.Add(MountingToolLoadings.TurnInternalAxial);
                 if ((tbnTurnBackRadial.IsChecked == true && !bVertical) || (tbnTurnInternalAxial.IsChecked == true && bVertical))
-                    loads.Add(MountingToolLoadings.AxialInternal);
+                    loads.Add(MountingToolLoadings.TurnBackRadial);
                 if ((tbnTurnInternalRadial.IsChecked == true && !bVertical) || (tbnTurnBackAxial.IsChecked == true && bVertical))
-                    loads.Add(MountingToolLoadings.MillInternalBack);
+                    loads.Add(MountingToolLoadings.TurnInternalRadial);
                 if ((tbnTurnBackAxial.IsChecked == true && !bVertical) || (tbnTurnInternalRadial.IsChecked == true && bVertical))
-                    loads.Add(MountingToolLoadings.RadialInternal);
+                    loads.Add(MountingToolLoadings.TurnBackAxial);
                 if ((tbnTurnInternalBackAxial.IsChecked == true && !bVertical) || (tbnTurnInternalBackRadial.IsChecked == true && bVertical))
-                    loads.Add(MountingToolLoadings.MillInternalExternal);
+                    loads.Add(MountingToolLoadings.TurnInternalBackAxial);
                 if ((tbnTurnInternalBackRadial.IsChecked == true && !bVertical) || (tbnTurnInternalBackAxial.IsChecked == true && bVertical))
-                    loads.Add(MountingToolLoadings.DrillTapInternalExternal);
+                    loads.Add(MountingToolLoadings.TurnInternalBackRadial);
                 return loads.ToArray();
             }
         }

@@ -89,7 +89,7 @@ namespace CalveZa
             //------------- Update Theme ------------------------------------------------
             string _lastTheme = Registry.get_cfg_rec((short)DataType.COLOR_THEME).ToLower();
             /// update theme restart if it has changed by setting RefreshTheme to 1.
-            Registry.PutRegistryInt(HKey.LOCAL_MACHINE, "CAM", "Settings", "RefreshTheme", _lastTheme == settings.DefaultTheme ? "0" : "1");
+            Registry.PutRegistryInt(HKey.HKEY_LOCAL_MACHINE, "CAM", "Settings", "RefreshTheme", _lastTheme == settings.DefaultTheme ? "0" : "1");
 
             // The old theme must be read before this write. Otherwise the comparison above would
             // always see the new value and write "0".

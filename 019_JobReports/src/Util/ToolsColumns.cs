@@ -9,8 +9,6 @@ using System.Xml.Linq;
 using System.Data;
 using System.Security.Principal;
 using ValriRix;
-using ValriRix.ExceptionFormat;
-using ValriRix.Localization;
 
 #endregion
 

@@ -20,7 +20,7 @@ namespace StockManager.FitStock
         /// every box wired to that handler must appear here.
         /// </summary>
         Dictionary<ucUnitTextbox, FitStockField> dctFieldsIDs;
-        public MidaTra.Obtavex.DALNETRAPart CurrentPart { get; set; }
+        public MidaTra.Obtavex.WMTPart CurrentPart { get; set; }
         public short CurrentUnit { get; set; }
         #region *Properties*
         /// <summary>
