@@ -31,7 +31,14 @@ namespace DALNETRA
             TURNCY = 2,
             TURNCYB = 3,
             MILLING = 4,
-            WIRE = 5
+            WIRE = 5,
+            // The names the info pages use for the values above; NCEditor has no face rule.
+            Turn2X = TURN2X,
+            Turn2Cy = TURNCY,
+            Turn2CyB = TURNCYB,
+            Milling = MILLING,
+            Wire = WIRE,
+            NCEditor = 6
         }
 
         public struct FaceDefinition

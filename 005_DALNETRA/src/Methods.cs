@@ -62,13 +62,13 @@ namespace DALNETRA
 		/// </summary>
 		public static int GetCPLEntNoByName(string name)
 		{
-			int numEnts = PDINet.PDI.Get_Num_Ents(PDINet.Entities.ENTITY);
+			int numEnts = PDINet.PDI.Get_Num_Ents(PDINet.Entities.ALL);
 
 			for (int i = 1; i <= numEnts; i++)
 			{
 				PDINet.ehead header;
 				PDINet.PDI.Get_Header(i, out header);
-				if (header.etype == (short)PDINet.EntityType.CPL)
+				if (header.etype == (short)PDINet.Entities.CPL)
 				{
 					PDINet.cpl_ent cpl;
 					PDINet.PDI.Get_CPL(ref header, out cpl);
@@ -124,7 +124,7 @@ namespace DALNETRA
 		public static PDINet.DisciplineEnvironment GetUIConfig()
 		{
 			short part;
-			PDINet.PDI.Get_Part_Info(PDINet.Part_Information.UI_CONFIG, out part);
+			PDINet.PDI.Get_Part_Info(PDINet.Part_Information.PART_UICONFIG, out part);
 			return (PDINet.DisciplineEnvironment)part;
 		}
 
@@ -403,7 +403,7 @@ namespace DALNETRA
 		/// </summary>
 		public static bool FindComponentSolid()
 		{
-			int numEnts = PDINet.PDI.Get_Num_Ents(PDINet.Entities.ENTITY);
+			int numEnts = PDINet.PDI.Get_Num_Ents(PDINet.Entities.ALL);
 			int component = 0;
 			int stock = 0;
 
@@ -412,7 +412,7 @@ namespace DALNETRA
 			{
 				PDINet.ehead header;
 				PDINet.PDI.Get_Header(i, out header);
-				if (header.etype == (short)PDINet.EntityType.SOLID) //solid entity
+				if (header.etype == (short)PDINet.Entities.BREP) //solid entity
 				{
 					// Entity numbers run from 1 to numEnts inclusive.
 					if ((header.flags & (Methods.STOCK_ENT | Methods.FIXTURE_ENT)) == 0) //component
@@ -455,7 +455,7 @@ namespace DALNETRA
 		public static PDINet.EndCode AskPointInScreen(string prompt, out PDINet.point pt)
 		{
 
-			PDINet.EndCode ret = PDINet.EndCode.CANCEL;
+			PDINet.EndCode ret = PDINet.EndCode.ABORT;
 
 			int result = ValriRix.IntfaceInterop.GetPointScreen(prompt, out pt);
 			if (result <= 0)
@@ -482,7 +482,7 @@ namespace DALNETRA
 		public static int AskForSolidComponent()
 		{
 			PDINet.PDI.Create_GD();
-			PDINet.PDI.Set_Gd_Type(PDINet.DigitiseType.ENTITY_DIG);
+			PDINet.PDI.Set_Gd_Type(PDINet.DigitiseType.ENT);
 			// All entity types are switched off first, then only type 161 is switched back on, so
 			// only that type can be picked.
 			PDINet.PDI.Set_Gd_Ent(false, "0-255");
@@ -518,7 +518,7 @@ namespace DALNETRA
 		{
 			//get the current unit
 			short currentUnit;
-			PDINet.PDI.Get_Part_Info(PDINet.Part_Information.UNIT_MM, out currentUnit);
+			PDINet.PDI.Get_Part_Info(PDINet.Part_Information.PART_UNITS, out currentUnit);
 			// A part setting of 1 means the part is in millimetres. Any other value is treated as
 			// inches, so the millimetre value is divided by 25.4; for example, 2.54 becomes 0.1.
 			if (currentUnit == 1)
@@ -535,7 +535,7 @@ namespace DALNETRA
 		public static string GetPartUnitAbbrevInterface()
 		{
 			short currentUnit;
-			PDINet.PDI.Get_Part_Info(PDINet.Part_Information.UNIT_MM, out currentUnit);
+			PDINet.PDI.Get_Part_Info(PDINet.Part_Information.PART_UNITS, out currentUnit);
 			if (currentUnit == 1)
 			{
 				return DALNETRA.Properties.Resources.MILLIMETERS_ABBREVIATION;
@@ -613,7 +613,7 @@ namespace DALNETRA
 				PDINet.PDI.Set_Mod_Def_Value(commandPtr, (short)PDINet.PAMS_Modifier.PAMS_MOVE_TO_ORIGIN, origin ? "1" : "0", true);
 				// The auto-align modifier is written only in the milling environment; in any other
 				// environment it is left unset after the clear.
-				if (Methods.GetUIConfig() == PDINet.DisciplineEnvironment.MILLING)
+				if (Methods.GetUIConfig() == PDINet.DisciplineEnvironment.MILL)
 				{
 					PDINet.PDI.Set_Mod_Def_Value(commandPtr, (short)PDINet.PAMS_Modifier.PAMS_RO1, autoAlign ? "1" : "0", true);
 				}
@@ -1009,13 +1009,13 @@ namespace DALNETRA
 		{
 			List<string> names = new List<string>();
 
-			int numEnts = PDINet.PDI.Get_Num_Ents(PDINet.Entities.ENTITY);
+			int numEnts = PDINet.PDI.Get_Num_Ents(PDINet.Entities.ALL);
 
 			for (int i = 1; i <= numEnts; i++)
 			{
 				PDINet.ehead header;
 				PDINet.PDI.Get_Header(i, out header);
-				if (header.etype == (short)PDINet.EntityType.CPL)
+				if (header.etype == (short)PDINet.Entities.CPL)
 				{
 					PDINet.cpl_ent cpl;
 					PDINet.PDI.Get_CPL(ref header, out cpl);

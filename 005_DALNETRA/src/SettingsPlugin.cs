@@ -26,7 +26,7 @@ namespace DALNETRA
 
             // Reports completion to the host once the modal dialog closes, whatever the user
             // chose.
-            PDI.End(EndCode.CompletedForwards);
+            PDI.End(EndCode.DONE);
             return true;
         }
 

@@ -16,6 +16,12 @@ namespace DALNETRA
         INVTURN,
         RADIAL,
         AXIAL,
-        WRAP
+        WRAP,
+        // Appended so the values above keep their numbers; each name reads the host variable "&<name>".
+        PROGRAM_ZERO,
+        PARTSIX,
+        Front,
+        LeftTurn,
+        ModelCreation_Mill
     }
 }

@@ -113,9 +113,9 @@ namespace DALNETRA
 		
 		private void DoViewSetup()
 		{
-			IntfaceInterop.ChangeView((Methods.GetUIConfig() == DisciplineEnvironment.FOR_MILLING) ? IntfaceInterop.ECView.VIEW3D_ISOMETRIC : IntfaceInterop.ECView.VIEW3D_FRONT);
+			IntfaceInterop.ChangeView((Methods.GetUIConfig() == DisciplineEnvironment.MILL) ? IntfaceInterop.ECView.Isometric : IntfaceInterop.ECView.Front);
 			IntfaceInterop.ZoomExtents();
-			IntfaceInterop.View3DCommonCommand(IntfaceInterop.C3DViewCommonCommand.SHADING);
+			IntfaceInterop.View3DCommonCommand(IntfaceInterop.C3DViewCommonCommand.Rendered);
 		}
 	}
 }

@@ -16,7 +16,7 @@ namespace DALNETRA
 			get { return lstmodifier; }
 			set { lstmodifier = value; }}
 		private List<Modifier> lstmodifier = new List<Modifier>();
-		private ResourceManager rm = new ResourceManager("WMT.SettingsResources", Assembly.GetExecutingAssembly());
+		private ResourceManager rm = new ResourceManager("DALNETRA.SettingsResources", Assembly.GetExecutingAssembly());
 		
 		public frmConfigDialog()
 		{

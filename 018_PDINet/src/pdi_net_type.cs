@@ -89,6 +89,8 @@ namespace PDINet
 		REVERSE = 1,
 		ANTICLOCKWISE = FORWARD,
 		CLOCKWISE = REVERSE,
+		// No direction: the entity is added as it was picked. The host's number for it is not in the tree.
+		DIR_NONE = 2,
 	};
 	
 	public enum DisciplineEnvironment

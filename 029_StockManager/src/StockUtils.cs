@@ -530,7 +530,7 @@ namespace StockManager
                 // The picked link entity and a finish code make up the selection for the stock
                 // command.
                 short digBuffer = PDI.Init_Dig_Buffer();
-                PDI.Add_EntNo_Buffer(digBuffer, id, PDINet.Direction.FORWARD);
+                PDI.Add_EntNo_Buffer(digBuffer, id, PDINet.Direction.DIR_NONE);
                 PDI.Add_Finish_Buffer(digBuffer, EndCode.DONE);
 
                 PDI.Exec_Dig_Buffer_Command(pdiCommand.IdCommand, digBuffer, false);
