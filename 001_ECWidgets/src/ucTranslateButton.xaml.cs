@@ -5,7 +5,6 @@ using System.Windows.Input;
 using System.Windows.Media.Imaging;
 
 using MidaTra;
-using MidaTra.EventArguments;
 using System.Windows.Interop;
 
 namespace ECWidgets

@@ -235,12 +235,12 @@ namespace MidaTra
                 // The list is cleared straight away, so it starts empty and only its capacity
                 // comes from the old steps.
                 stepsList.Clear();
-                double[] lengths = this.JawLength.ValueInMillimetres.DivideEquallyBy(this.NumberSteps);
+                double[] lengths = this.JawLength.ValueInMillimetres.DivideEquallyBy(this.NumberSteps, 2);
                 for (Int16 Index = 0; Index < lengths.Length; Index++)
                 {
                     stepsList.Add(new JawStep() { Length = new Measure() { Description = Convert.ToString(lengths[Index]), Unit = "mm" }, Index = Index });
                 }
-                double[] heights = this.JawHeight.ValueInMillimetres.DivideEquallyBy(this.NumberSteps);
+                double[] heights = this.JawHeight.ValueInMillimetres.DivideEquallyBy(this.NumberSteps, 2);
                 for (Int32 Index = 0; Index < heights.Length; Index++)
                 {
                     // Heights index into the steps just added from lengths. Both come from the
@@ -280,6 +280,8 @@ namespace MidaTra
         {
             try
             {
+                // The connection of an earlier call was disposed with it, so a new one is opened.
+                this._cn = null;
                 WMTEntities cn = GetConnection();
                 if (cn == null)
                 {
@@ -331,6 +333,8 @@ namespace MidaTra
         {
             try
             {
+                // The connection of an earlier call was disposed with it, so a new one is opened.
+                this._cn = null;
                 WMTEntities cn = GetConnection();
                 if (cn == null)
                 {
@@ -451,7 +455,7 @@ namespace MidaTra
             {
                 this.ModelUnit = Configurations.DefaultUnit;
             }
-            command.SetModifierValue(168, DimensionUnitsHandler.GetUnitType(this.ModelUnit).ECUnit);
+            command.SetModifierValue(168, DimensionUnitsHandler.GetUnitType(this.ModelUnit).ECUnit.ToString());
             command.SetModifierValue(100, "1");
             command.SetModifierValue(118, this.Description);
             // The flag is "1" only for type ID 1, and "0" for every other type.
@@ -505,7 +509,7 @@ namespace MidaTra
             command.SetModifierValue(209, Angle.ToString());
             
             // Unless centre loading, ask the user where to grip on the part. Geometry or distance
-            if (!centreLoading && Methods.GetUIConfig() == PDINet.DisciplineEnvironment.Lathe)
+            if (!centreLoading && Methods.GetUIConfig() == PDINet.DisciplineEnvironment.TURN)
             {
                 // Default point.
                 PDINet.point measPoint = new PDINet.point() { x = 0, y = 0, z = 0 };
@@ -517,14 +521,14 @@ namespace MidaTra
                 PDI.Create_GD();
 
                 // Create digitise generic point attributes.
-                PDI.Set_Gd_Type(PDINet.DigitiseType.Digitise_Single);
+                PDI.Set_Gd_Type(PDINet.DigitiseType.ENT);
 
                 // Define allowable entity types.
                 PDI.Set_Gd_Ent(false, "-255");
                 PDI.Set_Gd_Ent(true, "162");
 
-                PDI.Set_Gd_Submods(false, SubMods_Control.All);
-                PDI.Set_Gd_Submods(true, SubMods_Control.GeomEntity);
+                PDI.Set_Gd_Submods(false, SubMods_Control.ALL);
+                PDI.Set_Gd_Submods(true, SubMods_Control.ENTTYPE);
 
                 PDINet.point tmp_point;
                 Int32 mod_no, ent_no, sub_ent;
@@ -534,7 +538,7 @@ namespace MidaTra
 
                 // On an invalid pick or Escape, the digitise state and prompt are cleared and that
                 // end code is returned without executing the command.
-                if (ecRet == PDINet.EndCode.InvalidDigitisation || ecRet == PDINet.EndCode.Escape)
+                if (ecRet == PDINet.EndCode.REDO || ecRet == PDINet.EndCode.ABORT)
                 {
                     PDI.Destroy_GD();
                     PDI.Help("");
@@ -543,7 +547,7 @@ namespace MidaTra
 
                 // An explicit pick is used. With the default end code, the centre of the part's
                 // box is used instead.
-                if (ecRet != PDINet.EndCode.Default)
+                if (ecRet != PDINet.EndCode.DONE)
                 {
                     // Module zero means a free point in space, which is used as picked.
                     if (mod_no == 0)
@@ -557,17 +561,17 @@ namespace MidaTra
                         PDINet.PDI.Get_Header(mod_no, out etrans);
                         // Only body geometry is examined. The apex of a conic or the centre of an
                         // arc becomes the grip point; any other geometry leaves the origin.
-                        if (etrans.etype == PDINet.PDI.ENT_BODY)
+                        if (etrans.etype == (short)PDINet.Entities.BREP)
                         {
                             Int32 Gtype = PDI.Get_Geometry_Type(mod_no, ent_no);
-                            if (Gtype == PDINet.PDI.CONIC)
+                            if (Gtype == (int)PDINet.Geometry.CONIC)
                             {
                                 PDINet.point Apex, Axis;
                                 double SemiAngle, Radius;
                                 PDI.Get_Geometry_Conic(mod_no, ent_no, out Apex, out Axis, out SemiAngle, out Radius);
                                 measPoint = Apex;
                             }
-                            if (Gtype == PDINet.PDI.ARC)
+                            if (Gtype == (int)PDINet.Geometry.ARC)
                             {
                                 PDINet.point cen, norm, endpt;
                                 PDI.Get_Geometry_Arc(mod_no, ent_no, out cen, out norm, out endpt);
@@ -598,7 +602,7 @@ namespace MidaTra
             command.Execute();
 
             // After executing, this success code is returned whatever the command produced.
-            return EndCode.DefaultReuseWithSyntax;
+            return EndCode.DONE;
         }
         #endregion
 

@@ -25,7 +25,7 @@ namespace MidaTra
             : base()
         {
             // Sets the fixture type so the base Fixture reports this as a Custom fixture.
-            _Type = Fixture.FixtureType.GetFixtureType(FixtureType.enFixtureType.Custom);
+            _Type = FixtureType.GetFixtureType(FixtureType.enFixtureType.Custom);
         }
 
         /// <summary>
@@ -165,6 +165,8 @@ namespace MidaTra
         {
             try
             {
+                // The connection of an earlier call was disposed with it, so a new one is opened.
+                this._cn = null;
                 using (var cn = GetConnection())
                 {
                     if (cn == null)
@@ -223,6 +225,8 @@ namespace MidaTra
         {
             try
             {
+                // The connection of an earlier call was disposed with it, so a new one is opened.
+                this._cn = null;
                 using (var cn = GetConnection())
                 {
                     if (cn == null)
@@ -280,20 +284,20 @@ namespace MidaTra
             // An empty ModelUnit has just been replaced by Configurations.DefaultUnit, and that
             // value stays on this object. The unit is passed in its EC form.
             PDICommand.SetModifierValue(0xA8,
-                DimensionUnitsHandler.GetUnitType(this.ModelUnit, true).ECUnit, true);
+                DimensionUnitsHandler.GetUnitType(this.ModelUnit, true).ECUnit.ToString(), true);
             //we also need to let the user type his mate point
             EndCode retVal = PDICommand.AskToUserForaPointAndSetModifiersValue(Resources.POINT_GRABPART_BYCUSTOM,
                 //these are the X Y Z coordinates, respectively
                 137, 138, 139);
             //if the point creation did not validate, we exit with its end code
-            if (retVal != EndCode.VALIDATE) return retVal;
+            if (retVal != EndCode.DONE) return retVal;
 
             //in order to insert the part, we need to do a PDI.Execute
             PDICommand.Execute();
 
             // Reached only after the user validated the point and the command executed. For any
             // other end code the method returns earlier, before Execute, so nothing is inserted.
-            return EndCode.VALIDATE;
+            return EndCode.DONE;
         }
     }
 }

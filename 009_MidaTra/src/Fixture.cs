@@ -10,7 +10,6 @@ using System.Runtime.Serialization;
 using System.Text.RegularExpressions;
 using MidaTra.Graphics;
 using ValriRix;
-using ValriRix.Messages;
 using PDINet;
 
 using point = PDINet.point;

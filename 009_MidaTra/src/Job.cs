@@ -618,7 +618,7 @@ namespace MidaTra
                     {
                         ID = _tsParentJob.JOB_JOB_ID,
                         ParentID = _tsParentJob.JOB_PARENT_JOB_ID,
-                        Name = _tsParentJob.JOB_JOB_DESCRIPTION.HandleDatabaseChar(),
+                        Name = _tsParentJob.JOB_JOB_DESCRIPTION.TranslateFromSQLString(),
                         SequenceName = _tsParentJob.JOB_SEQUENCE,
                         Machine = _tsParentJob.JOB_LOCATION,
                         Comment = _tsParentJob.JOB_COMMENT,
@@ -678,7 +678,7 @@ namespace MidaTra
                                     {
                                         ID = tsJob.JOB_JOB_ID,
                                         ParentID = tsJob.JOB_PARENT_JOB_ID,
-                                        Name = tsJob.JOB_JOB_DESCRIPTION.HandleDatabaseChar(),
+                                        Name = tsJob.JOB_JOB_DESCRIPTION.TranslateFromSQLString(),
                                         SequenceName = tsJob.JOB_SEQUENCE,
                                         Machine = tsJob.JOB_LOCATION,
                                         Comment = tsJob.JOB_COMMENT,
@@ -855,7 +855,7 @@ namespace MidaTra
                 {
                     ID = tsJob.JOB_JOB_ID,
                     ParentID = tsJob.JOB_PARENT_JOB_ID,
-                    Name = tsJob.JOB_JOB_DESCRIPTION.HandleDatabaseChar(),
+                    Name = tsJob.JOB_JOB_DESCRIPTION.TranslateFromSQLString(),
                     SequenceName = tsJob.JOB_SEQUENCE,
                     Machine = tsJob.JOB_LOCATION,
                     Comment = tsJob.JOB_COMMENT,
@@ -905,13 +905,13 @@ namespace MidaTra
             // case-insensitive match wins. jobName must not be null.
             foreach (TS_JOB tsJob in cn.TS_JOB)
             {
-                if (tsJob.JOB_JOB_DESCRIPTION.HandleDatabaseChar().ToLower() == jobName.ToLower())
+                if (tsJob.JOB_JOB_DESCRIPTION.TranslateFromSQLString().ToLower() == jobName.ToLower())
                 {
                     return new Job
                     {
                         ID = tsJob.JOB_JOB_ID,
                         ParentID = tsJob.JOB_PARENT_JOB_ID,
-                        Name = tsJob.JOB_JOB_DESCRIPTION.HandleDatabaseChar(),
+                        Name = tsJob.JOB_JOB_DESCRIPTION.TranslateFromSQLString(),
                         SequenceName = tsJob.JOB_SEQUENCE,
                         Machine = tsJob.JOB_LOCATION,
                         Comment = tsJob.JOB_COMMENT,
@@ -967,7 +967,7 @@ namespace MidaTra
                 {
                     ID = tsJob.JOB_JOB_ID,
                     ParentID = tsJob.JOB_PARENT_JOB_ID,
-                    Name = tsJob.JOB_JOB_DESCRIPTION.HandleDatabaseChar(),
+                    Name = tsJob.JOB_JOB_DESCRIPTION.TranslateFromSQLString(),
                     SequenceName = tsJob.JOB_SEQUENCE,
                     Machine = tsJob.JOB_LOCATION,
                     Comment = tsJob.JOB_COMMENT,
@@ -1020,7 +1020,7 @@ namespace MidaTra
                 {
                     ID = tsJob.JOB_JOB_ID,
                     ParentID = tsJob.JOB_PARENT_JOB_ID,
-                    Name = tsJob.JOB_JOB_DESCRIPTION.HandleDatabaseChar(),
+                    Name = tsJob.JOB_JOB_DESCRIPTION.TranslateFromSQLString(),
                     SequenceName = tsJob.JOB_SEQUENCE,
                     Machine = tsJob.JOB_LOCATION,
                     Comment = tsJob.JOB_COMMENT,

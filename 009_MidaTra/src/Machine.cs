@@ -509,7 +509,7 @@ namespace MidaTra
                 {
                     ID = job.JOB_JOB_ID,
                     ParentID = job.JOB_PARENT_JOB_ID,
-                    Name = job.JOB_JOB_DESCRIPTION.HandleDatabaseChar(),
+                    Name = job.JOB_JOB_DESCRIPTION.TranslateFromSQLString(),
                     SequenceName = job.JOB_SEQUENCE,
                     Machine = job.JOB_LOCATION,
                     Comment = job.JOB_COMMENT,
@@ -562,7 +562,7 @@ namespace MidaTra
                 {
                     ID = job.JOB_JOB_ID,
                     ParentID = job.JOB_PARENT_JOB_ID,
-                    Name = job.JOB_JOB_DESCRIPTION.HandleDatabaseChar(),
+                    Name = job.JOB_JOB_DESCRIPTION.TranslateFromSQLString(),
                     SequenceName = job.JOB_SEQUENCE,
                     Machine = job.JOB_LOCATION,
                     Comment = job.JOB_COMMENT,

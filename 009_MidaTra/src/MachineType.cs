@@ -35,27 +35,27 @@ namespace MidaTra
                 if ((ID >= 0) && (ID <= 100))
                 {
                     //Mill
-                    return DisciplineEnvironment.Mill;
+                    return DisciplineEnvironment.MILL;
                 }
                 if ((ID >= 101) && (ID <= 200))
                 {
                     //Turn
-                    return DisciplineEnvironment.Lathe;
+                    return DisciplineEnvironment.TURN;
                 }
                 // Mill-turn machines report the Lathe environment. IsMillTurn is the only way to
                 // tell them apart from pure turning machines.
                 if ((ID >= 301) && (ID <= 400))
                 {
                     //Mill Turn
-                    return DisciplineEnvironment.Lathe;
+                    return DisciplineEnvironment.TURN;
                 }
                 if ((ID >= 201) && (ID <= 300))
                 {
                     //Wire
-                    return DisciplineEnvironment.Wire;
+                    return DisciplineEnvironment.WIRE;
                 }
                 // Negative IDs and IDs above 400 fall through to Mill.
-                return DisciplineEnvironment.Mill;
+                return DisciplineEnvironment.MILL;
             }
         }
         public MachineType()

@@ -1486,7 +1486,7 @@ namespace MidaTra
             DALNETRAEntities cn;
 
             // A connection failure returns an empty array, the same as finding no rows.
-            if (!DALNETRADatabase.CreateMidaniaConnection(out cn))
+            if (!WMTDatabase.CreateMidaniaConnection(out cn))
             { return new Mounting[] { }; }
 
             List<Mounting> list = new List<Mounting>();
@@ -1507,7 +1507,7 @@ namespace MidaTra
             // A passed-in context is used as is, and one is created only when none is given.
             if (cn == null)
             {
-                if (!DALNETRADatabase.CreateMidaniaConnection(out cn))
+                if (!WMTDatabase.CreateMidaniaConnection(out cn))
                 { return new Mounting[] { }; }
             }
 
@@ -1530,7 +1530,7 @@ namespace MidaTra
 
             DALNETRAEntities cn;
 
-            if (!DALNETRADatabase.CreateMidaniaConnection(out cn))
+            if (!WMTDatabase.CreateMidaniaConnection(out cn))
             { return new Mounting[] { }; }
 
             return _GetMountings(objJob, cn);
@@ -1563,7 +1563,7 @@ namespace MidaTra
 
             DALNETRAEntities cn;
 
-            if (!DALNETRADatabase.CreateMidaniaConnection(out cn))
+            if (!WMTDatabase.CreateMidaniaConnection(out cn))
             { return new Mounting[] { }; }
 
             List<Mounting> list = new List<Mounting>();
@@ -1590,7 +1590,7 @@ namespace MidaTra
             {
                 DALNETRAEntities cn = null;
 
-                if (!DALNETRADatabase.CreateMidaniaConnection(out cn))
+                if (!WMTDatabase.CreateMidaniaConnection(out cn))
                 {
                     ErrorMessage = MidaTra.Properties.Resources.INVALID_CONNECTION;
                     return false;
@@ -1667,7 +1667,7 @@ namespace MidaTra
             {
                 DALNETRAEntities cn;
 
-                if (!DALNETRADatabase.CreateMidaniaConnection(out cn))
+                if (!WMTDatabase.CreateMidaniaConnection(out cn))
                 {
                     ErrorMessage = MidaTra.Properties.Resources.INVALID_CONNECTION;
                     return false;
@@ -1700,7 +1700,7 @@ namespace MidaTra
             {
                 DALNETRAEntities cn;
 
-                if (!DALNETRADatabase.CreateMidaniaConnection(out cn))
+                if (!WMTDatabase.CreateMidaniaConnection(out cn))
                 {
                     ErrorMessage = MidaTra.Properties.Resources.INVALID_CONNECTION;
                     return false;
@@ -1837,7 +1837,7 @@ namespace MidaTra
         {
             DALNETRAEntities cn;
 
-            if (!DALNETRADatabase.CreateMidaniaConnection(out cn))
+            if (!WMTDatabase.CreateMidaniaConnection(out cn))
             { return; }
 
             TS_MOUNTING mounting = cn.TS_MOUNTING.Where(m => (m.MNT_MOUNTING_ID == this.ID)).FirstOrDefault();
@@ -1858,7 +1858,7 @@ namespace MidaTra
         {
             DALNETRAEntities cn;
 
-            if (!DALNETRADatabase.CreateMidaniaConnection(out cn))
+            if (!WMTDatabase.CreateMidaniaConnection(out cn))
             {
                 ErrorMessage = MidaTra.Properties.Resources.INVALID_CONNECTION;
                 return false;
@@ -1938,7 +1938,7 @@ namespace MidaTra
             DALNETRAEntities cn;
 
             // A connection failure reports no cut data rather than an error.
-            if (!DALNETRADatabase.CreateMidaniaConnection(out cn))
+            if (!WMTDatabase.CreateMidaniaConnection(out cn))
             { return false; }
 
             bool result = false;
@@ -1968,15 +1968,15 @@ namespace MidaTra
                 // None falls through to Upper, the same result as the default branch.
                 case TurretID.None:
                 case TurretID.Upper:
-                    return PDINet.Turret.Upper;
+                    return PDINet.Turret.UPPER;
                 case TurretID.Lower:
-                    return PDINet.Turret.Lower;
+                    return PDINet.Turret.LOWER;
                 case TurretID.Upper_2:
-                    return PDINet.Turret.Upper_2;
+                    return PDINet.Turret.UPPER_2;
                 case TurretID.Lower_2:
-                    return PDINet.Turret.Lower_2;
+                    return PDINet.Turret.LOWER_2;
                 default:
-                    return PDINet.Turret.Upper;
+                    return PDINet.Turret.UPPER;
             }
         }
 

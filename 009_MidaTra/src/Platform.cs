@@ -111,6 +111,11 @@ namespace MidaTra
         T2CYBSS = 0x6f,
         T4CYBSS = 0x70,
         W4X = 0xc9,
+        /// <summary>
+        /// Type of a post that is not an .mcp one when its text gives no other: the empty .wcp
+        /// branch leaves wire posts on it, and W4X is the one wire type.
+        /// </summary>
+        Default = W4X,
         MT3X = 0x12d,
         MT4X = 0x12e,
         MT5XTT = 0x12f,
@@ -127,7 +132,11 @@ namespace MidaTra
         Upper,
         Lower,
         Upper_2,
-        Lower_2
+        Lower_2,
+        /// <summary>
+        /// A turret view that lists the upper turret's tools and the tools mounted on both.
+        /// </summary>
+        Both
     }
 
     public enum UnitID

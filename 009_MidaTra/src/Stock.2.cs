@@ -371,7 +371,7 @@ namespace MidaTra
         public bool Add(out string ErrorMessage)
         {
             DALNETRAEntities cn;
-            if (!DALNETRADatabase.CreateMidaniaConnection(out cn))
+            if (!WMTDatabase.CreateMidaniaConnection(out cn))
             {
                 ErrorMessage = Resources.INVALID_CONNECTION;
                 return false;
@@ -401,7 +401,7 @@ namespace MidaTra
         public bool Update(out string ErrorMessage)
         {
             DALNETRAEntities cn;
-            if (!DALNETRADatabase.CreateMidaniaConnection(out cn))
+            if (!WMTDatabase.CreateMidaniaConnection(out cn))
             {
                 ErrorMessage = Resources.INVALID_CONNECTION;
                 return false;
@@ -434,7 +434,7 @@ namespace MidaTra
             try
             {
                 DALNETRAEntities cn;
-                if (!DALNETRADatabase.CreateMidaniaConnection(out cn))
+                if (!WMTDatabase.CreateMidaniaConnection(out cn))
                 {
                     ErrorMessage = Resources.INVALID_CONNECTION;
                     return false;
@@ -483,7 +483,7 @@ namespace MidaTra
             List<Stock> Stocks = new List<Stock>();
             DALNETRAEntities cn;
             // A failed connection yields an empty array, not null.
-            if (!DALNETRADatabase.CreateMidaniaConnection(out cn))
+            if (!WMTDatabase.CreateMidaniaConnection(out cn))
                 return new Stock[] { };
             foreach (TS_STOCKS objStock in cn.TS_STOCKS.OrderBy(s => s.STOCK_TYPE_ID).ThenBy(s => s.STOCK_REFID))
             {

@@ -435,7 +435,7 @@ namespace MidaTra
         public Measure GetDefaultZOffset()
         {
             short partUnit;
-            PDI.Get_Part_Info(Part_Information.PART_INFO_MILLIMETERS, out partUnit);
+            PDI.Get_Part_Info(Part_Information.PART_UNITS, out partUnit);
 
             var minimumJawHeight = Jaws.Min(jaw => jaw.Height.ValueInMillimetres);
             // A part unit of 0 means an inch part, so jaw heights are converted before they are
@@ -473,7 +473,7 @@ namespace MidaTra
         public Measure GetZOffsetFromStockStickOut(Measure StockStickOut)
         {
             short partUnit;
-            PDI.Get_Part_Info(Part_Information.PART_INFO_MILLIMETERS, out partUnit);
+            PDI.Get_Part_Info(Part_Information.PART_UNITS, out partUnit);
 
             var minimumJawHeight = Jaws.Min(jaw => jaw.Height.ValueInMillimetres);
             if (partUnit == (short)0) minimumJawHeight = minimumJawHeight.FromMmToInches();
@@ -501,7 +501,7 @@ namespace MidaTra
         public Measure GetStockStickOutFromZOffset(Measure ZOffset)
         {
             short partUnit;
-            PDI.Get_Part_Info(Part_Information.PART_INFO_MILLIMETERS, out partUnit);
+            PDI.Get_Part_Info(Part_Information.PART_UNITS, out partUnit);
 
             var minimumJawHeight = Jaws.Min(jaw => jaw.Height.ValueInMillimetres);
             var currentZOffset = ZOffset.ValueInMillimetres;
@@ -553,7 +553,7 @@ namespace MidaTra
             {
                 ModelUnit = (unit == 0) ? "in" : "mm";
             }
-            ec.SetModifierValue((short)ViceModifiers.VICE_MODEL_UNIT, ValriRix.DimensionUnitsHandler.GetUnitType(this.ModelUnit, true).ECUnit, true);
+            ec.SetModifierValue((short)ViceModifiers.VICE_MODEL_UNIT, ValriRix.DimensionUnitsHandler.GetUnitType(this.ModelUnit, true).ECUnit.ToString(), true);
 
             ec.SetModifierValue((short)ViceModifiers.VICE_BASE_LENGTH, (unit == 1 ? this.BaseLength.ValueInMillimetres : this.BaseLength.ValueInInches).ToString(), true);
             ec.SetModifierValue((short)ViceModifiers.VICE_BASE_WIDTH, (unit == 1 ? this.BaseWidth.ValueInMillimetres : this.BaseWidth.ValueInInches).ToString(), true);
@@ -670,11 +670,11 @@ namespace MidaTra
                 }
             }
 
-            var ecResult = EndCode.GoForward;
+            var ecResult = EndCode.CONTINUE;
 
             if (!centreLoading)
             {
-                var ecThirdPoint = EndCode.GoForward;
+                var ecThirdPoint = EndCode.CONTINUE;
                 var backToFirstPoint = true;
                 while (backToFirstPoint)
                 {
@@ -687,7 +687,7 @@ namespace MidaTra
                         (short)MidaTra.ViceModifiers.CLAMP_POINT1_Z);
                     while (true)
                     {
-                        if (ecResult == EndCode.Success)
+                        if (ecResult == EndCode.DONE)
                         {
                             message = Resources.SECONDPOINT_GRABPART_BYVICE;
                             if (this.ViceType == ViceType.SelfCentering) message = Resources.SECONDPOINT_GRABPART_BYVICE_SELF_CENTERING;
@@ -695,11 +695,11 @@ namespace MidaTra
                                 (short)MidaTra.ViceModifiers.CLAMP_POINT2_X,
                                 (short)MidaTra.ViceModifiers.CLAMP_POINT2_Y,
                                 (short)MidaTra.ViceModifiers.CLAMP_POINT2_Z);
-                            if (ecSecondPoint == EndCode.BackStep) { backToFirstPoint = true; break; }
-                            if (ecSecondPoint == EndCode.Success || ecSecondPoint == EndCode.GoForward) ecResult = ecSecondPoint;
+                            if (ecSecondPoint == EndCode.REDO) { backToFirstPoint = true; break; }
+                            if (ecSecondPoint == EndCode.DONE || ecSecondPoint == EndCode.CONTINUE) ecResult = ecSecondPoint;
                         }
-                        if (ecResult == EndCode.Exit || ecResult == EndCode.BackStep) return ecResult;
-                        if (ecResult != EndCode.GoForward && Jaws.Length >= 3 && ecResult == EndCode.Success)
+                        if (ecResult == EndCode.ABORT || ecResult == EndCode.REDO) return ecResult;
+                        if (ecResult != EndCode.CONTINUE && Jaws.Length >= 3 && ecResult == EndCode.DONE)
                         {
                             ecThirdPoint = ec.AskToUserForaPointAndSetModifiersValue(Resources.FIRSTPOINT_GRABPART_BYVICE,
                                 (short)MidaTra.ViceModifiers.CLAMP_POINT3_X,
@@ -707,7 +707,7 @@ namespace MidaTra
                                 (short)MidaTra.ViceModifiers.CLAMP_POINT3_Z);
                             // BackStep on the third point leads to "continue", which runs the loop
                             // again. That repeats the second-point prompt, not the third.
-                            if (ecThirdPoint == EndCode.BackStep) continue;
+                            if (ecThirdPoint == EndCode.REDO) continue;
                         }
 
                         break;
@@ -716,13 +716,13 @@ namespace MidaTra
 
                 // Exit is checked for the third point only. For the first two points, Exit already
                 // returned inside the loop.
-                if (ecThirdPoint == EndCode.Exit) return ecThirdPoint;
+                if (ecThirdPoint == EndCode.ABORT) return ecThirdPoint;
             }
 
             // GoForward here means the user skipped picking points, or centre loading was
             // requested. In that case the clamp points are derived from the part's bounding box
             // for the current orientation, overwriting any earlier point modifiers.
-            if (ecResult == EndCode.GoForward)
+            if (ecResult == EndCode.CONTINUE)
             {
                 var boundingBox = GetBoxToGrabFromCurrentPart(true);
                 var TwoPointBeingUsed = GetGrabPoints2JawVice(boundingBox, ViceOrientation);
@@ -739,7 +739,7 @@ namespace MidaTra
 
             // Success is returned whatever Execute does. Callers cannot tell from this value
             // whether the placement happened.
-            return EndCode.Success;
+            return EndCode.DONE;
         }
     }
 }

@@ -9,7 +9,6 @@ using MidaTra;
 using StockCarousel;
 using System.Windows.Controls.Primitives;
 using DALNETRA;
-using MidaTra.Interface_Functions;
 using ValriRix;
 using MidaTra.Obtavex;
 using PDINet;

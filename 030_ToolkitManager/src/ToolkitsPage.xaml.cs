@@ -10,7 +10,6 @@ using RalmeVia;
 using ValriRix;
 using ToolkitManager.Properties;
 using MidaTra.Tools;
-using MidaTra.Wires;
 
 namespace ToolkitManager
 {

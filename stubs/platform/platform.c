@@ -19,3 +19,23 @@ const char *GetMajorVersionString(void)
 {
     return "2015";
 }
+
+/*
+ * The product whose registry keys the configuration calls read; process-wide, as in the host.
+ * Exported under plain names: the host's C++ names (?GetRegistryProduct@@YAPBDXZ,
+ * ?SetRegistryProduct@@YAXPBD@Z) are mapped onto them by a dllmap in the tests' ValriRix.dll.config.
+ */
+static char registryProduct[260] = "Obtavex";
+
+const char *GetRegistryProduct(void)
+{
+    return registryProduct;
+}
+
+void SetRegistryProduct(const char *product)
+{
+    int i = 0;
+    for (; product != 0 && product[i] != 0 && i < (int)sizeof(registryProduct) - 1; i++)
+        registryProduct[i] = product[i];
+    registryProduct[i] = 0;
+}

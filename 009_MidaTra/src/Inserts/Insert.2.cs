@@ -1,6 +1,5 @@
 namespace MidaTra.Inserts
 {
-    using PDI;
     using System.Data.SqlClient;
     using System.Runtime.CompilerServices;
 

@@ -61,7 +61,7 @@ namespace MidaTra.Inserts
         [DataMember]
         private DateTime? _Modified = null;
         [DataMember]
-        private InsertCutData[] _CutData;
+        private Technology[] _CutData;
         [DataMember]
         private Technology[] _Tecnologies = new Technology[] { };
         #endregion
@@ -377,7 +377,7 @@ namespace MidaTra.Inserts
         /// <summary>
         /// Gets the array of cutting data
         /// </summary>
-        public InsertCutData[] CutData
+        public Technology[] CutData
         {
             get
             {
@@ -385,7 +385,7 @@ namespace MidaTra.Inserts
                 // constructor, is kept and is not queried again.
                 if (_CutData == null)
                 {
-                    _CutData = InsertCutData.GetInsertCutData(this);
+                    _CutData = Technology.GetTechnologiesForInsert(this.Name);
                 }
                 return _CutData;
             }
@@ -495,12 +495,12 @@ namespace MidaTra.Inserts
             // The caller owns cn and must keep it open until the query below has run.
             if (cn != null)
             {
-                List<InsertCutData> lsti = new List<InsertCutData>();
+                List<Technology> lsti = new List<Technology>();
                 // Cut data is linked by case-insensitive description, not by ID, so renaming an
                 // insert detaches its cut data rows.
                 foreach (TS_INSERT_CUT_DATA row in cn.TS_INSERT_CUT_DATA.Where(c => c.ICD_INSERT_DESC.ToLower() == this.Description.ToLower()))
                 {
-                    lsti.Add(new InsertCutData(row));
+                    lsti.Add(new Technology(row));
                 }
                 _CutData = lsti.ToArray();
             }

@@ -197,6 +197,23 @@ namespace MidaTra.Inserts
         #endregion
 
         #region Methods
+        public Technology()
+        {
+        }
+
+        /// <summary>
+        /// One cut data row as stored: descriptions, cut depth and diameter range. Type, category,
+        /// feeds and speeds come from the insert row, which only FromDBObject looks up.
+        /// </summary>
+        internal Technology(TS_INSERT_CUT_DATA DBObject)
+        {
+            MaterialDescription = TsInterop.HandleDatabaseChar(DBObject.ICD_MATERIAL_DESC);
+            InsertDescription = TsInterop.HandleDatabaseChar(DBObject.ICD_INSERT_DESC);
+            CutDepth = DBObject.ICD_CUT_DEPTH;
+            DiameterRangeMax = DBObject.ICD_DIAMETER_RANGE_MAX;
+            DiameterRangeMin = DBObject.ICD_DIAMETER_RANGE_MIN;
+        }
+
         /// <summary>
         /// A null or empty name turns off the filter on that field. Names are compared trimmed and
         /// lower-cased. Rows with the same material, insert and cut depth are merged into one
@@ -207,7 +224,7 @@ namespace MidaTra.Inserts
             DALNETRAEntities cn;
 
             //if connection is null this will throw an exception indicating that the connection is not valid
-            DALNETRADatabase.CreateMidaniaConnection(out cn);
+            WMTDatabase.CreateMidaniaConnection(out cn);
             // Stops here when no context could be created, before anything is read.
             if (cn == null)
                 throw new Exception(Properties.Resources.INVALID_CONNECTION);

@@ -64,7 +64,7 @@ namespace MidaTra.Obtavex
 
             //el conteo de secuencias es el indice mas alto que se puede pedir de la información
             short sequenceCount;
-            PDI.MC_Get_Sequence_Info(SequenceInformation.MT_SEQUENCE_COUNT, 0, out sequenceCount);
+            PDI.MC_Get_Sequence_Info(SequenceInformation.NUM, 0, out sequenceCount);
             if (id > sequenceCount)
             {
                 return;
@@ -75,11 +75,11 @@ namespace MidaTra.Obtavex
             string tmp;
 
             //cargamos los atributos de la secuencia.
-            PDI.MC_Get_Sequence_Info(SequenceInformation.MT_SEQUENCE_NAME, id, out tmp);
+            PDI.MC_Get_Sequence_Info(SequenceInformation.JOB_NAME, id, out tmp);
             Name = tmp;
-            PDI.MC_Get_Sequence_Info(SequenceInformation.MT_SEQUENCE_DESCRIPTION, id, out tmp);
+            PDI.MC_Get_Sequence_Info(SequenceInformation.DESC, id, out tmp);
             Description = tmp;
-            PDI.MC_Get_Sequence_Info(SequenceInformation.MT_SEQUENCE_TOOLKIT, id, out tmp);
+            PDI.MC_Get_Sequence_Info(SequenceInformation.TOOLKIT_NAME, id, out tmp);
             ToolkitName = tmp;
 
             RefreshInstructions();
@@ -94,7 +94,7 @@ namespace MidaTra.Obtavex
         public static bool HasSequence()
         {
             short sequenceCount;
-            PDI.MC_Get_Sequence_Info(SequenceInformation.MT_SEQUENCE_COUNT, 0, out sequenceCount);
+            PDI.MC_Get_Sequence_Info(SequenceInformation.NUM, 0, out sequenceCount);
             return sequenceCount > 0;
         }
         /// <summary>
@@ -112,13 +112,13 @@ namespace MidaTra.Obtavex
 
             short curent;
             // A failed read of the current sequence counts as no active sequence.
-            if (!PDI.MC_Get_Sequence_Info(SequenceInformation.MT_CURRENT_SEQUENCE, 0, out curent))
+            if (!PDI.MC_Get_Sequence_Info(SequenceInformation.CUR, 0, out curent))
             {
                 return false;
             }
 
             short istate = 0;
-            PDI.MC_Get_Sequence_Info(SequenceInformation.MT_IS_SEQUENCE_RUNNING, curent, out istate);
+            PDI.MC_Get_Sequence_Info(SequenceInformation.IS_RUNNING, curent, out istate);
 
             // Only a running state of exactly 1 blocks. Any other value counts as active.
             if (istate == 1)
@@ -138,14 +138,14 @@ namespace MidaTra.Obtavex
             // Same checks as HasActiveSequence, but it returns the sequence itself, or null where
             // that returns false.
             short curent, count;
-            PDI.MC_Get_Sequence_Info(SequenceInformation.MT_SEQUENCE_COUNT, 0, out count);
-            if (count == 0 || !PDI.MC_Get_Sequence_Info(SequenceInformation.MT_CURRENT_SEQUENCE, 0, out curent))
+            PDI.MC_Get_Sequence_Info(SequenceInformation.NUM, 0, out count);
+            if (count == 0 || !PDI.MC_Get_Sequence_Info(SequenceInformation.CUR, 0, out curent))
             {
                 return null;
             }
 
             short ret = 0;
-            PDI.MC_Get_Sequence_Info(SequenceInformation.MT_IS_SEQUENCE_RUNNING, curent, out ret);
+            PDI.MC_Get_Sequence_Info(SequenceInformation.IS_RUNNING, curent, out ret);
 
             if (ret == 1)
             {

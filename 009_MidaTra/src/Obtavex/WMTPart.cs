@@ -16,7 +16,7 @@ namespace MidaTra.Obtavex
             get
             {
                 short environment;
-                PDI.Get_Part_Info(Part_Information.PI_ENVIRONMENT, out environment);
+                PDI.Get_Part_Info(Part_Information.PART_ENV, out environment);
                 return (PDINet.DisciplineEnvironment)environment;
             }
         }
@@ -63,7 +63,7 @@ namespace MidaTra.Obtavex
         public static bool CurrentPartIsSaved()
         {
             string fullpath = "";
-            PDI.Get_Part_Info(Part_Information.PI_ACTIVEPARTFILENAME, out fullpath);
+            PDI.Get_Part_Info(Part_Information.PART_NAME, out fullpath);
             return (!string.IsNullOrEmpty(fullpath) && System.IO.File.Exists(fullpath));
         }
 
@@ -72,7 +72,7 @@ namespace MidaTra.Obtavex
             if(WMTPart.CurrentPartIsSaved())
             {
                 string fullpath = "";
-                PDI.Get_Part_Info(Part_Information.PI_ACTIVEPARTFILENAME, out fullpath);
+                PDI.Get_Part_Info(Part_Information.PART_NAME, out fullpath);
                 var file = new System.IO.FileInfo(fullpath);
                 // Strips the extension, so "shaft.dat" gives "shaft". Replace removes every
                 // occurrence of the extension text, including any inside the name.
@@ -90,7 +90,7 @@ namespace MidaTra.Obtavex
                 var cpl = workPart.CurrentMatrix;
                 // Turn parts report diameter, bore diameter and length along the cylinder. Other
                 // disciplines report the box's X, Y and Z extents as length, width and height.
-                if (workPart.Environment == DisciplineEnvironment.PDI_TURN_DISCIPLINE)
+                if (workPart.Environment == DisciplineEnvironment.TURN)
                 {
                     workPart.BoundingBox.GetEntityBoundingBox(solidNumber, cpl, true);
                     workPart.BoundingCylinder.GetEntityBoundingCylinder(solidNumber, true, true);

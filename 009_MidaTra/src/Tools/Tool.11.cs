@@ -1,6 +1,5 @@
 namespace MidaTra.Tools
 {
-    using PDI;
     using System.Data.SqlClient;
     using System.Runtime.CompilerServices;
 

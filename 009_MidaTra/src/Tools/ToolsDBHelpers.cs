@@ -41,8 +41,10 @@ namespace MidaTra.Tools
                 // Set object properties.
                 this.ToDBTool(ref objTool);
 
-                // Commit object properties to database.
-                cn.AddToTS_TOOL(objTool);
+                // Commit object properties to database. A fetched row is already tracked, so
+                // only a new one is added.
+                if (this.ID <= 0)
+                    cn.AddToTS_TOOL(objTool);
                 // Any failure in the lookup, the mapping or SaveChanges is reported as
                 // TOOL_ADD_ERROR without rethrowing.
                 cn.SaveChanges();
