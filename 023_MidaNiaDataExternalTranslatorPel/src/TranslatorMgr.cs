@@ -22,9 +22,10 @@ namespace MidaNia.Data.External.Translator.Pelvavel
 
     public TranslatorMgr()
     {
-      // OpenFileDialog needs a single-threaded apartment; this takes effect only if the thread has
-      // not already entered another apartment.
-      Thread.CurrentThread.SetApartmentState( ApartmentState.STA );
+      // OpenFileDialog needs a single-threaded apartment. The state can only be set before the
+      // thread starts, so a thread that is already STA (TsAdmin's UI thread) is left as it is.
+      if( Thread.CurrentThread.GetApartmentState() != ApartmentState.STA )
+        Thread.CurrentThread.SetApartmentState( ApartmentState.STA );
     }
     //------------------
     #endregion

@@ -160,8 +160,8 @@ namespace MidaNia.Data.External.Translator.Pelvavel.UI
             string strDefaultsFilepath = strExecutablePath + @"\TStore\Import\PelvavelToolingDefaults.xml";
             XmlData.ReadXml(strDefaultsFilepath);
 
-            // The schema must define a table named Tools, or dt is null.
-            DataTable dt = XmlData.Tables["Tools"];
+            // The schema names its table Tool, as the defaults file and the import use it.
+            DataTable dt = XmlData.Tables["Tool"];
 
             int nToolCategoryCol = -1;
             int nDiameterCol = -1;

@@ -265,19 +265,18 @@ namespace MidaNia.Data.External.Translator.Pelvavel.UI
 
                     // The tree node index of insertAfter is used as a position in m_SubElements,
                     // so the tree nodes and the sub-element list must stay in the same order. The
-                    // node advances before the index check, so nd ends on the sub-element after
-                    // insertAfter, or null past the end. For example, Index 2 stops with nd on the
-                    // sub-element at position 3.
+                    // index is checked before the node advances, so nd ends on insertAfter's
+                    // sub-element and the new one goes right after it, where its tree node went.
                     LinkedListNode<ECXmlElement> nd = this.parent.m_element.m_SubElements.First;
                     int indx = 0;
                     while (nd != null)
                     {
 
-                        nd = nd.Next;
                         if (indx == this.insertAfter.Index)
                         {
                             break;
                         }
+                        nd = nd.Next;
                         indx++;
                     }
                     this.current.m_element = (ECXslElement)this.parent.m_element.AddSubElement(nd, this.current.m_element);
@@ -321,8 +320,8 @@ namespace MidaNia.Data.External.Translator.Pelvavel.UI
 
                 show_list = true;
             }
-            else if ((this.TranslationString.Translate(this.comboExpr1.Text, TranslationDirection.ToName, "./") == "TL_INSERT_DESCRIPTION") ||
-                     (this.TranslationString.Translate(this.comboExpr1.Text, TranslationDirection.ToName, "") == "TL_INSERT_DESCRIPTION"))
+            else if ((this.TranslationString.Translate(this.comboExpr1.Text, TranslationDirection.ToName, "./") == "TL_INSERT_DESC") ||
+                     (this.TranslationString.Translate(this.comboExpr1.Text, TranslationDirection.ToName, "") == "TL_INSERT_DESC"))
             {
                 if (this.MaterialCollection == null)
                 {
