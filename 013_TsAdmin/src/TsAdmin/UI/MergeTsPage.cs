@@ -19,7 +19,7 @@ namespace TsAdmin.UI
     /// <summary>
     /// Page to Merge two Tool Stores once connected to a TS database.
     /// </summary>
-    public class MergeTsPage : TsAdmin.UI.Page
+    public class MergeTsPage : global::TsAdmin.UI.Page
     {
         int curWorkerThread;
 
