@@ -36,6 +36,9 @@ namespace ECLauncher
 
             // if it is a low res screen, use the appropriate style file:
             CheckScreenResolution();
+
+            // The tools page reports its selection so the delete flyout can open.
+            toolsPage.CustomToolSelected = ObtavexPage_CustomToolSelected;
         }
 
         private enum Direction
@@ -386,7 +389,7 @@ namespace ECLauncher
 
         private void ECApplicationTile_Click(object sender, RoutedEventArgs e)
         { 
-            var app = (ECApplication)((Tile)sender).DataContext;
+            var app = (ECApplication)((MahApps.Metro.Controls.Tile)sender).DataContext;
             if (app.Application == ECApplication.ECApplications.MidaNia)
             {
                 // The popup opens below the clicked tile and closes on an outside click because

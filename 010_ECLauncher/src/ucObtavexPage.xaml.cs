@@ -1,6 +1,5 @@
-using ECLauncher.BackStage;
+using BackStage;
 using RalmeVia;
-using WMTBackStage3;
 using ValriRix;
 using System;
 using System.IO;
@@ -209,7 +208,7 @@ namespace ECLauncher
                             {
                                 // Files are titled without their extension, so "Tool.exe" becomes
                                 // "Tool"; folders use their own name.
-                                BackStage.Data.ECApplication ECApp = new BackStage.Data.ECApplication(isFile ? Path.GetFileNameWithoutExtension(strFile) : new DirectoryInfo(strFile).Name, BackStage.Data.ECApplication.ECApplications.CustomApps, strFile);
+                                BackStage.Data.ECApplication ECApp = new BackStage.Data.ECApplication(isFile ? Path.GetFileNameWithoutExtension(strFile) : new DirectoryInfo(strFile).Name, BackStage.Data.ECApplication.ECApplications.Custom, strFile);
 
                                 PanoramaData.lstCustomTools.Add(ECApp);
                                 ApplicationsPanorama.Items.Refresh();

@@ -1,5 +1,4 @@
 using BackStage.Data;
-using BackStage.GettingStarted;
 using PDINet;
 using System;
 using System.Collections.Generic;

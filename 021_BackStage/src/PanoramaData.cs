@@ -13,7 +13,6 @@ using ValriRix;
 using DALNETRA;
 using BackStage.Data.Commands;
 using System.IO;
-using CommandWrapper = ValriRix.Commands.CommandWrapper;
 using System.Management;
 using System.Security.Permissions;
 
@@ -35,7 +34,7 @@ namespace BackStage
             sUiMode = "SURFCAM";
 #endif
             if (sUiMode == "SURFCAM")
-                SeltetorCls.License.OpenLicenseConnection("", SeltetorCls.License.ShowError.ECLicErrorShowAlways, SeltetorCls.License.Product.ECLicProdSurfcamVelocityV7, 3, 115);
+                SeltetorCls.License.OpenLicenseConnection("", SeltetorCls.License.ShowError.ECLicErrorShowAlways, SeltetorCls.License.Product.ECLicProdAlternateUi, 3, 115);
             else
                 SeltetorCls.License.OpenLicenseConnection("", SeltetorCls.License.ShowError.ECLicErrorShowAlways, SeltetorCls.License.Product.ECLicProdObtavex, 3, 115);
 
@@ -220,7 +219,7 @@ namespace BackStage
                 // Set the cache path to the user's AppData local folder
                 var settings = new CefSharp.CefSettings();
                 settings.PackLoadingDisabled = true;
-                settings.CachePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Registry.GetCompanyName(), Registry.GetMajorVersionString(), "Launcher", "CefCache");
+                settings.CachePath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), Registry.GetCompanyName(), Registry.GetMajorVersionString(), "Launcher", "CefCache");
                 settings.RegisterScheme(new CefSharp.CefCustomScheme { SchemeName = LanguageSchemeHandlerFactory.SchemeName, SchemeHandlerFactory = new LanguageSchemeHandlerFactory() });
                 if (CefSharp.Cef.Initialize(settings))
                 {
@@ -551,7 +550,7 @@ namespace BackStage
             // Edgecomm
             //  User Machine Files
             {
-                string  mydocs = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                string  mydocs = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
                 string  strDir =
                     Path.Combine(mydocs, "Lantario Software", Registry.GetMajorVersionString(), @"Obtavex\cam\Machines");
                 if (Directory.Exists(strDir))

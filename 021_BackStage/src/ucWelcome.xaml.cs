@@ -1,8 +1,5 @@
 using BackStage.Controls;
 using BackStage.Data;
-using BackStage.Data.ActionDialogs;
-using BackStage.Data.Utilities;
-using BackStage.GettingStarted;
 using CefSharp;
 using CefSharp.Wpf;
 using System;
@@ -122,6 +119,9 @@ namespace BackStage
             MyCanvas = (Canvas)GetTemplateChild("MyCanvas");
 
             btnClose.Click += btnClose_Click;
+            NewPartPanorama.PreviewTileClicked += Panorama_PreviewTileClicked;
+            MRUFilesPanorama.PreviewTileClicked += Panorama_PreviewTileClicked;
+            MRUFoldersPanorama.PreviewTileClicked += Panorama_PreviewTileClicked;
             if (btnLeft != null)
             {
                 btnLeft.Click += btnLeft_Click;

@@ -218,9 +218,9 @@ namespace WPFLoader
 			// Shuts down the dispatcher of the calling thread before the Application, which is
 			// only shut down if one exists.
 			Dispatcher.CurrentDispatcher.InvokeShutdown();
-			if (Application.Current != null)
+			if (System.Windows.Application.Current != null)
 			{
-				Application.Current.Shutdown();
+				System.Windows.Application.Current.Shutdown();
 			}
 		}
 
@@ -228,9 +228,9 @@ namespace WPFLoader
 		{
 			// WPF windows and pages need an Application, but only one can exist per AppDomain, so
 			// one is created only if none is current.
-			if (Application.Current == null)
+			if (System.Windows.Application.Current == null)
 			{
-				Application app = new Application();
+				System.Windows.Application app = new System.Windows.Application();
 				// With explicit shutdown, closing the last dialog does not end the Application, so
 				// later calls still work.
 				app.ShutdownMode = ShutdownMode.OnExplicitShutdown;

@@ -1,4 +1,6 @@
+using System;
 using System.Windows;
+using System.Windows.Threading;
 
 namespace RalmeVia
 {
@@ -35,6 +37,14 @@ namespace RalmeVia
                 return window as IMetroSaveCancelButtons;
             }
             return null;
+        }
+        /// <summary>
+        /// Lets the dispatcher run everything queued at render priority and above, so a change
+        /// made to the element is drawn before the caller goes on.
+        /// </summary>
+        public static void Refresh(this UIElement uiElement)
+        {
+            uiElement.Dispatcher.Invoke(DispatcherPriority.Render, new Action(() => { }));
         }
         #endregion
     }

@@ -3,8 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using ValriRix;
-using ValriRix.Components;
-using RalmeVia.Dialogs;
 
 namespace RalmeVia
 {

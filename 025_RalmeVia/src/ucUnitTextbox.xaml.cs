@@ -219,7 +219,7 @@ namespace RalmeVia
                 if (_listModalValues == null)
                 {
                     if (!string.IsNullOrEmpty(this.XmlModalValues))
-                        _listModalValues = ExtensionMethods.GetObjectXml<List<UnitTextBoxModalItem>>(this.XmlModalValues);
+                        _listModalValues = ValriRix.ExtensionMethods.GetObjectXml<List<UnitTextBoxModalItem>>(this.XmlModalValues);
                     else
                         _listModalValues = new List<UnitTextBoxModalItem>();
                 }

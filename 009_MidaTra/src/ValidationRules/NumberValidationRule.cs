@@ -20,7 +20,8 @@ namespace MidaTra.ValidationRules
         public enum NumberTypes
         {
             Integer,
-            Double
+            Double,
+            Any = Double
         }
 
         public NumberTypes NumberType

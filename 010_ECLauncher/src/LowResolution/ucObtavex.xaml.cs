@@ -1,4 +1,4 @@
-using ECLauncher.BackStage;
+using BackStage;
 using ValriRix;
 using System.Windows;
 using System.Windows.Controls;

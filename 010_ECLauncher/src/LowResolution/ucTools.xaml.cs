@@ -1,6 +1,5 @@
-using ECLauncher.BackStage;
+using BackStage;
 using RalmeVia;
-using WMTBackStage3;
 using ValriRix;
 using MahApps.Metro.Controls;
 using System;
@@ -37,6 +36,9 @@ namespace ECLauncher.LowResolution
             {
                 this.brdDropNewCustomApp.Visibility = Visibility.Visible;
             }
+
+            // As on the high-resolution page, a left click anywhere clears the custom tool selection.
+            System.Windows.Input.Mouse.AddMouseDownHandler(System.Windows.Window.GetWindow(this), OnMouseLeftButtonDown);
         }
 
         private void LaunchPanorama_Drop(object sender, DragEventArgs e)
@@ -55,8 +57,7 @@ namespace ECLauncher.LowResolution
         }
 
         /// <summary>
-        /// This handler is not wired up by this control's own XAML, so it runs only if something
-        /// else subscribes it to mouse events.
+        /// Subscribed to the window's mouse-down on Loaded; any left click clears the selection.
         /// </summary>
         protected void OnMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {

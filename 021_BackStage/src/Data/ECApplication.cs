@@ -231,7 +231,7 @@ namespace BackStage.Data
         /// Looks under Launcher\Tiles\KeyName in the company key first and falls back to the
         /// read-only machine-wide key; returns an empty string when neither holds the value.
         /// </summary>
-        private static string GetLaucherTileRegistryValue(string RegistryValueName, string KeyName)
+        internal static string GetLaucherTileRegistryValue(string RegistryValueName, string KeyName)
         {
             string strKeyRegPath = Path.Combine(Registry.KeyLauncher, "Tiles", KeyName);
 
@@ -248,7 +248,7 @@ namespace BackStage.Data
                     objReg = objReg.OpenSubKey(strKeyRegPath);
                     if (objReg != null)
                     {
-                        objValue = Registry.GetRegistryValue(objReg.Name, RegistryValueName);
+                        objValue = Registry.GetRegistryValue(objReg.Name, RegistryValueName, null);
                     }
                 }
             }

@@ -133,7 +133,7 @@ namespace BackStage.Data
         /// Raises the property changed.
         /// </summary>
         /// <param name="property">The property.</param>
-        private void RaisePropertyChanged(string property)
+        protected void RaisePropertyChanged(string property)
         {
             // PropertyChanged is null while nothing has subscribed.
             if (PropertyChanged != null)

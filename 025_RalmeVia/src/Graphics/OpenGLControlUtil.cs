@@ -56,7 +56,7 @@ namespace RalmeVia.Graphics
         /// When HandleMouseEvents is false, no mouse input reaches the handler and
         /// GLViewMouseEnter/Leave are never raised.
         /// </summary>
-        public OpenGLControlUtil(GLControl GLViewer, IOpenGLViewerHandler Handler, Boolean HandleMouseEvents = true)
+        public OpenGLControlUtil(GLControl GLViewer, IOpenGLViewerHandler Handler, bool HandleMouseEvents = true)
         {
             if (ValriRix.Configurations.UseSoftwareRender)
                 GLViewer = new GLControl(new OpenTK.Graphics.GraphicsMode(32, 24, 0, 0),

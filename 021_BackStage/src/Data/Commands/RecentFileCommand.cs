@@ -82,7 +82,7 @@ namespace BackStage.Data.Commands
                     // their type.
                     Process.Start(FilePath);
                     break;
-                case Application.Editor:
+                case ValriRix.Application.Editor:
                     Process.Start(Path.Combine(BackStageConfig.CAMPath, "EditNC.exe"), "\"" + FilePath + "\"");
                     break;
                 case ValriRix.Application.EdgeComm:
@@ -99,7 +99,7 @@ namespace BackStage.Data.Commands
             // The path must be written to this variable before the open command runs, because that
             // command reads the selected file from it.
             PDINet.PDI.Write_PCI_Variable(new PDINet.param_var { name = "!OpenFileDialogSelectedFile", str = filePath });
-            IntfaceInterop.ExecuteCommand((uint)cmd.FILE_OPEN);
+            IntfaceInterop.ExecuteCommand((uint)BackStageConfig.ID_FILE_OPEN);
         }
     }
 }
