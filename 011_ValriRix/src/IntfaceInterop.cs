@@ -538,6 +538,21 @@ namespace ValriRix
         }
 
         /// <summary>
+        /// CommandFinish codes of a recorded workflow command (cast to EndCode): RECORD_FINISH ends
+        /// it with its result kept, COMMAND_FINISH ends it with nothing done.
+        /// </summary>
+        public const int RECORD_FINISH = (int)EndCode.DONE;
+        public const int COMMAND_FINISH = (int)EndCode.ABORT;
+
+        /// <summary>
+        /// Configuration records (edgecfg) read through Registry.get_cfg_recs.
+        /// </summary>
+        public enum UIRegCmdIDs : short
+        {
+            CfgFileLocationPostDir = Registry.MACHDEF_CFG_REC
+        }
+
+        /// <summary>
         /// Host command identifiers for CommandStartup. Generic is zero.
         /// </summary>
         public enum WorkflowCommandIds : uint

@@ -1565,8 +1565,8 @@ namespace MachineManager
                 int jawsChuckDiameterIndex = cmbChuckJawGripDiameterMain.SelectedIndex;
                 double jawAngle = txtJawAngleMain.Text.ToDouble(0);
                 int revJaws = Convert.ToInt32(chkReverseJawsMain.IsChecked);
-                IntfaceInterop.SetChuckModifiers(isSubSpindleMode: false, stickOut: stickOut, datumToChuckVal: datumToChuckFace,
-                    jawAngle: jawAngle, jawsGripDiameterIndex: jawsChuckDiameterIndex, gripDiameter: gripDiameter, revJaws: revJaws);
+                IntfaceInterop.SetChuckModifiers(bIsSubSpindle: false, partStickOut: stickOut, datumToChuckFace: datumToChuckFace,
+                    jawAngle: jawAngle, jawsToGrip: jawsChuckDiameterIndex, gripDiameter: gripDiameter, bReverseJaws: revJaws);
             }
         }
     }

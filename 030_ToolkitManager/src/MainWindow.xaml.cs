@@ -1,12 +1,9 @@
 using MahApps.Metro.Controls.Dialogs;
-using PDI.Core;
 using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using WMT.Managers;
-using WMT.Models;
 
 namespace ToolkitManager
 {

@@ -8,7 +8,6 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Markup;
 using System.Windows.Controls.Primitives;
-using WMT.Managers.WCF.Client;
 using System.Resources;
 using System.Windows.Threading;
 

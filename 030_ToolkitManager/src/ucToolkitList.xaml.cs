@@ -19,7 +19,7 @@ namespace ToolkitManager
 	public partial class ucToolkitList : UserControl, INotifyPropertyChanged
 	{
         #region Constants
-        const string _EdgeTsDllName = "EdgeTS.dll";
+        internal const string _EdgeTsDllName = "EdgeTS.dll";
 		#endregion
 
 		#region Events
