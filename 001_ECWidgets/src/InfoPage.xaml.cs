@@ -62,6 +62,8 @@ namespace ECWidgets
 
     public void SetEnvironment()
     {
+      // Each call builds a new part-info control for the current environment in place of the last.
+      this.grdPartInfo.Children.Clear();
       if (Methods.GetUIConfig() == DisciplineEnvironment.TURN)
       {
         this.tbnMill.IsChecked = false;

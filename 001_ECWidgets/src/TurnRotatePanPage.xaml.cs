@@ -123,9 +123,9 @@ namespace ECWidgets
                 PDI.Get_Header(idx, out eheadInfo);
                 if (IntfaceInterop.IsDeletedEntity(eheadInfo.etype))
                     continue;
-                if (eheadInfo.etype != (int)Entity_Type.SOLID)
+                if (eheadInfo.etype != (int)Entities.BREP)
                     continue;
-                if ((eheadInfo.flags & (int)Entity_Flag.INITIAL_BLANK) > 0)
+                if ((eheadInfo.flags & Methods.STOCK_ENT) > 0)
                     return idx;
             }
             return Methods.GetSelectedSolidNumber();

@@ -260,7 +260,7 @@ namespace CalveZa
                    {
                        // Registry events arrive off the UI thread. The reload raises
                        // PropertyChanged for bound WPF controls, so it must run on the dispatcher.
-                       Application.Current.Dispatcher.Invoke(new Action(() =>
+                       System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
                        {
                            setDefaultValues();
                        }));
@@ -281,7 +281,7 @@ namespace CalveZa
                 RegWatcher_Workflow.RegistryKeyChangeEvent +=
                 (sender, e) =>
                 {
-                    Application.Current.Dispatcher.Invoke(new Action(() =>
+                    System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
                         setDefaultValues();
                     }));
@@ -302,7 +302,7 @@ namespace CalveZa
                 RegWatcher_OpenGL.RegistryKeyChangeEvent +=
                 (sender, e) =>
                 {
-                    Application.Current.Dispatcher.Invoke(new Action(() =>
+                    System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
                         setDefaultValues();
                     }));
@@ -341,7 +341,7 @@ namespace CalveZa
         }
         private void FS_Renamed(object sender, RenamedEventArgs e)
         {
-            Application.Current.Dispatcher.Invoke(new Action(() =>
+            System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
             {
                 setDefaultValues();
             }));
