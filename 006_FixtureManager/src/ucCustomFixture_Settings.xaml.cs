@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using MidaTra;
 using System.ComponentModel;
-using Header.WPFLoader;
 using RalmeVia;
 using ValriRix;
 using MidaTra.Graphics;

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -5,13 +6,13 @@ using System.Windows.Input;
 namespace RalmeVia
 {
     /// <summary>
-    /// A tab-like button that toggles IsChecked when clicked and then raises Click; setting
-    /// IsChecked in code raises nothing. The callers uncheck the other buttons of the group.
+    /// A tab-like radio button: a click checks it and then raises Click; setting IsChecked in code
+    /// raises nothing. Checking one unchecks the other ucRadioButtons of the same panel.
     /// </summary>
     public class ucRadioButton : ContentControl
     {
         public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool), typeof(ucRadioButton),
-            new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.AffectsRender));
+            new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.AffectsRender, OnIsCheckedChanged));
 
         private bool _Pressed;
 
@@ -26,6 +27,15 @@ namespace RalmeVia
         {
             get { return (bool)GetValue(IsCheckedProperty); }
             set { SetValue(IsCheckedProperty, value); }
+        }
+
+        private static void OnIsCheckedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ucRadioButton button = (ucRadioButton)d;
+            Panel group = button.Parent as Panel;
+            if (!(bool)e.NewValue || group == null) return;
+            foreach (ucRadioButton other in group.Children.OfType<ucRadioButton>().Where(b => b != button))
+                other.IsChecked = false;
         }
 
         protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
@@ -47,7 +57,7 @@ namespace RalmeVia
             if (!_Pressed) return;
             _Pressed = false;
             e.Handled = true;
-            IsChecked = !IsChecked;
+            IsChecked = true;
             if (Click != null) Click(this, new RoutedEventArgs());
         }
     }

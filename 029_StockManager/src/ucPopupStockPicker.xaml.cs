@@ -76,7 +76,7 @@ namespace StockManager
             // is built.
             if (ECPreview != null)
                 ECPreview.RemovePreview();
-            ECPreview = new StockPreview(stock, CurrentPart, txtFrontTopOffset.Text.EvalDimensionToMillimetres(txtFrontTopOffset.Unit), txtBackBottomOffset.Text.EvalDimensionToMillimetres(txtBackBottomOffset.Unit), GetSelectedMating());
+            ECPreview = new StockPreview(stock, CurrentPart, DimensionUnitsHandler.EvalDimensionToMillimetres(txtFrontTopOffset.Text, txtFrontTopOffset.Unit), DimensionUnitsHandler.EvalDimensionToMillimetres(txtBackBottomOffset.Text, txtBackBottomOffset.Unit), GetSelectedMating());
 
             // Made visible before measuring, because a collapsed control reports no ActualHeight.
             this.Visibility = Visibility.Visible;
@@ -105,7 +105,7 @@ namespace StockManager
             // The value returned here is passed back after creation to restore the previous
             // setting.
             Int16 recordOverridePCI = IntfaceInterop.SetRecordPciOverride(1);
-            StockUtils.CreateStock(stock, CurrentPart, txtFrontTopOffset.Text.EvalDimensionToMillimetres(txtFrontTopOffset.Unit),txtBackBottomOffset.Text.EvalDimensionToMillimetres(txtBackBottomOffset.Unit),GetSelectedMating());
+            StockUtils.CreateStock(stock, CurrentPart, DimensionUnitsHandler.EvalDimensionToMillimetres(txtFrontTopOffset.Text, txtFrontTopOffset.Unit),DimensionUnitsHandler.EvalDimensionToMillimetres(txtBackBottomOffset.Text, txtBackBottomOffset.Unit),GetSelectedMating());
             IntfaceInterop.SetRecordPciOverride(recordOverridePCI);
             StockCreated = true;
             Window.GetWindow(this).Close();
@@ -138,7 +138,7 @@ namespace StockManager
         private void UpdateStockPreview()
         {
             if (ECPreview != null)
-                ECPreview.Update(CurrentPart, txtFrontTopOffset.Text.EvalDimensionToMillimetres(txtFrontTopOffset.Unit), txtBackBottomOffset.Text.EvalDimensionToMillimetres(txtBackBottomOffset.Unit), GetSelectedMating());
+                ECPreview.Update(CurrentPart, DimensionUnitsHandler.EvalDimensionToMillimetres(txtFrontTopOffset.Text, txtFrontTopOffset.Unit), DimensionUnitsHandler.EvalDimensionToMillimetres(txtBackBottomOffset.Text, txtBackBottomOffset.Unit), GetSelectedMating());
         }
 
         /// <summary>
@@ -178,15 +178,16 @@ namespace StockManager
             {
                 switch (stock.Type.ID)
                 {
-                    case (Int32)StockType.Rectangular:
-                    case (Int32)StockType.Complex:
-                    case (Int32)StockType.Model:
+                    case (Int32)StockTypes.Cylinder:
+                    case (Int32)StockTypes.Tube:
+                    case (Int32)StockTypes.Polygon:
                         grdMatingPosition.Visibility = Visibility.Hidden;
                         txtBackBottomOffset.Visibility = Visibility.Hidden;
                         lblBackSideOffset.Visibility = Visibility.Hidden;
                         grdOffsets.Visibility = Visibility.Visible;
                         break;
-                    case (Int32)StockType.Cylindrical:
+                    // Only a block is placed by its mating position and side offset.
+                    case (Int32)StockTypes.Block:
                         grdMatingPosition.Visibility = Visibility.Visible;
                         // The back offset shows only in the MAC environment with an off-centre
                         // mating position.
@@ -202,8 +203,8 @@ namespace StockManager
                         }
                         grdOffsets.Visibility = Visibility.Visible;
                         break;
-                    // Castings hide the whole offsets grid.
-                    case (Int32)StockType.Casting:
+                    // Solid models take no offsets, so the whole offsets grid is hidden.
+                    case (Int32)StockTypes.SolidModel:
                         grdMatingPosition.Visibility = Visibility.Hidden;
                         txtBackBottomOffset.Visibility = rdbMating_22.IsChecked != null && rdbMating_22.IsChecked.Value == false ? Visibility.Visible : Visibility.Hidden;
                         lblBackSideOffset.Visibility = rdbMating_22.IsChecked != null && rdbMating_22.IsChecked.Value == false ? Visibility.Visible : Visibility.Hidden;

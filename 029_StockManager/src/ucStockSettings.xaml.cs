@@ -8,8 +8,6 @@ using System.Windows.Media.Imaging;
 using MidaTra;
 using ValriRix;
 using RalmeVia;
-using WMTDataManager;
-using WMTEditorEnums;
 using StockManager.Properties;
 
 namespace StockManager
@@ -361,6 +359,15 @@ namespace StockManager
                 txtSideSize.IsEnabled = true;
                 EditedStock.DiameterType = null;
             }
+        }
+
+        /// <summary>
+        /// The material picked in the list becomes the stock's material.
+        /// </summary>
+        private void cmbMaterialName_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (cmbMaterialName.SelectedItem != null)
+                EditedStock.Material = (Material)cmbMaterialName.SelectedItem;
         }
 
         /// <summary>

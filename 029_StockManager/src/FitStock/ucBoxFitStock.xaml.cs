@@ -7,6 +7,7 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using RalmeVia;
+using ValriRix;
 
 namespace StockManager.FitStock
 {
@@ -100,15 +101,15 @@ namespace StockManager.FitStock
                 // An empty total starts at the solid size, so its two offsets amount to zero.
                 if (string.IsNullOrWhiteSpace(txtStockLength.Text))
                 {
-                    txtStockLength.Text = SolidLength.ToUIString(number: NumberOfDecimalPlaces);
+                    txtStockLength.Text = SolidLength.ToUIString(decimalPlaces: NumberOfDecimalPlaces);
                 }
                 if (string.IsNullOrWhiteSpace(txtStockWidth.Text))
                 {
-                    txtStockWidth.Text = SolidWidth.ToUIString(number: NumberOfDecimalPlaces);
+                    txtStockWidth.Text = SolidWidth.ToUIString(decimalPlaces: NumberOfDecimalPlaces);
                 }
                 if (string.IsNullOrWhiteSpace(txtStockHeight.Text))
                 {
-                    txtStockHeight.Text = SolidHeight.ToUIString(number: NumberOfDecimalPlaces);
+                    txtStockHeight.Text = SolidHeight.ToUIString(decimalPlaces: NumberOfDecimalPlaces);
                 }
 
                 // This conversion comes last because the labels and prefilled totals above are
@@ -159,7 +160,7 @@ namespace StockManager.FitStock
                     // With the length unlocked the total follows the offsets, e.g. 3 + 4 + 100 =
                     // 107.
                     stckLength = xPositive + xNegative + SolidLength;
-                    txtStockLength.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(stckLength, txtStockLength.Unit).ToUIString(number: NumberOfDecimalPlaces);
+                    txtStockLength.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(stckLength, txtStockLength.Unit).ToUIString(decimalPlaces: NumberOfDecimalPlaces);
                 }
             }
 
@@ -175,16 +176,16 @@ namespace StockManager.FitStock
         {
             if (chkLockXPositive.IsChecked == true && chkLockXPositive.IsChecked != null)
             {
-                txtXNegative.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(lengthDifference - xPositive, txtXNegative.Unit).ToUIString(number: NumberOfDecimalPlaces);
+                txtXNegative.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(lengthDifference - xPositive, txtXNegative.Unit).ToUIString(decimalPlaces: NumberOfDecimalPlaces);
             }
             else if (chkLockXNegative.IsChecked == true && chkLockXNegative.IsChecked != null)
             {
-                txtXPositive.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(lengthDifference - xNegative, txtXPositive.Unit).ToUIString(number: NumberOfDecimalPlaces);
+                txtXPositive.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(lengthDifference - xNegative, txtXPositive.Unit).ToUIString(decimalPlaces: NumberOfDecimalPlaces);
             }
             else
             {
-                txtXPositive.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(lengthDifference / 2, txtXPositive.Unit).ToUIString(number: NumberOfDecimalPlaces);
-                txtXNegative.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(lengthDifference / 2, txtXNegative.Unit).ToUIString(number: NumberOfDecimalPlaces);
+                txtXPositive.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(lengthDifference / 2, txtXPositive.Unit).ToUIString(decimalPlaces: NumberOfDecimalPlaces);
+                txtXNegative.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(lengthDifference / 2, txtXNegative.Unit).ToUIString(decimalPlaces: NumberOfDecimalPlaces);
             }
         }
 
@@ -235,7 +236,7 @@ namespace StockManager.FitStock
                 else
                 {
                     stckWidth = yPositive + yNegative + SolidWidth;
-                    txtStockWidth.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(stckWidth, txtStockWidth.Unit).ToUIString(number: NumberOfDecimalPlaces);
+                    txtStockWidth.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(stckWidth, txtStockWidth.Unit).ToUIString(decimalPlaces: NumberOfDecimalPlaces);
                 }
             }
 
@@ -250,16 +251,16 @@ namespace StockManager.FitStock
         {
             if (chkLockYPositive.IsChecked == true && chkLockYPositive.IsChecked != null)
             {
-                txtYNegative.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(widthDifference - yPositive, txtYNegative.Unit).ToUIString(number: NumberOfDecimalPlaces);
+                txtYNegative.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(widthDifference - yPositive, txtYNegative.Unit).ToUIString(decimalPlaces: NumberOfDecimalPlaces);
             }
             else if (chkLockYNegative.IsChecked == true && chkLockYNegative.IsChecked != null)
             {
-                txtYPositive.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(widthDifference - yNegative, txtYPositive.Unit).ToUIString(number: NumberOfDecimalPlaces);
+                txtYPositive.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(widthDifference - yNegative, txtYPositive.Unit).ToUIString(decimalPlaces: NumberOfDecimalPlaces);
             }
             else
             {
-                txtYPositive.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(widthDifference / 2, txtYPositive.Unit).ToUIString(number: NumberOfDecimalPlaces);
-                txtYNegative.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(widthDifference / 2, txtYNegative.Unit).ToUIString(number: NumberOfDecimalPlaces);
+                txtYPositive.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(widthDifference / 2, txtYPositive.Unit).ToUIString(decimalPlaces: NumberOfDecimalPlaces);
+                txtYNegative.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(widthDifference / 2, txtYNegative.Unit).ToUIString(decimalPlaces: NumberOfDecimalPlaces);
             }
         }
 
@@ -306,7 +307,7 @@ namespace StockManager.FitStock
                 else
                 {                
                     stckHeight = zPositive + zNegative + SolidHeight;
-                    txtStockHeight.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(stckHeight, txtStockHeight.Unit).ToUIString(number: NumberOfDecimalPlaces);
+                    txtStockHeight.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(stckHeight, txtStockHeight.Unit).ToUIString(decimalPlaces: NumberOfDecimalPlaces);
                 }
             }
 
@@ -321,16 +322,16 @@ namespace StockManager.FitStock
         {
             if (chkLockZPositive.IsChecked == true && chkLockZPositive.IsChecked != null)
             {
-                txtZNegative.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(heightDifference - zPositive, txtZNegative.Unit).ToUIString(number: NumberOfDecimalPlaces);
+                txtZNegative.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(heightDifference - zPositive, txtZNegative.Unit).ToUIString(decimalPlaces: NumberOfDecimalPlaces);
             }
             else if (chkLockZNegative.IsChecked == true && chkLockZNegative.IsChecked != null)
             {
-                txtZPositive.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(heightDifference - zNegative, txtZPositive.Unit).ToUIString(number: NumberOfDecimalPlaces);
+                txtZPositive.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(heightDifference - zNegative, txtZPositive.Unit).ToUIString(decimalPlaces: NumberOfDecimalPlaces);
             }
             else
             {
-                txtZPositive.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(heightDifference / 2, txtZPositive.Unit).ToUIString(number: NumberOfDecimalPlaces);
-                txtZNegative.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(heightDifference / 2, txtZNegative.Unit).ToUIString(number: NumberOfDecimalPlaces);
+                txtZPositive.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(heightDifference / 2, txtZPositive.Unit).ToUIString(decimalPlaces: NumberOfDecimalPlaces);
+                txtZNegative.Text = ValriRix.DimensionUnitsHandler.EvalMillimetreToUnit(heightDifference / 2, txtZNegative.Unit).ToUIString(decimalPlaces: NumberOfDecimalPlaces);
             }
         }
 

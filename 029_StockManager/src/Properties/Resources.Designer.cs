@@ -239,6 +239,24 @@ namespace StockManager.Properties {
             }
         }
         
+        public static string LABEL_HEIGHT {
+            get {
+                return ResourceManager.GetString("LABEL_HEIGHT", resourceCulture);
+            }
+        }
+        
+        public static string LABEL_LENGTH {
+            get {
+                return ResourceManager.GetString("LABEL_LENGTH", resourceCulture);
+            }
+        }
+        
+        public static string LABEL_WIDTH {
+            get {
+                return ResourceManager.GetString("LABEL_WIDTH", resourceCulture);
+            }
+        }
+        
         public static string PRECUT_COMPONENT_DIAMETER {
             get {
                 return ResourceManager.GetString("PRECUT_COMPONENT_DIAMETER", resourceCulture);
