@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using MidaNia.Cam;
 using MidaNia.Data;
 using MidaNia.Data.Security;
 using Xunit;
@@ -31,7 +30,7 @@ namespace TsAdminTests
                 "HKCU\\MidaNia\\Default Machine=nosuchhost.invalid",
                 "HKCU\\MidaNia\\Default Instance=ECSQLEXPRESS",
                 "TranslatedLanguageDirectory=" + Folder + Path.DirectorySeparatorChar });
-            Environment.SetEnvironmentVariable(CamConfig.HOST_CONFIG_FILE_VARIABLE, Path.Combine(Folder, "cam.cfg"));
+            Environment.SetEnvironmentVariable("MIDANIA_CAM_CONFIG", Path.Combine(Folder, "cam.cfg"));
             TsManager.SetActiveTsDb("PC1", "ECSQLEXPRESS", "Active", new WorkgroupSqlSrvCredentials());
         }
 
@@ -47,7 +46,7 @@ namespace TsAdminTests
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable(CamConfig.HOST_CONFIG_FILE_VARIABLE, null);
+            Environment.SetEnvironmentVariable("MIDANIA_CAM_CONFIG", null);
             Directory.Delete(Folder, true);
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using MidaNia.Cam;
 using Xunit;
 
 // Every test here may point CamConfig at its own configuration file through one process-wide
@@ -20,12 +19,12 @@ namespace MidaNia.Tests
         public HostConfig(params string[] lines)
         {
             File.WriteAllLines(FilePath, lines);
-            Environment.SetEnvironmentVariable(CamConfig.HOST_CONFIG_FILE_VARIABLE, FilePath);
+            Environment.SetEnvironmentVariable("MIDANIA_CAM_CONFIG", FilePath);
         }
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable(CamConfig.HOST_CONFIG_FILE_VARIABLE, null);
+            Environment.SetEnvironmentVariable("MIDANIA_CAM_CONFIG", null);
             File.Delete(FilePath);
         }
     }

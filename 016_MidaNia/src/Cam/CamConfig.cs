@@ -7,7 +7,7 @@ namespace MidaNia.Cam
     /// <summary>
     /// Access to the CAM configuration records and registry settings held by the native platform libraries.
     /// </summary>
-    public partial class CamConfig
+    public class CamConfig
     {
         #region Constants
         /// <summary>
@@ -46,57 +46,57 @@ namespace MidaNia.Cam
         /// with the COM task allocator.
         /// </summary>
         [DllImport("edgecfg.dll", EntryPoint = "get_cfg_rec", CallingConvention = CallingConvention.Cdecl)]
-        private static extern string native_get_cfg_rec(short record);
+        private static extern string get_cfg_rec(short record);
 
         [DllImport("edgecfg.dll", EntryPoint = "put_cfg_rec", CallingConvention = CallingConvention.Cdecl)]
-        private static extern short native_put_cfg_rec(short record, string value);
+        private static extern short put_cfg_rec(short record, string value);
 
         /// <summary>
         /// Returns an array of nRecs ANSI string pointers that must be handed back to
         /// release_cfg_recs_memory with the same count.
         /// </summary>
         [DllImport("edgecfg.dll", EntryPoint = "get_cfg_recs", CallingConvention = CallingConvention.Cdecl)]
-        private static extern IntPtr native_get_cfg_recs(short record, ref int nRecs);
+        private static extern IntPtr get_cfg_recs(short record, ref int nRecs);
 
         [DllImport("edgecfg.dll", EntryPoint = "release_cfg_recs_memory", CallingConvention = CallingConvention.Cdecl)]
-        private static extern void native_release_cfg_recs_memory(IntPtr cfg_recs, int nRecs);
+        private static extern void release_cfg_recs_memory(IntPtr cfg_recs, int nRecs);
 
         [DllImport("edgecfg.dll", EntryPoint = "get_full_lang_name", CallingConvention = CallingConvention.Cdecl)]
-        private static extern short native_get_full_lang_name(string szName, string szMode, StringBuilder szFullLanguageName);
+        private static extern short get_full_lang_name(string szName, string szMode, StringBuilder szFullLanguageName);
 
         /// <summary>
         /// Bound by its decorated C++ name, so the export is found only while the native signature
         /// stays unchanged.
         /// </summary>
         [DllImport("platform.dll", EntryPoint = "?GetRegistryString@@YA_NPAUHKEY__@@PBD1PAD@Z", CallingConvention = CallingConvention.Cdecl)]
-        private static extern bool NativeGetRegString(UIntPtr rootKey, string subKey, string value, StringBuilder entry);
+        private static extern bool GetRegString(UIntPtr rootKey, string subKey, string value, StringBuilder entry);
 
         [DllImport("platform.dll", EntryPoint = "?PutRegistryString@@YA_NPAUHKEY__@@PBD11@Z", CallingConvention = CallingConvention.Cdecl)]
-        private static extern bool NativePutRegString(UIntPtr rootKey, string subKey, string value, string entry);
+        private static extern bool PutRegString(UIntPtr rootKey, string subKey, string value, string entry);
 
         [DllImport("platform.dll", EntryPoint = "GetTranslatedLanguageDirectory", CallingConvention = CallingConvention.Cdecl)]
-        private static extern string NativeGetTranslatedLanguageDirectory();
+        private static extern string GetTranslatedLanguageDirectory();
 
         [DllImport("platform.dll", EntryPoint = "GetBuildStamp", CallingConvention = CallingConvention.Cdecl)]
-        private static extern string NativeGetBuildStamp();
+        private static extern string GetBuildStamp();
 
         [DllImport("platform.dll", EntryPoint = "GetInterimVersionText", CallingConvention = CallingConvention.Cdecl)]
-        private static extern string NativeGetInterimVersionText();
+        private static extern string GetInterimVersionText();
 
         [DllImport("platform.dll", EntryPoint = "GetProductName", CallingConvention = CallingConvention.Cdecl)]
-        private static extern string NativeGetProductName();
+        private static extern string GetProductName();
 
         [DllImport("platform.dll", EntryPoint = "GetProductLongName", CallingConvention = CallingConvention.Cdecl)]
-        private static extern string NativeGetProductLongName();
+        private static extern string GetProductLongName();
 
         [DllImport("platform.dll", EntryPoint = "GetFullVersionString", CallingConvention = CallingConvention.Cdecl)]
-        private static extern string NativeGetProductVerString();
+        private static extern string GetProductVerString();
 
         [DllImport("platform.dll", EntryPoint = "IsFinalRelease", CallingConvention = CallingConvention.Cdecl)]
-        private static extern int NativeIsFinalRelease();
+        private static extern int IsFinalRelease();
 
         [DllImport(EDGETS_DLL_NAME, EntryPoint = "GetThreadDatabasePath", CallingConvention = CallingConvention.Cdecl)]
-        private static extern string NativeGetThreadDatabasePath();
+        public static extern string GetThreadDatabasePath();
         #endregion
 
         #region Public Properties
