@@ -183,11 +183,11 @@ namespace PDINet
         static extern Boolean _pdi_convert_surfaces_to_triangles(short vmSurfaces, double tolerance, bool ASCIIOutput, StringBuilder stlFile);
         [DllImport(PDIDLL_PATH, EntryPoint = "pdi_cross_product", CallingConvention = CallingConvention.Cdecl)]
         static extern void _pdi_cross_product(ref point pptVect1, ref point pptVect2, out point pptVectResult);
+        [DllImport(PDIDLL_PATH, EntryPoint = "pdi_debug", CallingConvention = CallingConvention.Cdecl)]
+        static extern void _pdi_debug(String text);
         /// <summary>
         /// Returns an int. Its meaning is not declared here.
         /// </summary>
-        [DllImport(PDIDLL_PATH, EntryPoint = "pdi_debug", CallingConvention = CallingConvention.Cdecl)]
-        static extern void _pdi_debug(String text);
         [DllImport(PDIDLL_PATH, EntryPoint = "pdi_delete_entity", CallingConvention = CallingConvention.Cdecl)]
         static extern int _pdi_delete_entity(int entNo);
         [DllImport(PDIDLL_PATH, EntryPoint = "pdi_delete_pci_variable", CallingConvention = CallingConvention.Cdecl)]

@@ -42,14 +42,7 @@ namespace RalmeVia
         "UnitPickerToolTip", typeof(object), typeof(ucUnitTextbox), new PropertyMetadata(RalmeVia.Properties.Resources.DEFAULT_UNITPICKER_TOOLTIP));
 
         // The kind of value the box holds, as the markup names it (029's fit-stock boxes: cctMatterScale); nothing reads it.
-        public static readonly DependencyProperty ValueControlTypeProperty = DependencyProperty.Register(
-        "ValueControlType", typeof(string), typeof(ucUnitTextbox), new PropertyMetadata(""));
-
-        public string ValueControlType
-        {
-            get { return (string)GetValue(ValueControlTypeProperty); }
-            set { SetValue(ValueControlTypeProperty, value); }
-        }
+        public string ValueControlType { get; set; }
 
         // Need this to expose the TextChanged event:
         public event TextChangedEventHandler TextChanged;

@@ -368,7 +368,7 @@ namespace MachineManager
             {
                 ehead EntHead;
                 PDI.Get_Header(nEnt, out EntHead);
-                // Any entity carrying the remnant flag counts as a solid fixture. The scan stops
+                // Any entity carrying the fixture flag counts as a solid fixture. The scan stops
                 // at the first one.
                 if ((EntHead.flags & DALNETRA.Methods.FIXTURE_ENT) > 0)
                 {

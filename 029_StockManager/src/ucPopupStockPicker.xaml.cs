@@ -186,7 +186,7 @@ namespace StockManager
                         lblBackSideOffset.Visibility = Visibility.Hidden;
                         grdOffsets.Visibility = Visibility.Visible;
                         break;
-                    // Only a block is placed by its mating position and side offset.
+                    // StockUtils.CreateStock uses the mating position and side offset for a block only.
                     case (Int32)StockTypes.Block:
                         grdMatingPosition.Visibility = Visibility.Visible;
                         // The back offset shows only in the MAC environment with an off-centre
@@ -203,7 +203,7 @@ namespace StockManager
                         }
                         grdOffsets.Visibility = Visibility.Visible;
                         break;
-                    // Solid models take no offsets, so the whole offsets grid is hidden.
+                    // StockUtils.SolidModel uses neither offset, so the whole offsets grid is hidden.
                     case (Int32)StockTypes.SolidModel:
                         grdMatingPosition.Visibility = Visibility.Hidden;
                         txtBackBottomOffset.Visibility = rdbMating_22.IsChecked != null && rdbMating_22.IsChecked.Value == false ? Visibility.Visible : Visibility.Hidden;

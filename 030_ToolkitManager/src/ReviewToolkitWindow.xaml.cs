@@ -197,7 +197,7 @@ namespace ToolkitManager
 
         private void MetroWindow_Closed(object sender, EventArgs e)
         {
-            // This runs for both close buttons, so the command always ends with a warning code and
+            // This runs for both close buttons, so the command always ends with DONE and
             // the settings are saved.
             IntfaceInterop.CommandFinish(EndCode.DONE);
             ToolkitManager.Properties.ReviewToolkit.Default.Save();

@@ -69,7 +69,7 @@ namespace ToolkitManager
                     loads.Add(MountingToolLoadings.MillRadial);
 
                 // The turn buttons reuse some of the mill values. For example, tbnAxial and
-                // tbnTurnAxial both add AxialExternal.
+                // tbnTurnAxial both add 0 (MillAxial equals TurnAxial).
                 if ((tbnTurnAxial.IsChecked == true && !bVertical) || (tbnTurnRadial.IsChecked == true && bVertical))
                     loads.Add(MountingToolLoadings.TurnAxial);
                 if ((tbnTurnRadial.IsChecked == true && !bVertical) || (tbnTurnAxial.IsChecked == true && bVertical))

@@ -83,7 +83,7 @@ short get_full_lang_name(const char *name, const char *mode, char *fullName)
 }
 
 /* Stored as "<root>\<subKey>\<section>\<value>"; the result is a BOOL, the entry buffer holds 4096 characters. */
-static int get_registry(unsigned int rootKey, const char *subKey, const char *section, const char *value, char *entry)
+int GetRegistryString(unsigned int rootKey, const char *subKey, const char *section, const char *value, char *entry)
 {
     char path[1024], key[1200];
     snprintf(path, sizeof(path), "%s\\%s", subKey != NULL ? subKey : "", section != NULL ? section : "");
@@ -93,10 +93,5 @@ static int get_registry(unsigned int rootKey, const char *subKey, const char *se
 
 int GetRegistryInt(unsigned int rootKey, const char *subKey, const char *section, const char *value, char *entry)
 {
-    return get_registry(rootKey, subKey, section, value, entry);
-}
-
-int GetRegistryString(unsigned int rootKey, const char *subKey, const char *section, const char *value, char *entry)
-{
-    return get_registry(rootKey, subKey, section, value, entry);
+    return GetRegistryString(rootKey, subKey, section, value, entry);
 }

@@ -11,24 +11,28 @@ namespace MidaNia.Data
     {
         private static bool kernel32Missing;
 
-        private static uint GetACP()
+        /// <summary>
+        /// The kernel32 call, or the fallback once kernel32 has been found missing.
+        /// </summary>
+        private static T CallKernel32<T>(Func<T> native, Func<T> fallback)
         {
             if (!kernel32Missing)
             {
                 try
                 {
-                    return NativeGetACP();
+                    return native();
                 }
-                catch (DllNotFoundException)
-                {
-                    kernel32Missing = true;
-                }
-                catch (EntryPointNotFoundException)
+                catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException)
                 {
                     kernel32Missing = true;
                 }
             }
-            return (uint)CultureInfo.CurrentCulture.TextInfo.ANSICodePage;
+            return fallback();
+        }
+
+        private static uint GetACP()
+        {
+            return CallKernel32(NativeGetACP, () => (uint)CultureInfo.CurrentCulture.TextInfo.ANSICodePage);
         }
 
         /// <summary>
@@ -37,23 +41,11 @@ namespace MidaNia.Data
         /// </summary>
         private static bool IsDBCSLeadByte(byte cChar)
         {
-            if (!kernel32Missing)
+            return CallKernel32(() => NativeIsDBCSLeadByte(cChar), () =>
             {
-                try
-                {
-                    return NativeIsDBCSLeadByte(cChar);
-                }
-                catch (DllNotFoundException)
-                {
-                    kernel32Missing = true;
-                }
-                catch (EntryPointNotFoundException)
-                {
-                    kernel32Missing = true;
-                }
-            }
-            Encoding encoding = Encoding.GetEncoding((int)GetACP());
-            return !encoding.IsSingleByte && cChar >= 0x80 && encoding.GetCharCount(new byte[] { cChar, 0xA1 }) == 1;
+                Encoding encoding = Encoding.GetEncoding((int)GetACP());
+                return !encoding.IsSingleByte && cChar >= 0x80 && encoding.GetCharCount(new byte[] { cChar, 0xA1 }) == 1;
+            });
         }
     }
 }

@@ -10,12 +10,10 @@ namespace JobReports.Translation
     /// </summary>
     public class GlobalExternalResourceProvider : IResourceProvider
     {
-        private string m_classKey;
         private ResourceManager m_resourceManager;
 
         public GlobalExternalResourceProvider(string classKey)
         {
-            m_classKey = classKey;
             m_resourceManager = new ResourceManager("JobReports.Util.Resources." + classKey, typeof(GlobalExternalResourceProvider).Assembly);
         }
 
@@ -36,7 +34,7 @@ namespace JobReports.Translation
             get
             {
                 return new ResourceReader(typeof(GlobalExternalResourceProvider).Assembly.GetManifestResourceStream(
-                    "JobReports.Util.Resources." + m_classKey + ".resources"));
+                    m_resourceManager.BaseName + ".resources"));
             }
         }
         #endregion

@@ -45,11 +45,10 @@ namespace MidaNia.Data.External.Translator.Pelvavel.Data
     };
 
     /// <summary>
-    /// Names of the fixed tool variants by sub id (codes 36 and up); an empty name adds nothing.
+    /// Names of the fixed tool variants by sub id (codes 36 and up); none has a name of its own,
+    /// and an empty name adds nothing.
     /// </summary>
-    public static readonly string[] MTDF_STATIC_TOOL_SUB_NAMES = {
-      "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", ""
-    };
+    public static readonly string[] MTDF_STATIC_TOOL_SUB_NAMES = new string[26];
 
     /// <summary>
     /// ID code letters by the magnitude of the S word; 0 is no ID code.

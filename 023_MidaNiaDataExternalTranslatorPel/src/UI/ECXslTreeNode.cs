@@ -16,6 +16,10 @@ namespace MidaNia.Data.External.Translator.Pelvavel.UI
 		/// The path prefix the element's tool names carry (e.g. "./"), passed on to the child nodes.
 		/// </summary>
 		public string strTranslate;
+		/// <summary>
+		/// The name table, read once for every node.
+		/// </summary>
+		private static readonly ECXmlStringTranslation Translation = new ECXmlStringTranslation();
 
 		public ECXslTreeNode( ref ECXslElement element, string __strTranslate ) : base()
 		{
@@ -36,7 +40,7 @@ namespace MidaNia.Data.External.Translator.Pelvavel.UI
 				ECXmlElement valueOf = element.GetFirstNamedSubElement( "xsl:value-of", false, false );
 				text += ( valueOf != null ) ? valueOf.GetDisplay() : " = " + element.InnerText;
 			}
-			return new ECXmlStringTranslation().Translate( text, TranslationDirection.ToDisplay, this.strTranslate );
+			return Translation.Translate( text, TranslationDirection.ToDisplay, this.strTranslate );
 		}
 	}
 }

@@ -1,25 +1,12 @@
-using System;
-using System.Diagnostics;
-using System.IO;
-using System.Windows.Input;
-
 namespace BackStage.Data.Commands
 {
     /// <summary>
     /// Starts the Strategy Manager (rbm.exe) on a new strategy.
     /// </summary>
-    public class NewRBMFileCommand : ICommand
+    public class NewRBMFileCommand : LaunchCommand
     {
-        public event EventHandler CanExecuteChanged;
-
-        public bool CanExecute(object parameter)
+        public NewRBMFileCommand() : base(ValriRix.Application.StrategyManager)
         {
-            return true;
-        }
-
-        public void Execute(object parameter)
-        {
-            Process.Start(Path.Combine(BackStageConfig.CAMPath, "rbm.exe"));
         }
     }
 }
