@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using MidaTra;
+using MidaTra.Inserts;
 using MidaTra.Tools;
 using ValriRix;
 using Xunit;
@@ -250,5 +251,22 @@ public class LibrarySearchTests
         Assert.Equal(new[] { materials[0] }, Material.Filter(materials, "steel", MaterialHardness.Brinell, new Range(150, 250)));
         // A range leaves out materials whose range is not stored.
         Assert.Equal(new[] { materials[0], materials[1] }, Material.Filter(materials, "", MaterialHardness.Any, new Range(0, 1000)));
+    }
+
+    [Fact]
+    public void InsertsAreFoundByTextCategoryTypeTeethAndVisibility()
+    {
+        var inserts = new[]
+        {
+            new Insert() { Description = "CNMG 12", Category = InsertCategory.GeneralTurn, Type = InsertType.Finish, Visibility = true },
+            new Insert() { Description = "CNMG 16", Category = InsertCategory.GeneralTurn, Type = InsertType.General },
+            new Insert() { Description = "Endmill", Category = InsertCategory.SolidTool, SolidToolTeeth = 4, Visibility = true },
+        };
+
+        Assert.Equal(new[] { inserts[0] }, Insert.Filter(inserts, "cnmg", InsertCategory.GeneralTurn, InsertType.Finish));
+        Assert.Equal(new[] { inserts[0], inserts[2] }, Insert.Filter(inserts, "", visibility: true));
+        // A tooth count leaves out inserts that have none.
+        Assert.Equal(new[] { inserts[2] }, Insert.Filter(inserts, "", teeth: 4));
+        Assert.Empty(Insert.Filter(null, ""));
     }
 }
