@@ -361,7 +361,8 @@ namespace FixtureManager
 
         private void FilterToggle_Click(object sender, RoutedEventArgs e)
         {
-            FilterGridItems(wmtDtg.IsFiltering);
+            // Setting IsFiltering raises the grid's Filter event, which filters the list.
+            wmtDtg.IsFiltering = listFilterByFixtureType.Any(tgb => tgb.IsChecked == true);
         }
 
         private void wmtDtg_Filter(bool filter)

@@ -418,12 +418,12 @@ namespace RalmeVia
 
         private void txtFilter_TextChanged(object sender, EventArgs e)
         {
-            // Filter receives true when the box holds any non-whitespace text, so a box holding
-            // only spaces reports no filter. Unlike the coercion path, IsFiltering is not updated
-            // here.
+            // Filter receives true while IsFiltering is on or the box holds any non-whitespace
+            // text, so clearing the text keeps the filters that IsFiltering reports. IsFiltering
+            // is not updated here.
             if (IsInitialized && Filter != null)
             {
-                Filter.Invoke(!String.IsNullOrWhiteSpace(txtFilter.Text));
+                Filter.Invoke(IsFiltering || !String.IsNullOrWhiteSpace(txtFilter.Text));
             }
         }
 

@@ -208,6 +208,13 @@ namespace StockManager
 
 			listFilterByStockType = new ToggleButton[] { tbnListCylinder, tbnListTube, tbnListBlock, tbnListPolygon, tbnListSolid };
 			listFilterByMetricSystem = new ToggleButton[] { tbnMetric, tbnInches };
+			// The type, unit and solid-parameter toggles and the material turn the grid's filter on;
+			// each change sets IsFiltering again, which raises the grid's Filter event.
+			MultiBinding mbFiltering = new MultiBinding { Converter = new RalmeVia.Converters.MultiBoolConverter() };
+			foreach (ToggleButton tgb in listFilterByStockType.Concat(listFilterByMetricSystem).Concat(new ToggleButton[] { chkFilterUsingSolidParams }))
+				mbFiltering.Bindings.Add(new Binding("IsChecked") { Source = tgb });
+			mbFiltering.Bindings.Add(new Binding("SelectedValue") { Source = cmbMaterial, Converter = new RalmeVia.Converters.ComboBoxIsNullOrDefaultConverter(), ConverterParameter = new object[] { 0, false } });
+			dalnetraDtg.SetBinding(WMTDataGrid.IsFilteringProperty, mbFiltering);
 
 			if (ObtavexChild)
 			{
