@@ -139,8 +139,8 @@ namespace ECWidgets
 
     private void tbnEnvironment_Click(object sender, RoutedEventArgs e)
     {
-      // A click on the already-checked button unchecks it, so it is re-checked and nothing else
-      // runs; one environment stays selected and clicking the active one never re-aligns the part.
+      // A click on the already-checked button raises no Click, so one environment stays selected
+      // and clicking the active one never re-aligns the part; a sender left unchecked is re-checked.
       if (!((ucRadioButton)sender).IsChecked)
       {
         ((ucRadioButton)sender).IsChecked = true;

@@ -6,8 +6,9 @@ using System.Windows.Input;
 namespace RalmeVia
 {
     /// <summary>
-    /// A tab-like radio button: a click toggles IsChecked and then raises Click; setting IsChecked in
-    /// code raises nothing. Checking one unchecks the other ucRadioButtons of the same panel.
+    /// A tab-like radio button: a click checks it and then raises Click; a click on the checked one
+    /// leaves it checked and raises nothing, and setting IsChecked in code raises nothing. Checking
+    /// one unchecks the other ucRadioButtons of the same panel.
     /// </summary>
     public class ucRadioButton : ContentControl
     {
@@ -57,7 +58,8 @@ namespace RalmeVia
             if (!_Pressed) return;
             _Pressed = false;
             e.Handled = true;
-            IsChecked = !IsChecked;
+            if (IsChecked) return;
+            IsChecked = true;
             if (Click != null) Click(this, new RoutedEventArgs());
         }
     }
