@@ -179,7 +179,7 @@ using System;
              _CurrentImage.MouseDown -= img3Dviewer_MouseDown;
              _CurrentImage.MouseMove -= img3Dviewer_MouseMove;
              _CurrentImage.MouseUp -= img3Dviewer_MouseUp;
-             _CurrentImage.MouseWheel -= img3Dviewer_MouseWheel;
+             _CurrentImage.PreviewMouseWheel -= img3Dviewer_MouseWheel;
          }
  
          /// <summary>
