@@ -1,12 +1,13 @@
 // Stand-in for the MahApps.Metro panorama and tiles (in-house fork), with only what the parts use:
 // a panorama of tile groups side by side, each tile drawn with the panorama's ItemTemplate. A click
-// on a tile runs its command, or toggles its selection when it is selectable.
+// on a tile runs its command; a right click toggles a selectable tile's selection.
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
+using System.Windows.Markup;
 
 namespace MahApps.Metro.Controls
 {
@@ -51,14 +52,21 @@ namespace MahApps.Metro.Controls
         }
     }
 
+    /// <summary>A button that shows its Title under its content (a pin box, say).</summary>
     public class Tile : Button
     {
-        public static readonly DependencyProperty TitleProperty = DependencyProperty.Register(
-            "Title", typeof(string), typeof(Tile), new FrameworkPropertyMetadata(null, (d, e) =>
-            {
-                Tile tile = (Tile)d;
-                if (tile.Content == null || tile.Content is string) tile.Content = e.NewValue;
-            }));
+        public static readonly DependencyProperty TitleProperty = DependencyProperty.Register("Title", typeof(string), typeof(Tile));
+
+        private static readonly ControlTemplate TitledTemplate = (ControlTemplate)XamlReader.Parse(
+            "<ControlTemplate xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation' TargetType='Button'>" +
+            "<Border Background='{TemplateBinding Background}' Padding='4'><DockPanel>" +
+            "<TextBlock DockPanel.Dock='Bottom' Text='{Binding Title, RelativeSource={RelativeSource TemplatedParent}}' />" +
+            "<ContentPresenter /></DockPanel></Border></ControlTemplate>");
+
+        public Tile()
+        {
+            Template = TitledTemplate;
+        }
 
         public string Title
         {
@@ -128,25 +136,33 @@ namespace MahApps.Metro.Controls
         private void OnTileClick(object sender, RoutedEventArgs e)
         {
             IPanoramaTile tile = (e.OriginalSource as FrameworkElement)?.DataContext as IPanoramaTile;
-            if (!(e.OriginalSource is Tile) || tile == null) return;
-
-            PreviewTileClicked?.Invoke();
+            if (tile == null) return;
+            // A pin box pressed on the tile takes its own click alone.
             if (tile.MouseHandled)
             {
                 tile.MouseHandled = false;
                 return;
             }
-            if (tile.IsSelectable)
-            {
-                tile.IsSelected = !tile.IsSelected;
-                if (tile.IsSelected) SelectedTiles.Add(tile);
-                else SelectedTiles.Remove(tile);
-                TileSelected?.Invoke();
-            }
-            else if (tile.TileClickedCommand != null && tile.TileClickedCommand.CanExecute(tile))
+            if (!(e.OriginalSource is Tile)) return;
+
+            PreviewTileClicked?.Invoke();
+            if (tile.TileClickedCommand != null && tile.TileClickedCommand.CanExecute(tile))
             {
                 tile.TileClickedCommand.Execute(tile);
             }
+        }
+
+        /// <summary>A right click selects or deselects a selectable tile (a left click runs it).</summary>
+        protected override void OnMouseRightButtonUp(MouseButtonEventArgs e)
+        {
+            base.OnMouseRightButtonUp(e);
+            IPanoramaTile tile = (e.OriginalSource as FrameworkElement)?.DataContext as IPanoramaTile;
+            if (tile == null || !tile.IsSelectable) return;
+
+            tile.IsSelected = !tile.IsSelected;
+            if (tile.IsSelected) SelectedTiles.Add(tile);
+            else SelectedTiles.Remove(tile);
+            TileSelected?.Invoke();
         }
     }
 }
