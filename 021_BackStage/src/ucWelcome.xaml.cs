@@ -122,6 +122,10 @@ namespace BackStage
             NewPartPanorama.PreviewTileClicked += Panorama_PreviewTileClicked;
             MRUFilesPanorama.PreviewTileClicked += Panorama_PreviewTileClicked;
             MRUFoldersPanorama.PreviewTileClicked += Panorama_PreviewTileClicked;
+            ECBrowseButton btnBrowse = Util.FindChild<ECBrowseButton>(MRUFilesPanel, "btnBrowse");
+            btnBrowse.Click += ECBrowseButton_Click;
+            // The part chosen is opened by the host, as a recent file is.
+            btnBrowse.FileSelected += (sender, e) => Data.Commands.RecentFileCommand.OpenFile(btnBrowse.SelectedPath);
             if (btnLeft != null)
             {
                 btnLeft.Click += btnLeft_Click;

@@ -8,7 +8,7 @@ namespace BackStage.Data.Commands
 {
     /// <summary>
     /// Starts a new part of one type. Inside Obtavex the host opens a new part and switches to the
-    /// part's environment; otherwise Obtavex is started.
+    /// part's environment; otherwise Obtavex is started with the part type.
     /// </summary>
     public class NewPartCommand : ICommand
     {
@@ -37,7 +37,9 @@ namespace BackStage.Data.Commands
             }
             else
             {
-                Process.Start(Path.Combine(BackStageConfig.CAMPath, "Obtavex.exe"), Configurations.OpenMRUFilesInWorkflow ? "" : "/toolbars");
+                // The part type goes as a switch (/Mill, /Turn, /Wire): a placeholder, as the CAM
+                // program's command line is not in the tree.
+                Process.Start(Path.Combine(BackStageConfig.CAMPath, "Obtavex.exe"), "/" + Type + (Configurations.OpenMRUFilesInWorkflow ? "" : " /toolbars"));
             }
         }
     }
