@@ -980,6 +980,22 @@ namespace ValriRix
         /// <param name="application">Application to check</param>
         public static bool IsFolderPinned(string file, Application application)
         {
+            // The match is an exact, case-sensitive string comparison against the stored folder
+            // paths.
+            return GetPinnedFolders(application).Contains(file);
+        }
+        /// <summary>
+        /// Gets the folders of the application's recent files and its pinned folders, each once.
+        /// </summary>
+        public static string[] GetRecentUsedFolders(Application application)
+        {
+            return GetRecentUsedFiles(application, true).Select(f => Path.GetDirectoryName(f))
+                .Where(d => !string.IsNullOrWhiteSpace(d))
+                .Concat(GetPinnedFolders(application))
+                .Distinct(StringComparer.OrdinalIgnoreCase).ToArray();
+        }
+        private static string[] GetPinnedFolders(Application application)
+        {
             var appReg = "";
             string[] filesNames;
             switch (application)
@@ -1013,9 +1029,7 @@ namespace ValriRix
             }
             if (appReg.Length > 0)
                 Registry.SetRegistryProduct(appReg);
-            // The match is an exact, case-sensitive string comparison against the stored folder
-            // paths.
-            return filesNames.Contains(file);
+            return filesNames;
         }
 
         /// <summary>

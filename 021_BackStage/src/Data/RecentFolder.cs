@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using BackStage.Data.Commands;
 using ValriRix;
@@ -6,8 +5,8 @@ using ValriRix;
 namespace BackStage.Data
 {
     /// <summary>
-    /// A folder of an application's recent files, shown as a tile that opens it when clicked. The
-    /// folders are those of the recent files; pinned folders are kept by <see cref="Configurations"/>.
+    /// A folder of an application's recent files or a pinned folder, shown as a tile that opens it
+    /// when clicked. Both lists are kept by <see cref="Configurations"/>.
     /// </summary>
     public class RecentFolder : Tile
     {
@@ -51,18 +50,13 @@ namespace BackStage.Data
         }
 
         /// <summary>
-        /// The folders of the application's recent files, each once. The save-as page's folders
-        /// (eSave_As) are those of the part files.
+        /// The folders of the application's recent files and its pinned folders, each once. The
+        /// save-as page's folders (eSave_As) are those of the part files.
         /// </summary>
         public static RecentFolder[] GetRecentFolderItems(ValriRix.Application application)
         {
             ValriRix.Application filesOf = application == ValriRix.Application.eSave_As ? ValriRix.Application.Obtavex : application;
-            return Configurations.GetRecentUsedFiles(filesOf, true)
-                .Select(f => Path.GetDirectoryName(f))
-                .Where(d => !string.IsNullOrWhiteSpace(d))
-                .Distinct(System.StringComparer.OrdinalIgnoreCase)
-                .Select(d => new RecentFolder(d, filesOf))
-                .ToArray();
+            return Configurations.GetRecentUsedFolders(filesOf).Select(d => new RecentFolder(d, filesOf)).ToArray();
         }
 
         public void CopyFullPathToClipboard()
