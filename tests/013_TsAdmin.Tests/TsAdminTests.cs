@@ -182,6 +182,38 @@ namespace TsAdminTests
         }
 
         [Fact]
+        public void APageGoesOnFromItsProgressPageOnSuccessAndAfterAnError()
+        {
+            Ui.OnStaThread(APageGoesOnFromItsProgressPageOnSuccessAndAfterAnErrorOnSta);
+        }
+
+        private void APageGoesOnFromItsProgressPageOnSuccessAndAfterAnErrorOnSta()
+        {
+            using (HostConfig config = new HostConfig())
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                DbServer server = HostConfig.NoServer();
+                using (Explorer explorer = new Explorer(new AdminExistingTsHomePage(server, new MidaNiaDb("Tools", server, 47, 0))))
+                {
+                    explorer.Show();
+                    // No server answers, so the backup fails: its error is shown and the backup
+                    // page comes back.
+                    Ui.Click(explorer, "backupLink");
+                    Ui.Find(explorer, "backupDestTextBox").Text = Path.Combine(config.Folder, "Tools.tdb");
+                    Ui.Click(explorer, "backupButton");
+                    Assert.IsType<BackupTsProgressPage>(explorer.CurrentPage);
+                    MessageBoxes.PumpUntil(() => explorer.CurrentPage is BackupTsPage);
+                    Assert.StartsWith(AppResources.TSAUI_BACKUP_TS_ERROR, Assert.Single(boxes.Texts));
+
+                    // Work that succeeds goes on to the page its completion names.
+                    Page page = explorer.CurrentPage;
+                    page.Go(new ProgressPage("", "", "", delegate { }, delegate { page.Go(new TsDbHomePage(server)); }, server));
+                    MessageBoxes.PumpUntil(() => explorer.CurrentPage is TsDbHomePage);
+                }
+            }
+        }
+
+        [Fact]
         public void BadBackupFilesAreReported()
         {
             Ui.OnStaThread(BadBackupFilesAreReportedOnSta);

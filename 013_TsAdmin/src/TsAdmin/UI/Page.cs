@@ -23,12 +23,21 @@ namespace TsAdmin.UI
             get { return curDbServer; }
         }
 
+        private Explorer frame;
+
         /// <summary>
-        /// The window hosting this page; only set while the page is shown.
+        /// The window hosting this page, as it was when the page was last entered; kept after the
+        /// page is taken out of the window, so that its progress page's completion can go on.
         /// </summary>
         protected Explorer Frame
         {
-            get { return (Explorer)ParentForm; }
+            get { return frame; }
+        }
+
+        protected internal override void OnPageEnter(Microsoft.Samples.Windows.Forms.Navigation.PageEventArgs eventArgs)
+        {
+            frame = (Explorer)ParentForm;
+            base.OnPageEnter(eventArgs);
         }
 
         /// <summary>
