@@ -16,10 +16,10 @@ namespace MidaNia.Data
     public partial class DataUtils
     {
         #region Native Region
-        [DllImport("Kernel32.dll", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("Kernel32.dll", EntryPoint = "GetACP", CallingConvention = CallingConvention.Cdecl)]
         private static extern uint NativeGetACP();
 
-        [DllImport("Kernel32.dll", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("Kernel32.dll", EntryPoint = "IsDBCSLeadByte", CallingConvention = CallingConvention.Cdecl)]
         private static extern bool NativeIsDBCSLeadByte(byte cChar);
         #endregion
 
