@@ -82,16 +82,71 @@ short get_full_lang_name(const char *name, const char *mode, char *fullName)
     return (short)(is_file(name) ? config_copy(strdup(name), fullName, 1000) : 0);
 }
 
-/* Stored as "<root>\<subKey>\<section>\<value>"; the result is a BOOL, the entry buffer holds 4096 characters. */
+/* The record's folder joined to the name: a malloc'd "<folder>/<name>"; the folder is freed. */
+static char *folder_file(char *folder, const char *name)
+{
+    char *path = malloc(strlen(folder) + strlen(name) + 2);
+    sprintf(path, "%s/%s", folder, name);
+    free(folder);
+    return path;
+}
+
+/* The file (or folder) of that name in the folder the record names; "" when not stored. */
+char *get_file_cfg_rec(short record, const char *name)
+{
+    char *folder = record_value(record, 0);
+    return folder != NULL ? folder_file(folder, name) : strdup("");
+}
+
+/*
+ * The full name of the file in the first of the record's folders that holds it, in the caller's
+ * buffer of 4096 characters; the buffer is left when none does.
+ */
+void uac_get_full_cfg_name(const char *name, char *fullName, short record)
+{
+    char *folder, *path;
+    for (int i = 0; (folder = record_value(record, i)) != NULL; i++)
+    {
+        path = folder_file(folder, name);
+        if (is_file(path))
+            return (void)config_copy(path, fullName, 4096);
+        free(path);
+    }
+}
+
+/* The key of "<root>\<subKey>\<section>\<value>" in the file. */
+static void registry_key(char *key, size_t size, unsigned int rootKey, const char *subKey, const char *section, const char *value)
+{
+    char path[1024];
+    snprintf(path, sizeof(path), "%s\\%s", subKey != NULL ? subKey : "", section != NULL ? section : "");
+    config_registry_key(key, size, rootKey, path, value);
+}
+
+/*
+ * The result is a BOOL, the entry buffer holds 4096 characters. An int is kept as the text the
+ * caller gives, so the Int calls are the String calls; they call this library's own String calls
+ * (edgecfg.targets links it -Bsymbolic), not platform.dll's of the same names.
+ */
 int GetRegistryString(unsigned int rootKey, const char *subKey, const char *section, const char *value, char *entry)
 {
-    char path[1024], key[1200];
-    snprintf(path, sizeof(path), "%s\\%s", subKey != NULL ? subKey : "", section != NULL ? section : "");
-    config_registry_key(key, sizeof(key), rootKey, path, value);
+    char key[1200];
+    registry_key(key, sizeof(key), rootKey, subKey, section, value);
     return config_copy(config_value(key, 0), entry, 4096);
 }
 
 int GetRegistryInt(unsigned int rootKey, const char *subKey, const char *section, const char *value, char *entry)
 {
     return GetRegistryString(rootKey, subKey, section, value, entry);
+}
+
+int PutRegistryString(unsigned int rootKey, const char *subKey, const char *section, const char *value, const char *entry)
+{
+    char key[1200];
+    registry_key(key, sizeof(key), rootKey, subKey, section, value);
+    return config_write(key, entry);
+}
+
+int PutRegistryInt(unsigned int rootKey, const char *subKey, const char *section, const char *value, const char *entry)
+{
+    return PutRegistryString(rootKey, subKey, section, value, entry);
 }

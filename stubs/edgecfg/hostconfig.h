@@ -7,9 +7,12 @@
  *   226=/cam/MachDef1   226=/cam/MachDef2                                  a record given twice has two values
  *   HKCU\MidaNia\Default Machine=myhost                                    a registry value (HKCU, HKLM)
  *   ProductName=... FullVersionString=... BuildStamp=...                   platform.dll's product values
- *   InterimVersionText=... IsFinalRelease=1 TranslatedLanguageDirectory=...
+ *   InterimVersionText=... IsFinalRelease=1 TranslatedLanguageDirectory=... DisplayVersionString=...
+ *   UserDocumentsFolder=/home/me/cam/                                      platform.dll's folders, ending in '/'
+ *     (also UserApplicationSettingsFolder, AllUsersDocumentsFolder, ApplicationRootFolder)
  * A key that is not in the file, or no file, reads as not stored. A write replaces the first line
- * of the key, or adds one. Included by both stand-ins, so each library holds its own copy.
+ * of the key, or adds one; a delete removes it. Included by both stand-ins, so each library holds
+ * its own copy.
  */
 #ifndef HOSTCONFIG_H
 #define HOSTCONFIG_H
@@ -74,7 +77,7 @@ static char *config_string(const char *key, const char *standard)
     return value != NULL ? value : strdup(standard);
 }
 
-/* Replaces the first line of the key, or adds one; 0 when there is no file to write to. */
+/* Replaces the first line of the key, or adds one; a NULL value removes it. 0 when there is no file to write to. */
 static int config_write(const char *key, const char *value)
 {
     const char *path = getenv(HOST_CONFIG_FILE_VARIABLE);
@@ -100,7 +103,7 @@ static int config_write(const char *key, const char *value)
         if (file != NULL)
         {
             if (!replaced && config_line_value(lines[i], key) != NULL)
-                replaced = fprintf(file, "%s=%s\n", key, value != NULL ? value : "");
+                replaced = value == NULL || fprintf(file, "%s=%s\n", key, value);
             else
                 fprintf(file, "%s\n", lines[i]);
         }
@@ -109,8 +112,8 @@ static int config_write(const char *key, const char *value)
     free(lines);
     if (file == NULL)
         return 0;
-    if (!replaced)
-        fprintf(file, "%s=%s\n", key, value != NULL ? value : "");
+    if (!replaced && value != NULL)
+        fprintf(file, "%s=%s\n", key, value);
     return fclose(file) == 0;
 }
 
