@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ValriRix.Tests
 {
-    public class SettingsProviderTests
+    public class SettingsProviderTests : HostConfigTest
     {
         private static SettingsProperty Setting(string name, object defaultValue)
         {
@@ -14,8 +14,8 @@ namespace ValriRix.Tests
         [Fact]
         public void SavedSettingsAreReadBackPerGroupAndMissingOnesGiveTheirDefault()
         {
-            // The file lives in the host's user folder, which is not here: the provider keeps its
-            // document in memory, as it does whenever the file can't be read or written.
+            // The file lives in the host's user application folder, where a later provider reads it.
+            Configure("UserApplicationSettingsFolder=" + Folder);
             var provider = new ObtavexSettingsProvider();
             var general = new SettingsContext { ["GroupName"] = "General" };
             var stock = new SettingsContext { ["GroupName"] = "StockManager" };
@@ -27,7 +27,7 @@ namespace ValriRix.Tests
             provider.SetPropertyValues(general, values);
 
             var properties = new SettingsPropertyCollection { Setting("Units", "mm"), Setting("Decimals", "3") };
-            var read = provider.GetPropertyValues(general, properties);
+            var read = new ObtavexSettingsProvider().GetPropertyValues(general, properties);
             Assert.Equal("cm", read["Units"].SerializedValue);
             Assert.Equal("3", read["Decimals"].SerializedValue);
             Assert.False(read["Units"].IsDirty);
