@@ -62,6 +62,18 @@ namespace ValriRix.Tests
             Assert.Equal(new[] { "/parts/b.ppf" }, Configurations.GetRecentUsedFiles(Application.Obtavex, true));
             Assert.False(Configurations.IsFilePinned("/parts/a.ppf", Application.Obtavex));
         }
+
+        [Fact]
+        public void RecentFoldersAreThoseOfTheRecentFilesAndThePinnedOnesEachOnce()
+        {
+            Configurations.AddRecentUsedFile("/parts/a/one.ppf", Application.Obtavex);
+            Configurations.AddRecentUsedFile("/parts/a/two.ppf", Application.Obtavex);
+            Configurations.AddPinnedFolder("/parts/a", Application.Obtavex);
+            // Pinned, with no recent file in it.
+            Configurations.AddPinnedFolder("/parts/pinned", Application.Obtavex);
+
+            Assert.Equal(new[] { "/parts/a", "/parts/pinned" }, Configurations.GetRecentUsedFolders(Application.Obtavex));
+        }
     }
 
     public class WorkflowDefaultsTests : HostConfigTest
