@@ -50,6 +50,16 @@ public class ToolFilterTests
         Assert.Equal(taps, Tool.Filter(taps, "", filters, ToolTypes.Mill, null));
         Assert.Empty(Tool.Filter(null, "", filters, ToolTypes.Hole, null));
     }
+
+    [Fact]
+    public void SearchTextMatchesOnlyWhatTheToolHolds()
+    {
+        // No insert and no mountings here: they add no match.
+        var tools = new[] { Mill(ToolSubTypes.Endmill, 10), Mill(ToolSubTypes.Ballnose, 10) };
+
+        Assert.Equal(new[] { tools[1] }, Tool.Filter(tools, "ball", null, ToolTypes.Mill, null));
+        Assert.Empty(Tool.Filter(tools, "zzz", null, ToolTypes.Mill, null));
+    }
 }
 
 public class GeometryTests

@@ -45,8 +45,8 @@ namespace MidaTra.Tools
                 match |= RegexUtils.FieldMatch(new string[] { t.Description, t.Machine }, filter);
                 // Reading Insert and Mountings may run their lazy loads for each tool that is
                 // filtered.
-                match |= ((t.Insert != null) ? ((t.Insert != null) ? t.Insert.CutData.Where(c => RegexUtils.FieldMatch(c.MaterialDescription, filter)).Count() > 0 : false) : true);
-                match |= ((t.Mountings.Length > 0) ? t.Mountings.Where(m => RegexUtils.FieldMatch(new string[] { m.HolderType, m.Comment, m.Notes, m.JobDescription }, filter)).Count() > 0 : true);
+                match |= ((t.Insert != null) ? ((t.Insert != null) ? t.Insert.CutData.Where(c => RegexUtils.FieldMatch(c.MaterialDescription, filter)).Count() > 0 : false) : false);
+                match |= ((t.Mountings.Length > 0) ? t.Mountings.Where(m => RegexUtils.FieldMatch(new string[] { m.HolderType, m.Comment, m.Notes, m.JobDescription }, filter)).Count() > 0 : false);
 
                 // After the text test every remaining criterion is ANDed in, so any single failed
                 // criterion drops the tool.
