@@ -37,13 +37,19 @@ namespace JobReports.Tests
                 string[] indexes = ToolsColumns.GetColumnsIndexesFromRegistry(sid).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 Column sorted = ToolsColumns.GetColumnBeingSortedFromRegistry(sid);
                 Assert.Equal(Column.COL_DIAMETER, sorted);
-                Assert.True(ToolsColumns.GetSortDirectionFromRegistry(sid));
+                Assert.False(ToolsColumns.GetSortDirectionFromRegistry(sid));
 
                 DataTable tools = ReportTests.MakeTools();
-                ToolsColumns.OrderToolsDataTable(ref tools, sorted, false);
+                ToolsColumns.OrderToolsDataTable(ref tools, sorted, ToolsColumns.GetSortDirectionFromRegistry(sid));
                 Assert.Equal(new object[] { "T3", "T1", "T2" }, tools.AsEnumerable().Select(row => row["COL_NAME"]).ToArray());
                 Assert.Equal(new[] { Column.COL_NAME, Column.COL_DIAMETER },
                     ToolsColumns.GetSelectedToolColumns(ref tools, indexes).Select(column => column.Index).ToArray());
+
+                // The stored sign is the direction: a positive value sorts ascending.
+                using (var settings = CompanyRegistry.GetCompanyKey(sid).CreateSubKey(Path.Combine(CompanyRegistry.ProductObtavex,
+                    CompanyRegistry.GetMajorVersionString(), "MidaNia", "Settings")))
+                    settings.SetValue("Sort Col Je", "11");
+                Assert.True(ToolsColumns.GetSortDirectionFromRegistry(sid));
             }
             finally
             {

@@ -1161,10 +1161,13 @@ namespace JobReports.Util
 
         public static bool GetSortDirectionFromRegistry(string UserSID = "")
         {
-            // This is true for every stored column after COL_NAME and false when the stored column
-            // is COL_NAME or the default is used. For example, a stored "-3" gives COL_NOSE_RAD,
-            // which is 2, so the result is true.
-            return (Convert.ToInt32(GetColumnBeingSortedFromRegistry(UserSID)) > 0);
+            // The stored value is +(index+1) for ascending and -(index+1) for descending, so a
+            // stored "-3" sorts COL_NOSE_RAD descending. With nothing stored the result is false.
+            if (string.IsNullOrEmpty(UserSID))
+                UserSID = WindowsIdentity.GetCurrent().User.Value;
+            string columnBeingSorted = (Registry.GetRegistryValue(Path.Combine(Registry.GetCompanyKey(UserSID).Name, Registry.ProductObtavex,
+                Registry.GetMajorVersionString(), "MidaNia", "Settings"), "Sort Col Je", "")).ToString();
+            return (!string.IsNullOrEmpty(columnBeingSorted) && Convert.ToInt32(columnBeingSorted) > 0);
         }
 
         #endregion
