@@ -173,6 +173,7 @@ namespace FixtureManager
             // Standalone, nothing is done here.
             if (ObtavexChild)
             {
+                // Placeholder: the host's WINDOW_CLOSED end code is not in the tree; DONE stands for it.
                 IntfaceInterop.CommandFinish(PDINet.EndCode.DONE);
                 Properties.Settings.Default.Save();
             }

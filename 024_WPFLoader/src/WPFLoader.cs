@@ -45,6 +45,7 @@ namespace WPFLoader
 		}
 		public static void UnmapPDISharedMemory()
 		{
+			// Placeholder: the host's WPF_CLOSING end code is not in the tree; DONE stands for it.
 			PDI.End(PDINet.EndCode.DONE);
 		}
 

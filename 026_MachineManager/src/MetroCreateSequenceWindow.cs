@@ -239,6 +239,7 @@ namespace MachineManager
             {
                 grdSetup.RowDefinitions[1].Height = new GridLength(0);
             }
+            // Placeholder: the host's CreateSequence id is not in the tree; SelectMachine is sent for it.
             IntfaceInterop.CommandStartup(IntfaceInterop.WorkflowCommandIds.SelectMachine);
             string strError;
             if (ValriRix.WMTDatabase.CheckConnection(out strError) == false)

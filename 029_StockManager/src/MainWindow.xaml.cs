@@ -1042,6 +1042,7 @@ namespace StockManager
 				// host workflow.
 				this.ucPopupStockPicker.RemoveStockPreview();
 
+				// Placeholder: the host's GoToWorkflow end code is not in the tree; DONE stands for it.
 				IntfaceInterop.CommandFinish(EndCode.DONE);
 
 				Settings.Default.Save();

@@ -78,9 +78,11 @@ namespace StockManager
 
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
+            // Placeholder: the host's ecCMD_STOCKMGR_PRECUT id is not in the tree; FitStock stands for it.
             IntfaceInterop.CommandStartup(WorkflowCommandIds.FitStock);
             // The page's Create result decides whether the command ends as a stock edit or as no
-            // action.
+            // action. Placeholders: the host's END_CODE_SOLIDS_STOCK_EDITED and END_CODE_NO_ACTION
+            // are not in the tree; DONE and ABORT stand for them.
             StockCreated = ((IFitStockControl)frmFitStock.Content).Create();
             if (StockCreated)
                 IntfaceInterop.CommandFinish(EndCode.DONE);

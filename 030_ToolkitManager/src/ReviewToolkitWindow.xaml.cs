@@ -198,7 +198,8 @@ namespace ToolkitManager
         private void MetroWindow_Closed(object sender, EventArgs e)
         {
             // This runs for both close buttons, so the command always ends with DONE and
-            // the settings are saved.
+            // the settings are saved. Placeholder: the host's Warning end code is not in the tree;
+            // DONE stands for it.
             IntfaceInterop.CommandFinish(EndCode.DONE);
             ToolkitManager.Properties.ReviewToolkit.Default.Save();
         }

@@ -72,6 +72,7 @@ namespace StockManager.FitStock
 
 		private void Window_Loaded(object sender, RoutedEventArgs e)
 		{
+			// Placeholder: the host's FitStockTurnPreCutStock id is not in the tree; FitStock stands for it.
 			IntfaceInterop.CommandStartup(IntfaceInterop.WorkflowCommandIds.FitStock);
 		}
 
@@ -91,7 +92,8 @@ namespace StockManager.FitStock
 		private void Window_Closed(object sender, EventArgs e)
 		{
 			// Runs for OK, Cancel, Escape and any other close, so only a successful Create reports
-			// OK.
+			// OK. Placeholders: the host's OK_Show_Structure and Cancel_dialog end codes are not in
+			// the tree; DONE and ABORT stand for them.
 			IntfaceInterop.CommandFinish(StockCreated ? PDINet.EndCode.DONE : PDINet.EndCode.ABORT);
 		}
 
