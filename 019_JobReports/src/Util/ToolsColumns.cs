@@ -1149,24 +1149,25 @@ namespace JobReports.Util
         /// </summary>
         public static ToolColumnIndex GetColumnBeingSortedFromRegistry(string UserSID = "")
         {
-            string columnBeingSorted = "";
-            if (string.IsNullOrEmpty(UserSID))
-                UserSID = WindowsIdentity.GetCurrent().User.Value;
-            columnBeingSorted = (Registry.GetRegistryValue(Path.Combine(Registry.GetCompanyKey(UserSID).Name, Registry.ProductObtavex,
-                Registry.GetMajorVersionString(), "MidaNia", "Settings"), "Sort Col Je", "")).ToString();
+            string columnBeingSorted = GetSortColumnSetting(UserSID);
             if (!string.IsNullOrEmpty(columnBeingSorted))
                 return (ToolColumnIndex)(Math.Abs(Convert.ToInt32(columnBeingSorted)) - 1);
             return DEFAULT_COLUMNBEINGSORTED;
+        }
+
+        private static string GetSortColumnSetting(string UserSID)
+        {
+            if (string.IsNullOrEmpty(UserSID))
+                UserSID = WindowsIdentity.GetCurrent().User.Value;
+            return (Registry.GetRegistryValue(Path.Combine(Registry.GetCompanyKey(UserSID).Name, Registry.ProductObtavex,
+                Registry.GetMajorVersionString(), "MidaNia", "Settings"), "Sort Col Je", "")).ToString();
         }
 
         public static bool GetSortDirectionFromRegistry(string UserSID = "")
         {
             // The stored value is +(index+1) for ascending and -(index+1) for descending, so a
             // stored "-3" sorts COL_NOSE_RAD descending. With nothing stored the result is false.
-            if (string.IsNullOrEmpty(UserSID))
-                UserSID = WindowsIdentity.GetCurrent().User.Value;
-            string columnBeingSorted = (Registry.GetRegistryValue(Path.Combine(Registry.GetCompanyKey(UserSID).Name, Registry.ProductObtavex,
-                Registry.GetMajorVersionString(), "MidaNia", "Settings"), "Sort Col Je", "")).ToString();
+            string columnBeingSorted = GetSortColumnSetting(UserSID);
             return (!string.IsNullOrEmpty(columnBeingSorted) && Convert.ToInt32(columnBeingSorted) > 0);
         }
 
