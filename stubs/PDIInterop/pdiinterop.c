@@ -3,9 +3,12 @@
  * calls of EdgeKrnl.dll, so that plug-ins can run outside the CAM host (Linux, Mono). It holds
  * only what the tested plug-in jobs call: the session's PCI variables and PAMS commands with
  * their modifier values. Executing a command only prints
- * "PDI stand-in: execute <category> <verb> <noun>" on standard output. Built by
- * PDIInterop.targets into libPDIInterop.so, libEdgeKrnl.so and libEdgekrnl.so (Mono's names for
- * PDIInterop.dll, EdgeKrnl.dll and Edgekrnl.dll).
+ * "PDI stand-in: execute <category> <verb> <noun>" on standard output. No part is open, so
+ * part information is not given. It also stands in for the view calls of Edgeintf.dll, which only
+ * print what the host would do, and for EdgeGen.dll's error report, which prints the message.
+ * Built by PDIInterop.targets into libPDIInterop.so, libEdgeKrnl.so, libEdgekrnl.so,
+ * libEdgeintf.so and libEdgeGen.so (Mono's names for PDIInterop.dll, EdgeKrnl.dll, Edgekrnl.dll,
+ * Edgeintf.dll and EdgeGen.dll).
  */
 #include <stdbool.h>
 #include <stdio.h>
@@ -166,3 +169,37 @@ short pdi_execute_pams_command(int handle)
 }
 
 void pdi_end_pams_command(short result) { }
+
+/* No part is open in the stand-in, so no part information is given. */
+bool pdi_get_part_info(int type, void *value)
+{
+    printf("PDI stand-in: no part is open, part information %d not given\n", type);
+    fflush(stdout);
+    return false;
+}
+
+/* Edgeintf.dll's view calls: there is no view here, so each prints what the host would do. */
+void ChangeView(unsigned int view)
+{
+    printf("PDI stand-in: change view %u\n", view);
+    fflush(stdout);
+}
+
+void ZoomExtents(void)
+{
+    printf("PDI stand-in: zoom extents\n");
+    fflush(stdout);
+}
+
+void View3DCommonCommand(unsigned int viewCommand)
+{
+    printf("PDI stand-in: 3D view command %u\n", viewCommand);
+    fflush(stdout);
+}
+
+/* EdgeGen.dll's error report: the message and its type, and the host goes on. */
+void error(const char *message, short type)
+{
+    printf("PDI stand-in: error %d: %s\n", type, message);
+    fflush(stdout);
+}

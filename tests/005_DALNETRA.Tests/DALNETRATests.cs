@@ -111,22 +111,40 @@ public class DALNETRATests : IDisposable
         }
     }
 
-    [Fact]
-    public void PostCommandStartsComponentSetupOnceThePartHasSolids()
+    /// <summary>
+    /// Runs the host stand-in over this test's base folder, with PartSolids among its plug-ins.
+    /// </summary>
+    string RunHost(string commands)
     {
         File.Copy(typeof(DALNETRATests).Assembly.Location, Path.Combine(folder, "PartSolidsplugin.dll"));
         string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ObtavexHost.exe");
-        var start = new ProcessStartInfo("mono", "\"" + exe + "\" \"" + root + "\" events post WMTEvents 28 3 plugins run PartSolids post WMTEvents 28 3")
+        var start = new ProcessStartInfo("mono", "\"" + exe + "\" \"" + root + "\" " + commands)
         { UseShellExecute = false, RedirectStandardOutput = true };
         using (Process host = Process.Start(start))
         {
             string output = host.StandardOutput.ReadToEnd();
             host.WaitForExit();
             Assert.Equal(0, host.ExitCode);
-            Assert.Contains("events: WMTEvents\n", output);
-            Assert.Matches(new Regex(@"^run: True\nPDI stand-in: execute 0 50 712\n", RegexOptions.Multiline), output);
-            Assert.Single(Regex.Matches(output, "execute 0 50 712").Cast<Match>());
+            return output;
         }
+    }
+
+    [Fact]
+    public void PostCommandStartsComponentSetupOnceThePartHasSolids()
+    {
+        string output = RunHost("events post WMTEvents 28 3 plugins run PartSolids post WMTEvents 28 3");
+        Assert.Contains("events: WMTEvents\n", output);
+        Assert.Matches(new Regex(@"^run: True\nPDI stand-in: execute 0 50 712\n", RegexOptions.Multiline), output);
+        Assert.Single(Regex.Matches(output, "execute 0 50 712").Cast<Match>());
+    }
+
+    [Fact]
+    public void FileOpenSetsTheViewAndStartsComponentSetupOnceThePartHasSolids()
+    {
+        string output = RunHost("events plugins run PartSolids post WMTEvents 3 3");
+        // No part is open in the stand-in, so the discipline isn't milling and the view is the front one.
+        Assert.EndsWith("PDI stand-in: change view " + (uint)ValriRix.IntfaceInterop.ECView.Front + "\nPDI stand-in: zoom extents\n"
+            + "PDI stand-in: 3D view command " + (uint)ValriRix.IntfaceInterop.C3DViewCommonCommand.Rendered + "\nPDI stand-in: execute 0 50 712\n", output);
     }
 }
 
