@@ -298,7 +298,9 @@ namespace ECWidgets {
                 topAnimation.AccelerationRatio = 0.4;
                 topAnimation.DecelerationRatio = 0.4;
                 topAnimation.Completed += (sender, e) => {
+                    double finalTop = this.Top;
                     this.BeginAnimation(Window.TopProperty, null);
+                    this.Top = finalTop;
                 };
             }
             // _Expanded and the tooltip change only when the animation completes, so a click
