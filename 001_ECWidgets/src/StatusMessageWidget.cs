@@ -148,7 +148,7 @@ namespace ECWidgets
         protected System.Windows.Media.Imaging.CroppedBitmap GetImage(Point ptMousePosition)
         {
             // Points outside the pattern give null instead of an array index exception.
-            if (ptMousePosition.X < 0 || ptMousePosition.X >= bmpPattern.Width || ptMousePosition.Y < 0 || ptMousePosition.Y >= bmpPattern.Height)
+            if (ptMousePosition.X < 0 || ptMousePosition.X >= bmpPattern.PixelWidth || ptMousePosition.Y < 0 || ptMousePosition.Y >= bmpPattern.PixelHeight)
                 return null;
             // Index from the pattern and RGB value from pixel at mouse position
             short R = arPixels[(int)ptMousePosition.Y][(int)ptMousePosition.X][0];
