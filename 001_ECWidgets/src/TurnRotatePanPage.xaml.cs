@@ -219,7 +219,10 @@ namespace ECWidgets
 
             int num = GetEntityForDatumPosition();
             if (num < 1)
+            {
+                IntfaceInterop.CommandFinish(EndCode.ABORT);
                 return;
+            }
             point min;
             point max;
             min.x = min.y = min.z = double.PositiveInfinity;
