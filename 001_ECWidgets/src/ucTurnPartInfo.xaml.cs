@@ -44,7 +44,8 @@ namespace ECWidgets
     private void LoadUserControlAsync()
     {
       LoadMaterialCombobox();
-      cmbMaterial.SelectedValue = IntfaceInterop.GetCurrentMaterial();     
+      if (!String.IsNullOrWhiteSpace(IntfaceInterop.GetCurrentMaterial()))
+        cmbMaterial.SelectedValue = IntfaceInterop.GetCurrentMaterial();     
     }
 
     private void LoadMaterialCombobox()
