@@ -382,6 +382,7 @@ namespace DALNETRA
 			}
 
 			//if the variable does not exist - find it
+			ClearSolidSelection();
 			FindComponentSolid(); //at this point, this method searches the solid only
 			return SolidNumber;
 		}
