@@ -106,7 +106,7 @@ namespace DALNETRA
                     select control).FirstOrDefault();
 
             // Stores the checked radio's Name, which restore matches against child control names.
-            var pcivar = new param_var { name = "!text" + modifier.Control.Name, str = ((RadioButton)radioChecked).Name };
+            var pcivar = new param_var { name = "!text" + modifier.Control.Name, str = radioChecked == null ? "" : ((RadioButton)radioChecked).Name };
 
             PDI.Write_PCI_Variable(pcivar);
         }
@@ -154,7 +154,11 @@ namespace DALNETRA
             }
 
             // The saved index is used directly as an array position.
-            modifier.RadioButtons[Convert.ToInt16(pcivar.str)].Checked = true;
+            var index = Convert.ToInt16(pcivar.str);
+            if (index >= 0)
+            {
+                modifier.RadioButtons[index].Checked = true;
+            }
         }
 
         /// <summary>
