@@ -23,12 +23,12 @@ namespace FixtureManager
         public static int ShowSelectFixtureTypeWindow(Window owner, int SelectedFixtureType = -1)
         {
             SelectFixtureTypeWindow iWindow = new SelectFixtureTypeWindow(owner);
-            // The parameter is ignored here; the carousel always opens on index 2, the third image
-            // added in Carousel_Loaded.
-            iWindow.SelectedFixtureType = 2;
+            // The carousel opens on the caller's preselection, or on index 2, the third image
+            // added in Carousel_Loaded, when none is given.
+            iWindow.SelectedFixtureType = SelectedFixtureType >= 0 ? SelectedFixtureType : 2;
             iWindow.ShowDialog();
             // ShowDialog blocks until the window closes, so this returns the index stored by the
-            // handler that closed it, or 2 if the window closed another way.
+            // handler that closed it, or -1 if the window closed another way.
             return iWindow.SelectedFixtureType;
         }
 
@@ -85,6 +85,8 @@ namespace FixtureManager
             // Applied after LoadControl because the index refers to the image list, which is only
             // filled here.
             Carousel.SelectedImageIndex = SelectedFixtureType;
+            // Nothing is chosen until a handler stores a selection.
+            SelectedFixtureType = -1;
         }
 
         #region Keyboard shortcut
