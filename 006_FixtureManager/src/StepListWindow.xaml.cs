@@ -100,6 +100,8 @@ namespace FixtureManager
             // The step is located by reference in the unsorted source, because the grid shows the
             // steps sorted by Index.
             int SelectedStepIndex = Array.IndexOf(StepsSource.ToArray(), (JawStep)dtg.SelectedItem);
+            if (SelectedStepIndex < 0)
+                return;
             List<JawStep> Steps = new List<JawStep>(StepsSource);
             Steps.RemoveAt(SelectedStepIndex);
             StepsSource = Steps.ToArray();
