@@ -141,7 +141,7 @@ namespace FixtureManager
             {
                 RalmeVia.Graphics.GLViewerWindow._OpenGLViewerWindow.SetImageAsViewer(img3Dviewer, (Fixture)DataContext);
                 btnNewViewerWindow.Visibility = Visibility.Visible;
-                img3Dviewer.Visibility = Visibility.Collapsed;
+                img3Dviewer.Visibility = Visibility.Visible;
             });
         }
     }
