@@ -202,6 +202,9 @@ namespace FixtureManager
             {
                 _JawsSource[i].Index = i;
             }
+            _IsDataChanged = true;
+            if (DataChanged != null)
+                DataChanged();
             itJaws.ItemsSource = JawsSource;
         }
 
