@@ -105,7 +105,7 @@ namespace MidaNia.Data.External.Xml
                 MidaNiaTool cust = (MidaNiaTool) oldValue;
                 _ = (MidaNiaTool) newValue;
 
-                OnListChanged(new ListChangedEventArgs(ListChangedType.ItemAdded, index));
+                OnListChanged(new ListChangedEventArgs(ListChangedType.ItemChanged, index));
             }
 
         }
