@@ -51,6 +51,7 @@ namespace MidaNia.Data.External.Xml
                 XmlSerializer serializer = new XmlSerializer(TsToolXmlData.GetType(), "Root");
                 serializer.Serialize(buffer, TsToolXmlData);
                 buffer.Flush();
+                buffer.Position = 0;
             }
             catch (Exception ex)
             {

@@ -121,8 +121,7 @@ namespace MidaNia.Data.External.Translator.Heidenhain
             TsToolXmlDataMgr toolXmlDataMgr = new TsToolXmlDataMgr();
             toolXmlDataMgr.SetToolingData( toolingData.Tools );
             Stream hhXmlStream = toolXmlDataMgr.Serialize();
-            // The serializer leaves the stream at its end, so it has to be rewound before the
-            // converter reads it.
+            // The converter reads the stream from its start.
             hhXmlStream.Seek(0, SeekOrigin.Begin);
 
             // Convert Heidenhain format XML to MidaNia XML and text (UCF)
