@@ -584,10 +584,10 @@ namespace MidaTra
                 {
                     // use the box to grab
                     BoundingBox box = Fixture.GetBoxToGrabFromCurrentPart(true);
-                    // This is half of the box's extent, measured from its size rather than from
-                    // its position, so it equals the box centre only when Min is at the origin.
-                    measPoint.x = (box.Max.x - box.Min.x) / 2.0;
-                    measPoint.y = (box.Max.y - box.Min.y) / 2.0;
+                    // This is the centre of the box, midway between its Min and Max corners, so it
+                    // follows the box's position as well as its size.
+                    measPoint.x = (box.Max.x + box.Min.x) / 2.0;
+                    measPoint.y = (box.Max.y + box.Min.y) / 2.0;
                 }
                 
                 // Cleanup is repeated here because the early return above skips this path.
