@@ -246,7 +246,7 @@ namespace MidaTra
 
         public virtual bool IsMatchinAllProperties(Regex Regex)
         {
-            return Regex.IsMatch(_Description);
+            return Regex.IsMatch(_Description ?? "");
         }
         #endregion
 
