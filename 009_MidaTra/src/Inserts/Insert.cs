@@ -490,6 +490,8 @@ namespace MidaTra.Inserts
             this.UnitsID = (UnitID?)insert.INS_UNITS_ID;
             // The setters run before any handler can subscribe, so they raise no events here.
             this.Visibility = insert.INS_VISIBILITY;
+            this.Created = insert.INS_CREATED;
+            this.Modified = insert.INS_MODIFIED;
 
             // Without a connection, _CutData stays null and CutData loads it lazily on first read.
             // The caller owns cn and must keep it open until the query below has run.
