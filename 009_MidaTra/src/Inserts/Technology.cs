@@ -249,7 +249,7 @@ namespace MidaTra.Inserts
                             // A null cut depth matches only a null cut depth. A Finish row and a
                             // General row with the same key fill the two sets of fields on one
                             // entry.
-                            Technology oT = CutData.Where(item => item.MaterialDescription == cutData.ICD_MATERIAL_DESC && item.InsertDescription == cutData.ICD_INSERT_DESC && item.CutDepth == cutData.ICD_CUT_DEPTH).FirstOrDefault();
+                            Technology oT = CutData.Where(item => item.MaterialDescription == TsInterop.HandleDatabaseChar(cutData.ICD_MATERIAL_DESC) && item.InsertDescription == TsInterop.HandleDatabaseChar(cutData.ICD_INSERT_DESC) && item.CutDepth == cutData.ICD_CUT_DEPTH).FirstOrDefault();
                             if (oT == null)
                             {
                                 oT = new Technology();
