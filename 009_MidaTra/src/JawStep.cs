@@ -28,7 +28,7 @@ namespace MidaTra
             get { return _Chamfered; }
             set {
                 _Chamfered = value;
-                OnPropertyChanged(MethodBase.GetCurrentMethod().Name);
+                OnPropertyChanged("Chamfered");
             }
         }
         /// <summary>
@@ -44,7 +44,7 @@ namespace MidaTra
                 // Null is accepted. The event is raised on every set, even when the value is
                 // unchanged.
                 this._Height = value;
-                OnPropertyChanged(MethodBase.GetCurrentMethod().Name);
+                OnPropertyChanged("Height");
             }
         }
         private Measure _Length = new Measure() { Description = "" };
@@ -54,7 +54,7 @@ namespace MidaTra
             get { return this._Length; }
             set {
                 this._Length = value;
-                OnPropertyChanged(MethodBase.GetCurrentMethod().Name);
+                OnPropertyChanged("Length");
             }
         }
 
@@ -66,7 +66,7 @@ namespace MidaTra
             get { return this._Index; }
             set {
                 this._Index = value;
-                OnPropertyChanged(MethodBase.GetCurrentMethod().Name);
+                OnPropertyChanged("Index");
             }
         }
         #region INotifyPropertyChanged Members

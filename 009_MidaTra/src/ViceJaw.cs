@@ -161,7 +161,7 @@ namespace MidaTra
 		protected void OnPropertyChanged(string PropertyName)
 		{
 			if (PropertyChanged != null)
-				PropertyChanged(this, new PropertyChangedEventArgs(PropertyName));
+				PropertyChanged(this, new PropertyChangedEventArgs(PropertyName.StartsWith("set_") ? PropertyName.Substring(4) : PropertyName));
 		}
         
         public bool ValidateSteps(out string Error)
