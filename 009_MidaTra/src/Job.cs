@@ -596,8 +596,8 @@ namespace MidaTra
 
         /// <summary>
         /// Cached only once a parent row is found. A top-level job (ParentID null) matches nothing
-        /// and returns null, which ends the ancestor walk in IsSelected. If the connection fails, a
-        /// new empty Job is returned instead of null.
+        /// and returns null, which ends the ancestor walk in IsSelected. If the connection fails,
+        /// null is returned as well.
         /// </summary>
         public Job ParentJob
         {
@@ -608,7 +608,7 @@ namespace MidaTra
 
                 WMTEntities cn;
                 if (!WMTDatabase.CreateMidaniaConnection(out cn))
-                    return new Job();
+                    return null;
 
                 TS_JOB _tsParentJob = cn.TS_JOB.Where(j => j.JOB_JOB_ID > 1)
                                                .FirstOrDefault(j => j.JOB_JOB_ID == ParentID);
@@ -1067,6 +1067,7 @@ namespace MidaTra
             job.JOB_SEQUENCE = this.SequenceName.TrimIfNotNull();
             job.JOB_COMMENT = this.Comment.TrimIfNotNull();
             job.JOB_CUSTOMER = this.Customer.TrimIfNotNull();
+            job.JOB_PROGRAMMER = this.Programmer.TrimIfNotNull();
             job.JOB_FAMILY = this.Family.TrimIfNotNull();
             job.JOB_REVISION = this.Revision.TrimIfNotNull();
             job.JOB_PREDEFINED_TOOLING = this.PredefinedTooling;
@@ -1118,6 +1119,7 @@ namespace MidaTra
                     {
                         if (!this._Save(out ErrorMessage))
                         {
+                            cn = null;
                             return false;
                         }
                         trx.Complete();
@@ -1260,10 +1262,14 @@ namespace MidaTra
                     using (TransactionScope trx = new TransactionScope())
                     {
                         if (!this._CopyandSave(out ErrorMessage, WithChildren, CopyAsChild))
+                        {
+                            cn = null;
                             return false;
+                        }
                         trx.Complete();
                     }
                 }
+                cn = null;
             }
             catch
             {
@@ -1286,7 +1292,12 @@ namespace MidaTra
                 Job[] jobChildren = this.ChildrenJobs;
                 if (CopyAsChild)
                     this.ParentID = this.ID;
-                this.Copy(true);
+                // This job takes the copy's name, ID 0 and new mountings, so it is saved as the new
+                // row and the caller reads the copy's ID from it.
+                Job copyJob = this.Copy(true);
+                this.Name = copyJob.Name;
+                this.ID = 0;
+                this._Mountings = copyJob._Mountings;
                 if (!this._Save(out ErrorMessage))
                 {
                     return false;
@@ -1299,7 +1310,8 @@ namespace MidaTra
                     foreach (Job child in jobChildren)
                     {
                         child.ParentID = this.ID;
-                        if (!child._CopyandSave(out ErrorMessage, true, CopyAsChild))
+                        child.cn = this.cn;
+                        if (!child._CopyandSave(out ErrorMessage, true, false))
                         {
                             return false;
                         }
