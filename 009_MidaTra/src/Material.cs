@@ -762,6 +762,20 @@ namespace MidaTra
                 = this.SpecSheet.TrimIfNotNull();
             DBObject.MAT_VISIBILITY
                 = this.Visibility;
+            DBObject.MAT_DENSITY
+                = this.Density;
+            DBObject.MAT_DENSITY_UNITS_ID
+                = this.DensityUnitsID == null ? (short?)null : (short)this.DensityUnitsID;
+            DBObject.MAT_K_FACTOR
+                = this.KFactor;
+            DBObject.MAT_POWER_UNITS_ID
+                = this.PowerUnitsID == null ? (short?)null : (short)this.PowerUnitsID;
+            DBObject.MAT_HARDNESS_ID
+                = this.Hardness == null ? (short?)null : (short)this.Hardness;
+            DBObject.MAT_HARDNESS_MIN
+                = this.HardnessMin;
+            DBObject.MAT_HARDNESS_MAX
+                = this.HardnessMax;
         }
 
 
