@@ -1571,7 +1571,9 @@ namespace MidaTra
             // Unlike the job-only overload, this filter runs inside the database query and
             // compares against the translated job name. Letter case follows the store's own
             // comparison.
-            foreach (TS_MOUNTING mounting in cn.TS_MOUNTING.Where(m => ((m.MNT_JOB_DESC == TsInterop.TranslateToSQLString(objJob.Name)) && (m.MNT_TOOL_ID == objTool.ID))))
+            string jobName = TsInterop.TranslateToSQLString(objJob.Name);
+            int toolID = objTool.ID;
+            foreach (TS_MOUNTING mounting in cn.TS_MOUNTING.Where(m => ((m.MNT_JOB_DESC == jobName) && (m.MNT_TOOL_ID == toolID))))
             {
                 list.Add(new Mounting(mounting));
             }
