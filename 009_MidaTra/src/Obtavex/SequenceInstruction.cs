@@ -52,6 +52,8 @@ namespace MidaTra.Obtavex
             Description = instruction.Description;
             ImageIndex = instruction.ImageIndex;
             Toolpath = instruction.Toolpath;
+            TimeTicks = instruction.TimeTicks;
+            _IsAssociativeToolChange = instruction._IsAssociativeToolChange;
         }
 
         public SequenceInstruction(int entity, Int16 sequenceIndex, Turret turret, tool_path tp)
