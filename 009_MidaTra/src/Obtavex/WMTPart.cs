@@ -95,7 +95,7 @@ namespace MidaTra.Obtavex
                     workPart.BoundingBox.GetEntityBoundingBox(solidNumber, cpl, true);
                     workPart.BoundingCylinder.GetEntityBoundingCylinder(solidNumber, true, true);
                     // Doubles the minimum bore radius, so 12.5 gives 25.
-                    workPart.InternalHoleDiameter = Math.Round(IntfaceInterop.GetTurnMinimumBoreRadius(solidNumber) * 2,5);
+                    workPart.InternalHoleDiameter = Math.Round(PDIUtils.GetValueInMillimetres(IntfaceInterop.GetTurnMinimumBoreRadius(solidNumber) * 2),5);
                     workPart.Diameter = Math.Round(Math.Abs(PDIUtils.GetValueInMillimetres(workPart.BoundingCylinder.Diameter)), 5);
                     workPart.Length = Math.Round(Math.Abs(PDIUtils.GetValueInMillimetres(workPart.BoundingCylinder.Length)), 5);
                 }
