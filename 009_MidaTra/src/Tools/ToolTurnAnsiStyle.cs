@@ -107,29 +107,29 @@ namespace MidaTra.Tools
 
             if (Unit == UnitID.Metric || Unit == UnitID.Any)
             {
-                lti.Add(new { Value = ToolTurnAnsiLengths.A, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_A, 32.0), Turn = "A", Unit = UnitID.Imperial, Size = 32.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.B, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_B, 40.0), Turn = "B", Unit = UnitID.Imperial, Size = 40.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.C, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_C, 50.0), Turn = "C", Unit = UnitID.Imperial, Size = 50.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.D, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_D, 60.0), Turn = "D", Unit = UnitID.Imperial, Size = 60.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.E, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_E, 70.0), Turn = "E", Unit = UnitID.Imperial, Size = 70.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.F, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_F, 80.0), Turn = "F", Unit = UnitID.Imperial, Size = 80.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.G, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_G, 90.0), Turn = "G", Unit = UnitID.Imperial, Size = 90.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.H, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_H, 100.0), Turn = "H", Unit = UnitID.Imperial, Size = 100.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.J, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_J, 110.0), Turn = "J", Unit = UnitID.Imperial, Size = 110.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.K, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_K, 125.0), Turn = "K", Unit = UnitID.Imperial, Size = 125.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.L, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_L, 140.0), Turn = "L", Unit = UnitID.Imperial, Size = 140.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.M, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_M, 150.0), Turn = "M", Unit = UnitID.Imperial, Size = 150.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.N, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_N, 160.0), Turn = "N", Unit = UnitID.Imperial, Size = 160.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.P, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_P, 170.0), Turn = "P", Unit = UnitID.Imperial, Size = 170.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.Q, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_Q, 180.0), Turn = "Q", Unit = UnitID.Imperial, Size = 180.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.R, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_R, 200.0), Turn = "R", Unit = UnitID.Imperial, Size = 200.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.S, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_S, 250.0), Turn = "S", Unit = UnitID.Imperial, Size = 250.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.T, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_T, 300.0), Turn = "T", Unit = UnitID.Imperial, Size = 300.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.U, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_U, 350.0), Turn = "U", Unit = UnitID.Imperial, Size = 350.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.V, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_V, 400.0), Turn = "V", Unit = UnitID.Imperial, Size = 400.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.W, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_W, 450.0), Turn = "W", Unit = UnitID.Imperial, Size = 450.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.X, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_X, 0.0), Turn = "X", Unit = UnitID.Imperial, Size = 0.0 });
-                lti.Add(new { Value = ToolTurnAnsiLengths.Y, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_Y, 500.0), Turn = "Y", Unit = UnitID.Imperial, Size = 500.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.A, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_A, 32.0), Turn = "A", Unit = UnitID.Metric, Size = 32.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.B, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_B, 40.0), Turn = "B", Unit = UnitID.Metric, Size = 40.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.C, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_C, 50.0), Turn = "C", Unit = UnitID.Metric, Size = 50.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.D, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_D, 60.0), Turn = "D", Unit = UnitID.Metric, Size = 60.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.E, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_E, 70.0), Turn = "E", Unit = UnitID.Metric, Size = 70.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.F, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_F, 80.0), Turn = "F", Unit = UnitID.Metric, Size = 80.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.G, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_G, 90.0), Turn = "G", Unit = UnitID.Metric, Size = 90.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.H, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_H, 100.0), Turn = "H", Unit = UnitID.Metric, Size = 100.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.J, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_J, 110.0), Turn = "J", Unit = UnitID.Metric, Size = 110.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.K, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_K, 125.0), Turn = "K", Unit = UnitID.Metric, Size = 125.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.L, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_L, 140.0), Turn = "L", Unit = UnitID.Metric, Size = 140.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.M, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_M, 150.0), Turn = "M", Unit = UnitID.Metric, Size = 150.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.N, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_N, 160.0), Turn = "N", Unit = UnitID.Metric, Size = 160.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.P, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_P, 170.0), Turn = "P", Unit = UnitID.Metric, Size = 170.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.Q, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_Q, 180.0), Turn = "Q", Unit = UnitID.Metric, Size = 180.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.R, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_R, 200.0), Turn = "R", Unit = UnitID.Metric, Size = 200.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.S, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_S, 250.0), Turn = "S", Unit = UnitID.Metric, Size = 250.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.T, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_T, 300.0), Turn = "T", Unit = UnitID.Metric, Size = 300.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.U, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_U, 350.0), Turn = "U", Unit = UnitID.Metric, Size = 350.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.V, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_V, 400.0), Turn = "V", Unit = UnitID.Metric, Size = 400.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.W, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_W, 450.0), Turn = "W", Unit = UnitID.Metric, Size = 450.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.X, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_X, 0.0), Turn = "X", Unit = UnitID.Metric, Size = 0.0 });
+                lti.Add(new { Value = ToolTurnAnsiLengths.Y, Display = string.Format(Resources.TOOL_TURN_ANSI_LENGTH_Y, 500.0), Turn = "Y", Unit = UnitID.Metric, Size = 500.0 });
             }
 
             // A Unit other than Imperial, Metric or Any adds neither block, which leaves only the
