@@ -58,7 +58,7 @@ namespace MidaTra.ValidationRules
                     {
                         // Any exception marks the value invalid, including the cast failing on a
                         // value that is not a string.
-                        return new ValidationResult(false, MessageIfMandatoryErrorOccurs);
+                        return new ValidationResult(false, MessageIfInvalidMeasureOccurs);
                     }
                 }
             }
