@@ -169,7 +169,8 @@ namespace ValriRix
             {
                 // A missing value becomes "", which falls to the default case.
                 string value;
-                if (!Registry.GetProductRegString(Registry.ProductObtavex, HKey.HKEY_LOCAL_MACHINE, "CAM", "Settings", "CurrentProfile", out value))
+                if (!Registry.GetProductRegString(Registry.ProductObtavex, HKey.HKEY_CURRENT_USER, "CAM", "Settings", "CurrentProfile", out value) &&
+                    !Registry.GetProductRegString(Registry.ProductObtavex, HKey.HKEY_LOCAL_MACHINE, "CAM", "Settings", "CurrentProfile", out value))
                     value = "";
                 // The match ignores case. Any unknown or empty profile name counts as Mill.
                 switch (value.ToLower())
@@ -220,7 +221,8 @@ namespace ValriRix
                 string value = "";
                 // Only the exact, case-sensitive ".pmod" maps to Component. Any other stored value
                 // reads as Drawing, while a missing value reads as Component.
-                if (Registry.GetProductRegString("Part Modeler", HKey.HKEY_LOCAL_MACHINE, "Location", "", "Startup Document Type", out value))
+                if (Registry.GetProductRegString("Part Modeler", HKey.HKEY_CURRENT_USER, "CAD", "Settings", "Startup Document Type", out value) ||
+                    Registry.GetProductRegString("Part Modeler", HKey.HKEY_LOCAL_MACHINE, "Location", "", "Startup Document Type", out value))
                 {
                     return value == ".pmod" ? PartModelerDocumentType.Component : PartModelerDocumentType.Drawing;
                 }
@@ -505,7 +507,7 @@ namespace ValriRix
                         }
                     break;
                 case Application.PartModeler:
-                    appReg = Registry.SetRegistryProduct("Part Modeler"); // Set registry to Part Modeler registry                        
+                    appReg = Registry.SetRegistryProduct(Registry.ProductObtavex); // Set registry to Obtavex registry                        
                     lstFiles.AddRange(Registry.GetFileList(HKey.HKEY_CURRENT_USER, "CAD", "Recent File List"));
                     // Add pinned files
                     if (pinned)
