@@ -248,7 +248,7 @@ namespace ValriRix
             }
             // Written as server\instance. For example, ServerName "SRV" and InstanceName
             // "SQLEXPRESS" give "SRV\SQLEXPRESS".
-            builder.Add("server", this.ServerName + @"\" + this.InstanceName);
+            builder.Add("server", string.IsNullOrEmpty(this.InstanceName) ? this.ServerName : this.ServerName + @"\" + this.InstanceName);
             builder.Add("database", this.InitialCatalog);
             StringBuilder sb = new StringBuilder();
             // For the ASP.NET form, the provider and DataTypeCompatibility keywords are dropped.
@@ -299,7 +299,7 @@ namespace ValriRix
                 builder.Add("User ID", this.DatabaseCredential.User);
                 builder.Add("Password", this.DatabaseCredential.Password);
             }
-            builder.Add("server", this.ServerName + @"\" + this.InstanceName);
+            builder.Add("server", string.IsNullOrEmpty(this.InstanceName) ? this.ServerName : this.ServerName + @"\" + this.InstanceName);
             builder.Add("database", this.InitialCatalog);
             StringBuilder sb = new StringBuilder();
             sb = new StringBuilder(builder.ToString());
@@ -327,16 +327,16 @@ namespace ValriRix
             string server = TsInterop.GetConnectionStringPropertyValue("server", "");
             // A blank server means no connection is configured. Otherwise the server value is
             // split at the backslash into server and instance names, and Windows authentication is
-            // taken from any non-blank Integrated Security value.
+            // taken from an Integrated Security value other than False or No.
             if (string.IsNullOrWhiteSpace(server))
                 return null;
             else
                 return new Connection
                 {
                     ServerName = server.Split(new char[] {'\\' })[0],
-                    InstanceName = server.Split(new char[] { '\\' })[1],
+                    InstanceName = server.Contains(@"\") ? server.Split(new char[] { '\\' })[1] : "",
                     InitialCatalog = TsInterop.GetConnectionStringPropertyValue("database", ""),
-                    DatabaseCredential = { WindowsAuthentication = !string.IsNullOrWhiteSpace(TsInterop.GetConnectionStringPropertyValue("Integrated Security", "")),
+                    DatabaseCredential = { WindowsAuthentication = IsIntegratedSecurity(TsInterop.GetConnectionStringPropertyValue("Integrated Security", "")),
                         User = TsInterop.GetConnectionStringPropertyValue("User ID", ""),
                         Password = TsInterop.GetConnectionStringPropertyValue("Password", "") },
                 };
@@ -371,9 +371,9 @@ namespace ValriRix
                 return new Connection
                 {
                     ServerName = server.Split(new char[] { '\\' })[0],
-                    InstanceName = server.Split(new char[] { '\\' })[1],
+                    InstanceName = server.Contains(@"\") ? server.Split(new char[] { '\\' })[1] : "",
                     InitialCatalog = TsInterop.GetConnectionStringPropertyValue("database", connectionString),
-                    DatabaseCredential = { WindowsAuthentication = !string.IsNullOrWhiteSpace(TsInterop.GetConnectionStringPropertyValue("Integrated Security", connectionString)),
+                    DatabaseCredential = { WindowsAuthentication = IsIntegratedSecurity(TsInterop.GetConnectionStringPropertyValue("Integrated Security", connectionString)),
                         User = TsInterop.GetConnectionStringPropertyValue("User ID", connectionString),
                         Password = TsInterop.GetConnectionStringPropertyValue("Password", connectionString) }
                 };
@@ -416,6 +416,15 @@ namespace ValriRix
                     CredentialType = DatabaseCredentialType.Workgroup;
                 else
                     CredentialType = DatabaseCredentialType.Custom;
+        }
+
+        private static bool IsIntegratedSecurity(string value)
+        {
+            if (string.IsNullOrWhiteSpace(value))
+                return false;
+            string v = value.Trim();
+            return !string.Equals(v, "false", StringComparison.OrdinalIgnoreCase)
+                && !string.Equals(v, "no", StringComparison.OrdinalIgnoreCase);
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
