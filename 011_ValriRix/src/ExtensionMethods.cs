@@ -317,12 +317,12 @@ namespace ValriRix
                 // the copy are not included.
                 foreach (DirectoryInfo SubDiretoryInfo in DirectoryInfoArray)
                 {
-                    // The recursive call does not pass IgnoreThrownErrors, so in subfolders it
-                    // falls back to false and errors are thrown.
+                    // The recursive call passes IgnoreThrownErrors on, so subfolders follow the
+                    // same error handling as the top folder.
                     string TempPath = System.IO.Path.Combine(DestinationPath, SubDiretoryInfo.Name);
 
                     //Recursion.
-                    Copy(SubDiretoryInfo, TempPath, CopySubDirectories, OverwriteFiles);
+                    Copy(SubDiretoryInfo, TempPath, CopySubDirectories, OverwriteFiles, IgnoreThrownErrors);
                 }
             }
         }
