@@ -32,9 +32,8 @@ namespace ValriRix
             set 
             {
                 _Unit = value;
-                // GetCurrentMethod inside a setter yields the accessor name, so listeners receive
-                // "set_Unit" rather than "Unit".
-                OnPropertyChanged(MethodInfo.GetCurrentMethod().Name);
+                // Listeners receive the property name "Unit".
+                OnPropertyChanged("Unit");
             }
         }
 
@@ -57,7 +56,7 @@ namespace ValriRix
             set 
             {
                 _Description = value;
-                OnPropertyChanged(MethodInfo.GetCurrentMethod().Name);
+                OnPropertyChanged("Description");
             }
         }
 
@@ -73,7 +72,7 @@ namespace ValriRix
             set
             {
                 _ValueInMillimetres = value;
-                OnPropertyChanged(MethodInfo.GetCurrentMethod().Name);
+                OnPropertyChanged("ValueInMillimetres");
             }
         }
 
@@ -108,7 +107,7 @@ namespace ValriRix
             set
             {
                 _ValueInInches = value;
-                OnPropertyChanged(MethodInfo.GetCurrentMethod().Name);
+                OnPropertyChanged("ValueInInches");
             }
         }
 
