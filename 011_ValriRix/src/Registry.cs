@@ -78,7 +78,11 @@ namespace ValriRix
                 // The key is opened once, read-only, and cached for the life of the process. The
                 // cache stays null if the company key or the product subkey does not exist.
                 if (_HKLM_Obtavex == null)
-                    _HKLM_Obtavex = GetReadOnlyLocalMachineCompanyKey().OpenSubKey(Path.Combine(GetProductName(), GetMajorVersionString()));
+                {
+                    Microsoft.Win32.RegistryKey companyKey = GetReadOnlyLocalMachineCompanyKey();
+                    if (companyKey != null)
+                        _HKLM_Obtavex = companyKey.OpenSubKey(Path.Combine(GetProductName(), GetMajorVersionString()));
+                }
                 return _HKLM_Obtavex;
             }
         }
@@ -654,10 +658,10 @@ namespace ValriRix
                 return;
             }
 
-            // Value names are read once up front. Each entry above fromIndex is written one number
-            // lower and its old name is then deleted. Example: with fromIndex 2, File3 becomes
-            // File2 and File4 becomes File3.
-            foreach (string valueName in appKey.GetValueNames())
+            // Value names are read once up front and taken in ascending number order. Each entry
+            // above fromIndex is written one number lower and its old name is then deleted.
+            // Example: with fromIndex 2, File3 becomes File2 and File4 becomes File3.
+            foreach (string valueName in appKey.GetValueNames().OrderBy(n => n.StartsWith("File") ? Convert.ToInt16(n.Replace("File", "")) : (short)0))
             {
                 // Do not trim start as it is important to unsure all entries are in form FileZ
                 if (valueName.StartsWith("File"))
