@@ -48,7 +48,8 @@ namespace ValriRix
             set
             {
                 // A Boolean becomes "1" or "0" here, matching the getter's test for 1.
-                Registry.PutRegistryInt(HKey.HKEY_CURRENT_USER, "MidaNia", "", "Check Turret Positions", System.Convert.ToByte(value).ToString());
+                Registry.SetRegistryProduct(Registry.ProductObtavex);
+                Registry.PutRegistryInt(HKey.HKEY_CURRENT_USER, "MidaNia", "Settings", "Check Turret Positions", System.Convert.ToByte(value).ToString());
             }
         }
 
