@@ -147,8 +147,8 @@ namespace TsAdmin
                 	if (clArgs.Length >1)
                 		szJobImageFolder = clArgs[1];
                 	
-                	// The return value is not assigned to retVal here.
-                	UpdateJobImageTable(szJobImageFolder);
+                	// The return value becomes the exit code.
+                	retVal = UpdateJobImageTable(szJobImageFolder);
                 }
                 else if ("/MigrateJim".ToLower() == clArgs[0].ToLower())
                 {
@@ -158,13 +158,13 @@ namespace TsAdmin
                 	if (clArgs.Length >1)
                 		szJobImageFolder = clArgs[1];
                 	
-                	// The return value is not assigned to retVal here.
-                	MigrateJobImages(szJobImageFolder);
+                	// The return value becomes the exit code.
+                	retVal = MigrateJobImages(szJobImageFolder);
                 }
                 else if ("/ExtractJim".ToLower() == clArgs[0].ToLower())
                 {
                 	// /ExtractJim 
-                	ExtractJobImages();
+                	retVal = ExtractJobImages();
                 }
                 else if ("/BackupTsDb".ToLower() == clArgs[0].ToLower())
                 {
