@@ -425,6 +425,12 @@ namespace TsAdmin.UI {
                     Go(progressPage);
                 }
             }
+            catch(SqlException sqlException) {
+                MessageBox.Show(this, string.Format(Properties.Resources.TSAUI_IMPORT_ERROR,
+                                                    DestDb.Name, sqlException.Message),
+                                Properties.Resources.TSAUI_APPLICATION_TITLE,
+                                MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
             catch(MidaNia.Data.DataException sqlException) {
                 MessageBox.Show(this, string.Format(Properties.Resources.TSAUI_IMPORT_ERROR,
                                                     DestDb.Name, sqlException.Message),
