@@ -758,7 +758,7 @@ namespace TsAdmin.UI
             insSql = insSql + ")";
             valSql = valSql + ")";
 
-            dad.InsertCommand = new SqlCommand(insSql + valSql + idSql, cn);
+            dad.InsertCommand = new SqlCommand(insSql + valSql + (dbPK.Length > 0 ? idSql : ""), cn);
             // The parameters must follow the same column filter as the SQL text above, so every
             // @name has a matching parameter.
             foreach (DataColumn c2 in td.Tables[strTable].Columns)
