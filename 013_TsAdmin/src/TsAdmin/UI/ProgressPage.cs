@@ -62,6 +62,7 @@ namespace TsAdmin.UI
             object sender, Microsoft.Samples.Windows.Forms.Navigation.PageEventArgs eventArgs)
         {
             this.ParentForm.Cursor = Cursors.WaitCursor;
+            this.canLeave = false;
             // RunWorkerAsync throws if the worker is still busy, for example when the page is
             // entered again before it finishes.
             BgThread.RunWorkerAsync();
