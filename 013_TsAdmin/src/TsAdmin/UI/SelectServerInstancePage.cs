@@ -71,6 +71,10 @@ namespace TsAdmin.UI
 			// Start First Query
 			this.ParentForm.Cursor = Cursors.WaitCursor;
 
+			// A query still running from an earlier entry fills the list when it completes.
+			if (BgThread.IsBusy)
+				return;
+
 			// Both lists are cleared on each entry to the page, so running the query again does
 			// not duplicate items.
 			servInstList.Clear();
@@ -123,10 +127,9 @@ namespace TsAdmin.UI
 			    {
 				    foreach (String Name in LocalInstances)
 				    {
-					    // Blank instance names are never listed.
-					    if (Name != "")
+					    // A blank instance name is the default instance and is listed under its synonym.
 					    {
-						    ListViewItem listInst = new ListViewItem (Name);
+						    ListViewItem listInst = new ListViewItem (Name != "" ? Name : Properties.Resources.TSAUI_DEF_SQL_INST_SYNONYM);
 						    listInst.ImageIndex = 0;
 
 						    servInstList.Items.Add (listInst);
