@@ -129,7 +129,7 @@ namespace TsAdmin.UI
             // passwordTextBox
             // 
             resources.ApplyResources(this.passwordTextBox, "passwordTextBox");
-            this.passwordTextBox.CharacterCasing = System.Windows.Forms.CharacterCasing.Lower;
+            this.passwordTextBox.CharacterCasing = System.Windows.Forms.CharacterCasing.Normal;
             this.passwordTextBox.Name = "passwordTextBox";
             this.passwordTextBox.UseSystemPasswordChar = true;
             // 
