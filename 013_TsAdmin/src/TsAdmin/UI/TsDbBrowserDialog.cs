@@ -166,9 +166,8 @@ namespace TsAdmin.UI
                 string machineName = sqlServerRow["ServerName"].ToString();
                 string instanceName = sqlServerRow["InstanceName"].ToString();
 
-                // Only named instances are recorded. A row with an empty InstanceName adds
-                // nothing.
-                if (instanceName != "")
+                // Named instances and the default instance (an empty InstanceName) are both
+                // recorded.
                 {
                     if (sqlServers.Contains(machineName))
                     {
@@ -300,6 +299,7 @@ namespace TsAdmin.UI
             }
             else
             {
+                curWorkerThread = 0;
                 this.tsDbList.Clear();
             }
 
@@ -336,6 +336,9 @@ namespace TsAdmin.UI
                 this.Invoke(this.m_AddDatabaseDelegate, e);
                 return;
             }
+                if (this.dbServerList.SelectedItems.Count != 1) {
+                    return;
+                }
                 // Get the selected db server instance
                 ListViewItem lvi = this.dbServerList.SelectedItems[0];
                 C5.Rec<string, string> r = (C5.Rec<string, string>)lvi.Tag;
