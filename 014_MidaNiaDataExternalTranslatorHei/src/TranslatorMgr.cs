@@ -18,7 +18,7 @@ namespace MidaNia.Data.External.Translator.Heidenhain
             // by the thread that hosts them. A thread that is already STA (TsAdmin's UI thread) is
             // left as it is.
             if (System.Threading.Thread.CurrentThread.GetApartmentState() != System.Threading.ApartmentState.STA)
-                System.Threading.Thread.CurrentThread.SetApartmentState(System.Threading.ApartmentState.STA);
+                System.Threading.Thread.CurrentThread.TrySetApartmentState(System.Threading.ApartmentState.STA);
         }
 
         /// <summary>
@@ -111,6 +111,10 @@ namespace MidaNia.Data.External.Translator.Heidenhain
             catch (Exception)
             {
                 throw new TranslatorException(string.Format(Resources.TS_UI_HEIDENHAIN_MACHINE_INACCESSIBLE, machineName));
+            }
+            finally
+            {
+                jh.Disconnect();
             }
 
             // Pass the information to the tool object which will parse the rows and columns
