@@ -128,7 +128,7 @@ namespace MidaNia.Data
         public const String DB_CFG_SORT_COLUMN_ID = "CFG_SORT_COLUMN_ID";
 
         public const String DB_ICD_INSERT_CUT_DATA_TABLE = "TS_INSERT_CUT_DATA";
-        public const String DB_ICD_INSERT_CUT_DATA_ID = "[ICD_INSERT_CUT_DATA_ID";
+        public const String DB_ICD_INSERT_CUT_DATA_ID = "ICD_INSERT_CUT_DATA_ID";
         public const String DB_ICD_CUT_DEPTH = "ICD_CUT_DEPTH";
         public const String DB_ICD_DIAMETER_RANGE_MAX = "ICD_DIAMETER_RANGE_MAX";
         public const String DB_ICD_DIAMETER_RANGE_MIN = "ICD_DIAMETER_RANGE_MIN";
