@@ -652,15 +652,18 @@ namespace MidaNia.Data
         public bool DbExists( string dbName )
         {
             bool exists = false;
-            SqlConnection msSqlConnection = new SqlConnection( connectionString );
-            msSqlConnection.Open();
-            DataTable dbSchemaTable = msSqlConnection.GetSchema( "Databases" );
+            DataTable dbSchemaTable;
+            using ( SqlConnection msSqlConnection = new SqlConnection( connectionString ) )
+            {
+                msSqlConnection.Open();
+                dbSchemaTable = msSqlConnection.GetSchema( "Databases" );
+            }
             string strExitstingDbName;
             foreach( DataRow dbRow in dbSchemaTable.Rows )
             {
                 strExitstingDbName = (string)dbRow["database_name"];
                 // Compared without regard to case, matching SQL Server's usual case-insensitive
-                // database names. The connection is never closed here.
+                // database names.
                 if ( dbName.ToLower() == strExitstingDbName.ToLower() )
                 {
                     exists = true;
