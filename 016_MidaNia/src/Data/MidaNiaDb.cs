@@ -551,7 +551,7 @@ namespace MidaNia.Data
                             imgCmd.Parameters["@TagURL"].Value = imageData.path;
                             imgCmd.Parameters["@TagName"].Value = imageData.name;
                             imgCmd.Parameters["@TagJobID"].Value = jobID;
-                            imgCmd.Parameters["@TagDesc"].Value = imageData.caption;
+                            imgCmd.Parameters["@TagDesc"].Value = (object)imageData.caption ?? DBNull.Value;
                             imgCmd.Parameters["@TagTip"].Value = imageData.tooltip;
                             // The order value counts from 0 in the order that the images appear in
                             // slides.html.
@@ -596,7 +596,7 @@ namespace MidaNia.Data
                 foreach (System.Data.DataRow dr in ds.Tables["TS_JOB_IMAGES"].Rows)
                 {
                     string strImgUrl = dr["JBP_IMAGE_URL"].ToString();
-                    var split = strImgUrl.Split(Path.DirectorySeparatorChar);
+                    var split = strImgUrl.Split(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
                     // Pull the directory for the image
                     string directory = (split.Length > 1) ? split[split.Length - 2] : "";
                     string filename = Path.GetFileName(strImgUrl);
