@@ -34,9 +34,9 @@ namespace MidaNia.Data.Security
             System.Data.Common.DbConnectionStringBuilder dbConnStringBuilder = 
                 new System.Data.Common.DbConnectionStringBuilder { ConnectionString = connectionString };
 
-            // Only the key's presence is tested, so "Integrated Security=False" still selects
-            // domain credentials.
-            if (dbConnStringBuilder.ContainsKey("Integrated Security"))
+            // Domain credentials are selected unless "Integrated Security" is explicitly
+            // set to False or No.
+            if (IsIntegratedSecurity(dbConnStringBuilder))
             {
                 // Create domain security credentials 
                 credentials = new DomainSqlSrvCredentials();
@@ -75,6 +75,17 @@ namespace MidaNia.Data.Security
                         MidaNia.Properties.Resources.TSDS_CORRUPT_SECURITY_IN_TS_CONF, connectionString));
             }
             return (credentials);
+        }
+
+        private static bool IsIntegratedSecurity(System.Data.Common.DbConnectionStringBuilder builder)
+        {
+            if (!builder.ContainsKey("Integrated Security"))
+            {
+                return false;
+            }
+            string value = Convert.ToString(builder["Integrated Security"]).Trim();
+            return !(String.Equals(value, "False", StringComparison.OrdinalIgnoreCase)
+                || String.Equals(value, "no", StringComparison.OrdinalIgnoreCase));
         }
     }
 }
