@@ -29,11 +29,10 @@ namespace MidaNia.Data
             DataTable dataSource = SqlDataSourceEnumerator.Instance.GetDataSources();
             foreach (DataRow row in dataSource.Rows)
             {
-                // The cast fails on DBNull, so a default instance whose InstanceName is empty
-                // throws here.
+                // A default instance has no InstanceName; it is read as an empty string.
                 DbServer dbSrv = new DbServer(
                     (String)row["ServerName"],
-                    (String)row["InstanceName"]
+                    Convert.ToString(row["InstanceName"])
                     );
 
                 serverList.Add(dbSrv);
@@ -55,7 +54,7 @@ namespace MidaNia.Data
                 {
                     DbServer dbSrv = new DbServer(
                         (string)row["ServerName"],
-                        (string)row["InstanceName"]
+                        Convert.ToString(row["InstanceName"])
                         );
 
                     serverList.Add(dbSrv);
