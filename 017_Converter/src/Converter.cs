@@ -152,9 +152,10 @@ namespace Converter
                         // Opening without a share mode throws if another program holds the PCI.
                         // Nothing here catches it, so the rest of the folder is not converted. The
                         // stream closes before conversion starts.
-                        using (FileStream stream = File.Open(filename, FileMode.Open))// checks it is not opened in other app 
+                        using (FileStream stream = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.None))// checks it is not opened in other app 
                         { File.Delete(newfilename);}
-                        PCI2JSConverter.ConvertFile(filename, newfilename, gotocheck.Checked);
+                        try { PCI2JSConverter.ConvertFile(filename, newfilename, gotocheck.Checked); }
+                        catch { MessageBox.Show("Critical error\n" + filename + " is not a valid PCI.");}
                     }
                 }
                 else
@@ -164,9 +165,10 @@ namespace Converter
                     {
                         string newfilename = filename.Remove(filename.Length - 3);
                         newfilename = newfilename.Insert(newfilename.Length, "js");
-                        using (FileStream stream = File.Open(filename, FileMode.Open))// checks it is not opened in other app 
+                        using (FileStream stream = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.None))// checks it is not opened in other app 
                         { File.Delete(newfilename);}
-                        PCI2JSConverter.ConvertFile(filename, newfilename, gotocheck.Checked);
+                        try { PCI2JSConverter.ConvertFile(filename, newfilename, gotocheck.Checked); }
+                        catch { MessageBox.Show("Critical error\n" + filename + " is not a valid PCI.");}
                     }
                 }
                 if (!keepopen.Checked) Environment.Exit(0);
