@@ -1170,10 +1170,12 @@ public partial class PDI
 				// Convert the Object into a Pointer
 	            int size = Marshal.SizeOf(buff);
 	            IntPtr newstring = Marshal.AllocHGlobal(size);
-					Marshal.StructureToPtr(buff, newstring, true);
+					Marshal.StructureToPtr(buff, newstring, false);
 
 				// Add the Data to the Vector Memory Block
-            	return _pdi_vm_put (vm, newstring, ivm);
+            	var bOK = _pdi_vm_put (vm, newstring, ivm);
+            	Marshal.FreeHGlobal(newstring);
+            	return bOK;
 			}
 
 		/// <summary>
@@ -1208,10 +1210,12 @@ public partial class PDI
 				// Convert the Object into a Pointer
             int size = Marshal.SizeOf(buff);
             IntPtr newstring = Marshal.AllocHGlobal(size);
-				Marshal.StructureToPtr(buff, newstring, true);
+				Marshal.StructureToPtr(buff, newstring, false);
 
 				// Add the Data to the Vector Memory Block
-			return _pdi_vm_ins (vm, newstring, ivm);
+			var bOK = _pdi_vm_ins (vm, newstring, ivm);
+			Marshal.FreeHGlobal(newstring);
+			return bOK;
 			}
 
 		/// <summary>
