@@ -367,9 +367,10 @@ namespace PDINet
         [return: MarshalAs(UnmanagedType.I1)]
         static extern Boolean _pdi_gen_surface_surface_intersection(ref ehead phdrSurfCurve, double tolerance, short grid, int lSurf1, int lSurf2);
         /// <summary>
-        /// There is no [return: I1] on this line, so the bool is read as a four-byte BOOL.
+        /// The [return: I1] makes the bool result read as a one-byte native bool.
         /// </summary>
         [DllImport(PDIDLL_PATH, EntryPoint = "pdi_get_2d_boundary", CallingConvention = CallingConvention.Cdecl)]
+        [return: MarshalAs(UnmanagedType.I1)]
         static extern bool _pdi_get_2d_boundary(int featureEnt, int pointNum, out point ptBoundary);
         [DllImport(PDIDLL_PATH, EntryPoint = "pdi_get_arc", CallingConvention = CallingConvention.Cdecl)]
         static extern void _pdi_get_arc(ref ehead phdrArc, out arc parcGet);
