@@ -399,7 +399,9 @@ namespace JobReports.Util
                           ")WITH (PAD_INDEX  = OFF, STATISTICS_NORECOMPUTE  = OFF, IGNORE_DUP_KEY = OFF, ALLOW_ROW_LOCKS  = ON, ALLOW_PAGE_LOCKS  = ON) ON [PRIMARY]" + Environment.NewLine +
                           ") ON [PRIMARY]";
 
-            var scmd = new SqlCommand(sCreate, new SqlConnection(ConnectionString));
+            using (var sconn = new SqlConnection(ConnectionString))
+            using (var scmd = new SqlCommand(sCreate, sconn))
+            {
 
             scmd.Connection.Open();
             scmd.ExecuteNonQuery();
@@ -438,6 +440,7 @@ namespace JobReports.Util
             }
 
             scmd.Dispose();
+            }
 
            
 
