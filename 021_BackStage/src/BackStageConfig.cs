@@ -36,7 +36,7 @@ namespace BackStage
         public const uint WM_COMMAND = 0x0111;
         public const int ID_FILE_NEW = 57600;
         public const int ID_FILE_OPEN = 57601;
-        public const int ID_FILE_SAVE = 57604;
+        public const int ID_FILE_SAVE = 57603;
         public const int ID_POINT_DATA = 50010;
         public const int ID_INSERT_PART = 50018;
         #endregion Fields and Uninitialized Properties
