@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Media;
 using System.Printing;
 
 using DALNETRA;
@@ -108,16 +109,16 @@ namespace BackStage
 				// One factor for both axes keeps the aspect ratio; e.g. area 700x1000 and grid
 				// 1400x500 gives min(0.5, 2) = 0.5.
 				double scale = Math.Min(capabilities.PageImageableArea.ExtentWidth / this.grdHistory.ActualWidth, capabilities.PageImageableArea.ExtentHeight / this.grdHistory.ActualHeight);
-				double width = this.grdHistory.ActualWidth;
-				this.grdHistory.Width = width * scale;
+				Transform transform = this.grdHistory.LayoutTransform;
+				this.grdHistory.LayoutTransform = new ScaleTransform(scale, scale);
 				Size sz = new Size(capabilities.PageImageableArea.ExtentWidth, capabilities.PageImageableArea.ExtentHeight);
 				// Measure and arrange at the imageable area so the visual is laid out at page size
 				// before printing.
 				this.grdHistory.Measure(sz);
 				this.grdHistory.Arrange(new Rect(new Point(capabilities.PageImageableArea.OriginWidth, capabilities.PageImageableArea.OriginHeight), sz));
 				printDialog.PrintVisual(this.grdHistory, "History");
-				// The on-screen width and button are restored after printing.
-				this.grdHistory.Width = width;
+				// The on-screen layout and button are restored after printing.
+				this.grdHistory.LayoutTransform = transform;
 				imbPrintHistory.Visibility = Visibility.Visible;
 			}
 		}
