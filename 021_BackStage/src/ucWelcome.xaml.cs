@@ -85,6 +85,7 @@ namespace BackStage
         private Button btnRight;
         private WrapPanel wrpScroller;
         private Canvas MyCanvas;
+        private bool welcomeBrowserLoaded;
 
         #endregion Child Controls
 
@@ -192,14 +193,18 @@ namespace BackStage
             }
 
             // A null browser only leaves the HTML panel empty; the rest of the page still loads.
-            ChromiumWebBrowser browser = PanoramaData.GetWelcomePageWebBrowser();
+            ChromiumWebBrowser browser = welcomeBrowserLoaded ? null : PanoramaData.GetWelcomePageWebBrowser();
             if (browser != null)
             {
                 //adding browser in app flow
                 grdBrowser.Children.Add(browser);
             }
-            // CEF is shut down with the dispatcher; each Loaded event adds one more such handler.
-            Dispatcher.ShutdownFinished += (sender1, e1) => Cef.Shutdown();
+            // CEF is shut down with the dispatcher; the handler is added on the first Loaded event only.
+            if (!welcomeBrowserLoaded)
+            {
+                Dispatcher.ShutdownFinished += (sender1, e1) => Cef.Shutdown();
+            }
+            welcomeBrowserLoaded = true;
 
             //Data sources for the three panoramas
             NewPartPanorama.ItemsSource = PanoramaData.GetNewPartSource(false, true);
