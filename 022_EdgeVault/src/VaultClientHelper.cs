@@ -565,9 +565,8 @@ namespace EdgeVault
         }
 
         /// <summary>
-        /// The return value reflects only the last checked entry. Local clean-up still runs when
-        /// the upload or check-in failed, so the file can be deleted even though the check-in did
-        /// not succeed.
+        /// The return value reflects only the last checked entry. The local copy is deleted only
+        /// when the upload and check-in succeeded.
         /// </summary>
         public bool CheckinFile(string filepath, ServerFileInfoArray fileInfoArray, CheckinOptions options)
         {
@@ -593,7 +592,10 @@ namespace EdgeVault
 
                     if (options.DeleteLocalCopies)
                     {
-                        File.Delete(filepath);
+                        if (ok)
+                        {
+                            File.Delete(filepath);
+                        }
                     }
                     else if (!options.KeepCheckedOut)
                     {
@@ -763,8 +765,8 @@ namespace EdgeVault
             for (int i = 0; !orphaned && i < nFiles; ++i)
             {
                 ServerFileInfo fileInfo = new ServerFileInfo();
-                string folderPath = fileOnServer.Path;
                 ACW.FilePath fp = fileListArray[0].FilePaths.ElementAt(i);
+                string folderPath = fp.Path;
 
                 fileInfo.File = fp.File;
 
