@@ -98,9 +98,9 @@ namespace MidaNia.Data.External.Translator.Pelvavel.Data
 			{
 				throw new Exception( Resources.TSMZUI_XSLT_ERROR_IMPORT );
 			}
-			// The name is all text before the first '=', taken as it is. The value is the text
+			// The name is all text before the first '=', with surrounding whitespace removed. The value is the text
 			// between the first two single quotes.
-			this.Name = ECXmlStringTranslation.Replacements( __from.Substring( 0, IndexOfEquals ), TranslationDirection.ToDisplay );
+			this.Name = ECXmlStringTranslation.Replacements( __from.Substring( 0, IndexOfEquals ).Trim(), TranslationDirection.ToDisplay );
 			this.Value = ECXmlStringTranslation.Replacements(__from.Substring(IndexOfStartQuot+1, IndexOfEndQuot-IndexOfStartQuot-1), TranslationDirection.ToDisplay );
 			// The remainder starts right after the closing quote, so the caller can read the next
 			// attribute from it. For example, x='1' y='2' leaves a space followed by y='2'.
