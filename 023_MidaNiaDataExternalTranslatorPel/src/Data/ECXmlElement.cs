@@ -211,7 +211,7 @@ namespace MidaNia.Data.External.Translator.Pelvavel.Data
 			int IndexOfGt		= __from.IndexOf( '>' );
 			// The slash search starts at the first '<'. It serves only to detect that the first
 			// tag is a closing tag, as in </a>, which makes the call fail.
-			int IndexOfSl		= __from.IndexOf( '/', IndexOfLt );
+			int IndexOfSl		= IndexOfLt == -1 ? -1 : __from.IndexOf( '/', IndexOfLt );
 			// if there are no start and end tags in the string, quit.
 			if( IndexOfLt == -1 || IndexOfGt == -1 || IndexOfLt > IndexOfGt || ( IndexOfLt + 1 ) == IndexOfSl )
 				return false;
