@@ -33,8 +33,7 @@ namespace MidaNia.Data.External.Translator.Pelvavel.Data
 		/// </summary>
 		public ECXslElementIf() : base()
 		{
-			// This constructor adds no attributes, but GetCondition and SetCondition need at least
-			// one.
+			// This constructor adds no attributes; SetCondition adds the test attribute when none exists.
 			this.m_Name = "xsl:if";
 		}
 		/// <summary>
@@ -63,7 +62,9 @@ namespace MidaNia.Data.External.Translator.Pelvavel.Data
 		public string GetCondition()
 		{
 			// Reads the first attribute whatever its name, not the one named test. With no
-			// attributes, First is null and this throws NullReferenceException.
+			// attributes, an empty string is returned.
+			if( m_Attribs.First == null )
+				return "";
 			return m_Attribs.First.Value.Value;
 		}
 		/// <summary>
@@ -75,6 +76,11 @@ namespace MidaNia.Data.External.Translator.Pelvavel.Data
 		{
 			// Writes the first attribute through its Value setter, under the same first-attribute
 			// rule as GetCondition.
+			if( m_Attribs.First == null )
+			{
+				this.m_Attribs.AddLast( new ECXmlAttribute("test", __Condition) );
+				return;
+			}
 			m_Attribs.First.Value.Value = __Condition;
 		}
 
