@@ -50,10 +50,11 @@ namespace MidaNia.Data.External.Translator.Pelvavel.Data {
 				string s; // a copy of the current data buffer
 				string[] buff = new string[3]; // Current buffer
 				TextReader toolDataReader; // Pass _pelvavel tooldata.prm_ through this reader
-				TextReader toolFileReader; // Pass _pelvavel toolfile.prm_ through this reader
+				TextReader toolFileReader = null; // Pass _pelvavel toolfile.prm_ through this reader
 
 				// Open tool data file
 				toolDataReader = new StreamReader(PelvavelToolDataPath);
+				try {
 						
 				// Load any tool file records into the object
 				if (PelvavelToolFilePath.Length > 0) {
@@ -156,6 +157,12 @@ namespace MidaNia.Data.External.Translator.Pelvavel.Data {
 					throw new TranslatorException(errorMessage);
 				}
 				return ToolingData;
+				} finally {
+					toolDataReader.Dispose();
+					if (toolFileReader != null) {
+						toolFileReader.Dispose();
+					}
+				}
 			}
 
 			private void ParseG10Lines(string[] lines, ref MidaNiaTool tool) {
