@@ -169,6 +169,15 @@ namespace RalmeVia.Behaviours
         /// </summary>
         public void TimerCallback(object sender, EventArgs e)
         { 
+            if ((Mouse.MiddleButton != MouseButtonState.Pressed) && (scrollViewer != null))
+            {
+                this.AssociatedObject.Cursor = Cursors.Arrow;
+                scrollViewer.ReleaseMouseCapture();
+                scrollViewer = null;
+                if (timer != null)
+                    timer.Stop();
+                return;
+            }
             Scroll();
         }
 
