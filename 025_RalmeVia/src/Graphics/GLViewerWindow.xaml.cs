@@ -57,6 +57,8 @@ using System;
          }
  
          private System.Windows.Controls.Image _CurrentImage;
+         private EventHandler _ActualHeightChanged;
+         private EventHandler _ActualWidthChanged;
  
          private bool _MouseLeftButtonPressed;
          private bool _MouseMiddleButtonPressed;
@@ -129,25 +131,31 @@ using System;
          public void SetImageAsViewer(System.Windows.Controls.Image image, IDrawable elementToPreview)
          {
              CleanMouseEvents();
+             if (_CurrentImage != null)
+             {
+                 DependencyPropertyDescriptor.FromProperty(FrameworkElement.ActualHeightProperty, typeof(Image)).RemoveValueChanged(_CurrentImage, _ActualHeightChanged);
+                 DependencyPropertyDescriptor.FromProperty(FrameworkElement.ActualWidthProperty, _CurrentImage.GetType()).RemoveValueChanged(_CurrentImage, _ActualWidthChanged);
+             }
              _CurrentImage = image;
              // Each change of the laid-out size resizes the handler to the image, rounded to whole
              // pixels, and redraws. For example, 499.6 x 375.4 becomes 500 x 375.
              System.ComponentModel.DependencyPropertyDescriptor descriptor = System.ComponentModel.DependencyPropertyDescriptor.FromProperty(FrameworkElement.ActualHeightProperty, typeof(Image));
-             descriptor.AddValueChanged(image, delegate(object sender, EventArgs e)
+             _ActualHeightChanged = delegate(object sender, EventArgs e)
              {
                  OpenGlControlHandle.Height = image.ActualHeight;
                  Handler.Resize(Convert.ToInt32(image.ActualWidth), Convert.ToInt32(image.ActualHeight));
                  UpdatePreview();
-             });
+             };
+             descriptor.AddValueChanged(image, _ActualHeightChanged);
  
              DependencyPropertyDescriptor dd = DependencyPropertyDescriptor.FromProperty(FrameworkElement.ActualWidthProperty, image.GetType());
-             dd.AddValueChanged(image, (sender, e) =>
+             _ActualWidthChanged = (sender, e) =>
              {
                  OpenGlControlHandle.Width = image.ActualWidth;
                  Handler.Resize(Convert.ToInt32(image.ActualWidth), Convert.ToInt32(image.ActualHeight));
                  UpdatePreview();
-             }
-             );
+             };
+             dd.AddValueChanged(image, _ActualWidthChanged);
  
              SetMouseEvents();
              // These are the explicit sizes, which are NaN when the image sets none. The
@@ -211,20 +219,22 @@ using System;
              Point currentPoint = e.GetPosition((IInputElement)e.Source);
              int x = Convert.ToInt32(currentPoint.X);
              int y = Convert.ToInt32(currentPoint.Y);
-             // The flags are re-read after this release, so the button just released no longer
-             // counts as pressed.
+             // The flags are re-read after this release; the drag or pan to end is chosen by the
+             // flags from before it.
+             bool wasLeftOrRightPressed = _MouseLeftButtonPressed || _MouseRightButtonPressed;
+             bool wasMiddlePressed = _MouseMiddleButtonPressed;
              _MouseLeftButtonPressed = e.LeftButton == MouseButtonState.Pressed;
              _MouseRightButtonPressed = e.RightButton == MouseButtonState.Pressed;
              _MouseMiddleButtonPressed = e.MiddleButton == MouseButtonState.Pressed;
              bool needsRefresh = false;
-             if (_MouseLeftButtonPressed || _MouseRightButtonPressed)
+             if (wasLeftOrRightPressed)
              {
                  if (Handler.MouseUp(x, y))
                  {
                      needsRefresh = true;                    
                  }
              }
-             else if(_MouseMiddleButtonPressed)
+             else if(wasMiddlePressed)
              {
                  if (Handler.EndPan(x, y))
                  {
