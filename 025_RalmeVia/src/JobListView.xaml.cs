@@ -58,7 +58,7 @@ namespace RalmeVia
         {
             // Clicking the already selected item, or passing null, clears the selection; the event
             // still fires, with the same item or null.
-            if (item != null && item.Index != SelectedJobIndex)
+            if (item != null && item != SelectedJobItem)
             {
                 SelectedJobIndex = item.Index;
                 // Only one item stays checked: the previously selected one is unchecked before the
@@ -88,21 +88,22 @@ namespace RalmeVia
 
         private void txtSearch_TextChanged(object sender, TextChangedEventArgs e)
         {
+            if (itemsColletion == null) return;
             // Fewer than three non-space characters show the full list instead of filtering.
             if (txtSearch.Text.Trim().Length < 3)
             {
                 LoadListView(itemsColletion);
-                // This checks the first item of the full array, not of the shown list, and fails
-                // when the array is empty.
-                itemsColletion.First().IsChecked = true;
+                // This checks the first item of the full array, if there is one.
+                if (itemsColletion.Length > 0) itemsColletion[0].IsChecked = true;
                 return;
             };
             // Spaces become ".*", so each word must appear in order with anything between, e.g.
-            // "ab cd" gives ".*ab.*cd.*"; the text is otherwise used as a regex, not escaped.
-            string pattern = ".*" + txtSearch.Text.Trim().ToLower().Replace(" ", ".*") + ".*";
+            // "ab cd" gives ".*ab.*cd.*"; each word is otherwise matched literally.
+            string pattern = ".*" + string.Join(".*", txtSearch.Text.Trim().ToLower().Split(' ').Select(Regex.Escape)) + ".*";
             Regex filter = new Regex(pattern);
-            LoadListView(itemsColletion.Where(toolkit => filter.IsMatch(toolkit.ToolkitName.ToLower())).ToArray());
-            itemsColletion.First().IsChecked = true;
+            JobListViewItem[] filtered = itemsColletion.Where(toolkit => filter.IsMatch(toolkit.ToolkitName.ToLower())).ToArray();
+            LoadListView(filtered);
+            if (filtered.Length > 0) filtered[0].IsChecked = true;
         }
 
         private void LoadListView(JobListViewItem[] items)
