@@ -205,7 +205,8 @@ namespace RalmeVia
 
         private void MetroPageContainer_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.Key == Key.Escape) Window.GetWindow(this).Close();
+            Window window = Window.GetWindow(this);
+            if (e.Key == Key.Escape && window != null) window.Close();
         }
     }
 }
