@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -25,48 +24,48 @@ namespace RalmeVia
         public static readonly DependencyProperty ImageSourceProperty = 
             DependencyProperty.Register("ImageSource", typeof(ImageSource), typeof(MetroSimpleNamedItem), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsParentMeasure | FrameworkPropertyMetadataOptions.AffectsRender));
         /// <summary>
-        /// GetCurrentMethod() inside a setter names the accessor, so listeners receive
-        /// "set_ImageSource"; the other properties here do the same. Bindings and styles set the
+        /// Each setter passes its property name, so listeners receive
+        /// "ImageSource"; the other properties here do the same. Bindings and styles set the
         /// dependency property directly and skip this setter, so no PropertyChanged is raised for
         /// them.
         /// </summary>
-        public ImageSource ImageSource { get { return (ImageSource)GetValue(ImageSourceProperty); } set { SetValue(ImageSourceProperty, value); RaisePropertyChanged(MethodInfo.GetCurrentMethod().Name); } }
+        public ImageSource ImageSource { get { return (ImageSource)GetValue(ImageSourceProperty); } set { SetValue(ImageSourceProperty, value); RaisePropertyChanged("ImageSource"); } }
 
         // ImageWidth
         public static readonly DependencyProperty ImageWidthProperty = 
             DependencyProperty.Register("ImageWidth", typeof(double), typeof(MetroSimpleNamedItem), new FrameworkPropertyMetadata((double)64, FrameworkPropertyMetadataOptions.AffectsParentMeasure | FrameworkPropertyMetadataOptions.AffectsRender));
-        public double ImageWidth { get { return (double)GetValue(ImageWidthProperty); } set { SetValue(ImageWidthProperty, value); RaisePropertyChanged(MethodInfo.GetCurrentMethod().Name); } }
+        public double ImageWidth { get { return (double)GetValue(ImageWidthProperty); } set { SetValue(ImageWidthProperty, value); RaisePropertyChanged("ImageWidth"); } }
 
         // ImageHeight
         public static readonly DependencyProperty ImageHeightProperty = 
             DependencyProperty.Register("ImageHeight", typeof(double), typeof(MetroSimpleNamedItem), new FrameworkPropertyMetadata((double)64, FrameworkPropertyMetadataOptions.AffectsParentMeasure | FrameworkPropertyMetadataOptions.AffectsRender));
-        public double ImageHeight { get { return (double)GetValue(ImageHeightProperty); } set { SetValue(ImageHeightProperty, value); RaisePropertyChanged(MethodInfo.GetCurrentMethod().Name); } }
+        public double ImageHeight { get { return (double)GetValue(ImageHeightProperty); } set { SetValue(ImageHeightProperty, value); RaisePropertyChanged("ImageHeight"); } }
 
         // NameText
         public static readonly DependencyProperty NameTextProperty = 
             DependencyProperty.Register("NameText", typeof(string), typeof(MetroSimpleNamedItem), new FrameworkPropertyMetadata("Name Text", FrameworkPropertyMetadataOptions.AffectsParentMeasure | FrameworkPropertyMetadataOptions.AffectsRender));
-        public string NameText { get { return (string)GetValue(NameTextProperty); } set { SetValue(NameTextProperty, value); RaisePropertyChanged(MethodInfo.GetCurrentMethod().Name); } }
+        public string NameText { get { return (string)GetValue(NameTextProperty); } set { SetValue(NameTextProperty, value); RaisePropertyChanged("NameText"); } }
         
         // DescriptionText
         public static readonly DependencyProperty DescriptionTextProperty = 
             DependencyProperty.Register("DescriptionText", typeof(string), typeof(MetroSimpleNamedItem), new FrameworkPropertyMetadata("Description Text", FrameworkPropertyMetadataOptions.AffectsParentMeasure | FrameworkPropertyMetadataOptions.AffectsRender));
-        public string DescriptionText { get { return (string)GetValue(DescriptionTextProperty); } set { SetValue(DescriptionTextProperty, value); RaisePropertyChanged(MethodInfo.GetCurrentMethod().Name); } }
+        public string DescriptionText { get { return (string)GetValue(DescriptionTextProperty); } set { SetValue(DescriptionTextProperty, value); RaisePropertyChanged("DescriptionText"); } }
 
         // Checkable
         public static readonly DependencyProperty CheckableProperty = 
             DependencyProperty.Register("Checkable", typeof(bool), typeof(MetroSimpleNamedItem), new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.AffectsParentMeasure | FrameworkPropertyMetadataOptions.AffectsRender));
-        public bool Checkable { get { return (bool)GetValue(CheckableProperty); } set { SetValue(CheckableProperty, value); RaisePropertyChanged(MethodInfo.GetCurrentMethod().Name); } }
+        public bool Checkable { get { return (bool)GetValue(CheckableProperty); } set { SetValue(CheckableProperty, value); RaisePropertyChanged("Checkable"); } }
 
         // IsChecked
         public static readonly DependencyProperty IsCheckedProperty = 
             DependencyProperty.Register("IsChecked", typeof(bool), typeof(MetroSimpleNamedItem), new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.AffectsParentMeasure | FrameworkPropertyMetadataOptions.AffectsRender));
         /// <summary>
-        /// Both accessors need the applied template to contain a ToggleButton named
-        /// PART_ToggleButton. The getter reads that button, not IsCheckedProperty. The setter
-        /// stores the value, notifies, then pushes it to the button, which raises Checked or
-        /// Unchecked.
+        /// Once the template is applied it contains a ToggleButton named PART_ToggleButton.
+        /// The getter reads that button, or IsCheckedProperty before the template is applied. The
+        /// setter stores the value, notifies, then pushes it to the button if present, which raises
+        /// Checked or Unchecked; the template binds the button to the stored value.
         /// </summary>
-        public bool IsChecked { get { return (GetTemplateChild("PART_ToggleButton") as ToggleButton).IsChecked.Value; } set { SetValue(IsCheckedProperty, value); RaisePropertyChanged(MethodInfo.GetCurrentMethod().Name); (GetTemplateChild("PART_ToggleButton") as ToggleButton).IsChecked = value; } }
+        public bool IsChecked { get { ToggleButton button = GetTemplateChild("PART_ToggleButton") as ToggleButton; return button != null ? button.IsChecked.Value : (bool)GetValue(IsCheckedProperty); } set { SetValue(IsCheckedProperty, value); RaisePropertyChanged("IsChecked"); ToggleButton button = GetTemplateChild("PART_ToggleButton") as ToggleButton; if (button != null) { button.IsChecked = value; } } }
 
 
         // Checked Event

@@ -46,7 +46,7 @@ namespace RalmeVia
             set
             {
                 this.SetValue(SelectedPathProperty, value);
-                OnPropertyChanged(System.Reflection.MethodBase.GetCurrentMethod().Name);
+                OnPropertyChanged("SelectedPath");
             }
 
         }
@@ -63,7 +63,7 @@ namespace RalmeVia
             set
             {
                 this.SetValue(TitleFileDialogProperty, value);
-                OnPropertyChanged(System.Reflection.MethodBase.GetCurrentMethod().Name);
+                OnPropertyChanged("TitleFileDialog");
             }
 
         }
@@ -81,7 +81,7 @@ namespace RalmeVia
             set
             {
                 this.SetValue(InitialDirectoryProperty, value);
-                OnPropertyChanged(System.Reflection.MethodBase.GetCurrentMethod().Name);
+                OnPropertyChanged("InitialDirectory");
             }
 
         }
@@ -97,7 +97,7 @@ namespace RalmeVia
             set
             {
                 this.SetValue(BrowseButtonToolTipProperty, value);
-                OnPropertyChanged(System.Reflection.MethodBase.GetCurrentMethod().Name);
+                OnPropertyChanged("BrowseButtonToolTip");
             }
 
         }
@@ -116,7 +116,7 @@ namespace RalmeVia
             set
             {
                 this.SetValue(FilterProperty, value);
-                OnPropertyChanged(System.Reflection.MethodBase.GetCurrentMethod().Name);
+                OnPropertyChanged("Filter");
             }
 
         }
