@@ -196,13 +196,14 @@ namespace RalmeVia
                         // the current animated value as From, so reversing mid-slide starts from
                         // where the element is.
                         MoveAnimation.From = ((TranslateTransform)ElementToShowHide.RenderTransform).X;
+                        MoveAnimation.To = (HideDirection == UIElementMoveDirection.ToRight ? ContainerElement.ActualWidth : -ContainerElement.ActualWidth);
                     }else
                     {
                         double elementLeft = Canvas.GetLeft(ElementToShowHide);
                         // Canvas.GetLeft returns NaN when Left was never set, and NaN is not a
                         // valid animation start, so it counts as 0.
                         MoveAnimation.From = double.IsNaN(elementLeft) ? 0 : elementLeft;
-                        MoveAnimation.To = (HideDirection == UIElementMoveDirection.ToRight ? ElementToShowHide.ActualWidth : -ElementToShowHide.ActualWidth);
+                        MoveAnimation.To = (HideDirection == UIElementMoveDirection.ToRight ? ContainerElement.ActualWidth : -ElementToShowHide.ActualWidth);
                     }
                 }
 
@@ -211,11 +212,12 @@ namespace RalmeVia
                     if (!_ContainerElementIsCanvas)
                     {
                         MoveAnimation.From = ((TranslateTransform)ElementToShowHide.RenderTransform).Y;
+                        MoveAnimation.To = (HideDirection == UIElementMoveDirection.ToBottom ? ContainerElement.ActualHeight : -ContainerElement.ActualHeight);
                     }else
                     {
                         double elementTop = Canvas.GetTop(ElementToShowHide);
                         MoveAnimation.From = double.IsNaN(elementTop) ? 0 : elementTop;
-                        MoveAnimation.To = (HideDirection == UIElementMoveDirection.ToBottom ? ElementToShowHide.ActualHeight : -ElementToShowHide.ActualHeight);
+                        MoveAnimation.To = (HideDirection == UIElementMoveDirection.ToBottom ? ContainerElement.ActualHeight : -ElementToShowHide.ActualHeight);
                     }
                 }
 
