@@ -18,6 +18,8 @@ namespace RalmeVia
             InitializeComponent();
         }
 
+        private int _selectedColour = 1;
+
         /// <summary>
         /// Colours are numbered from 1 and the combo index from 0. No selection (-1) reads as 0,
         /// and setting 0 clears the selection.
@@ -30,6 +32,7 @@ namespace RalmeVia
             }
             set 
             {
+                _selectedColour = value;
                 cmb.SelectedIndex = value-1;
             }
         }
@@ -37,9 +40,11 @@ namespace RalmeVia
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
+            if (cmb.ItemsSource != null)
+                return;
             cmb.ItemsSource = PropertiesInterop.GetObtavexSupportedColours();
-            // This overrides any SelectedColour set before Loaded.
-            cmb.SelectedIndex = 0;
+            // Applies any SelectedColour set before Loaded (first colour by default).
+            cmb.SelectedIndex = _selectedColour - 1;
         }
     }
 }
