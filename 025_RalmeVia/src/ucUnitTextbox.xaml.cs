@@ -200,7 +200,7 @@ namespace RalmeVia
                 // Picking an item makes the editable combo write the item's ToString, description
                 // plus unit, into Text. For an item with Description "12" and Unit "mm", "12mm" is
                 // replaced here by "12".
-                dpd.AddValueChanged(this, (sender, e) =>
+                _modalTextHandler = (sender, e) =>
                 {
                     if (_LastModalItemSelected != null && _HandleCmbModalText)
                     {
@@ -209,9 +209,12 @@ namespace RalmeVia
                         _HandleCmbModalText = false;
                         this.Text = _LastModalItemSelected.Description; //make sure this is set
                     }
-                });
+                };
+                dpd.AddValueChanged(this, _modalTextHandler);
+                this.Unloaded += (s, args) => dpd.RemoveValueChanged(this, _modalTextHandler);
             }
         }
+        private EventHandler _modalTextHandler = null;
         private List<UnitTextBoxModalItem> _listModalValues = null;
         private List<UnitTextBoxModalItem> listModalValues
         {
@@ -322,6 +325,13 @@ namespace RalmeVia
             }
 
             cmbUnits.ItemsSource = DimensionUnitsHandler.GetDistinctInterfaceUnits();
+
+            if (_modalTextHandler != null)
+            {
+                var dpd = System.ComponentModel.DependencyPropertyDescriptor.FromProperty(TextProperty, typeof(ucUnitTextbox));
+                dpd.RemoveValueChanged(this, _modalTextHandler);
+                dpd.AddValueChanged(this, _modalTextHandler);
+            }
         }
 
         /// <summary>
@@ -354,7 +364,7 @@ namespace RalmeVia
         /// </summary>
         public void UpdateXmlModalValues()
         {
-            string xml = "";
+            string xml = this.XmlModalValues;
             if (!string.IsNullOrEmpty(this.Text))
             {
                 //if the value / unit are already there - don't add
