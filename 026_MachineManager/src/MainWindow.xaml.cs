@@ -216,10 +216,11 @@ namespace MachineManager
 
             // The default of -2 means "leave selection alone"; -1 is a real value that clears the
             // selection, and 0 or more selects that row.
-            if (dtgMachines.ItemsSource != null && SelectedIndex > -2)
+            if (SelectedIndex > -2)
                 dtgMachines.Dispatcher.Invoke(new Action(() =>
                 {
-                    dtgMachines.SelectedIndex = SelectedIndex;
+                    if (dtgMachines.ItemsSource != null)
+                        dtgMachines.SelectedIndex = SelectedIndex;
                 }));
 
             HideOverlayGrid();
@@ -262,9 +263,9 @@ namespace MachineManager
                 if (!this.ucMachineSettings.AskDiscardChanges())
                 {
                     Machine[] arTmpData = (Machine[])this.dtgMachines.ItemsSource;
-                    // First throws if the previously edited machine is no longer in the filtered
-                    // list, for example after the filter or discipline changed.
-                    Machine machineSelected = arTmpData.Where(machine => machine.ID == this._SelectedMachine.ID).First();
+                    // If the previously edited machine is no longer in the filtered list, for
+                    // example after the filter or discipline changed, the selection is cleared.
+                    Machine machineSelected = arTmpData.Where(machine => machine.ID == this._SelectedMachine.ID).FirstOrDefault();
                     int selectedIndexSelectedMachine = Array.IndexOf(arTmpData, machineSelected);
 
                     this.dtgMachines.Dispatcher.BeginInvoke(new Action(() =>
@@ -640,7 +641,14 @@ namespace MachineManager
                 {
                     // Only .mcp and .tcp files are used, by file name with extension, so the same
                     // name in several folders is added once.
-                    ppNames.AddRange(Directory.GetFiles(str).Where(f => Path.GetExtension(f).ToLower() == ".mcp" || Path.GetExtension(f).ToLower() == ".tcp").Select(f => Path.GetFileName(f)).ToList());
+                    try
+                    {
+                        ppNames.AddRange(Directory.GetFiles(str).Where(f => Path.GetExtension(f).ToLower() == ".mcp" || Path.GetExtension(f).ToLower() == ".tcp").Select(f => Path.GetFileName(f)).ToList());
+                    }
+                    catch (Exception)
+                    {
+                        // A folder that cannot be read is skipped.
+                    }
                 }
                 foreach (string PPName in ppNames.Distinct())
                 {
