@@ -430,7 +430,7 @@ namespace MachineManager
             // caret-separated text in the StringBuilder.
             IntfaceInterop.GetChuckModifiers(false, out fDatumToChuckFace, out fChuckJawAngle, strRecJawsGripDiameter, out nJawsGripDiameterIndex, out fOffsetFromChuckFace, out bRevJaws);
             cmbDatumToChuckFaceMain.SelectedIndex = 0;
-            cmbDatumToChuckFaceMain.SelectedItem = fDatumToChuckFace.ToString();
+            cmbDatumToChuckFaceMain.SelectedItem = fDatumToChuckFace.ToString("F2");
             cmbComponentGridDiameterMain.SelectedIndex = 0;
             cmbComponentGridDiameterMain.Text = fOffsetFromChuckFace.ToString();
             txtJawAngleMain.Text = fChuckJawAngle.ToString();
