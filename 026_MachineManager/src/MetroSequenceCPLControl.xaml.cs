@@ -201,7 +201,7 @@ namespace MachineManager
                 lstCPLs.SelectedIndex = 0;
 
                 // This means that either Op1 CPL is the default or the saved CPL is chosen if it coincidently has the same name as Op1
-                string currentValue = Values.Cast<string>().Where(item => item == strSelected).FirstOrDefault();
+                CPL currentValue = arCPL.Where(item => item.Name == strSelected).FirstOrDefault();
                 if (currentValue != null)
                     lstCPLs.SelectedItem = currentValue;
 
@@ -270,7 +270,7 @@ namespace MachineManager
                 // For Match O/P see if setting available, else current singly selected
                 string str = PDIUtils.GetModifierValue(cmd, 200);
                 // A modifier value of "-1" means nothing is saved, so the default location is
-                // selected; otherwise the saved value only renames the currently selected item.
+                // selected; otherwise the location with the saved name is selected.
                 if (str == "-1")
                 {
                     if (iOff < Values.Count)
@@ -278,8 +278,9 @@ namespace MachineManager
                 }
                 else
                 {
-                    if (lstMatingLocation.SelectedItem != null)
-                        ((MateListItem)lstMatingLocation.SelectedItem).LocationName = str;
+                    MateListItem savedItem = lstMatingLocation.Items.Cast<MateListItem>().FirstOrDefault(m => m.LocationName == str);
+                    if (savedItem != null)
+                        lstMatingLocation.SelectedItem = savedItem;
                 }
             }
         }
