@@ -78,9 +78,9 @@ unsafe partial class RBMJSConverter : IDisposable
       case LoopType.TruePath:
         return lastState != state;
       case LoopType.FalsePath:
-        // On the false path, state 0 is taken to follow MAX_ARRAY.
+        // On the false path, state 0 is taken to follow MAX_ARRAY-1.
         if (state == 0)
-          return lastState == KRNL.TimDefs.MAX_ARRAY;
+          return lastState != KRNL.TimDefs.MAX_ARRAY - 1;
 
         return lastState != state - 1;
       case LoopType.Infinite:
