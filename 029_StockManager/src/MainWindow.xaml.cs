@@ -537,7 +537,7 @@ namespace StockManager
 					if (ItemToSelect != null)
 					{
 						Stock[] stocks = (Stock[])dtgStocks.ItemsSource;
-						Stock stockToSelect = stocks.Where(stock => stock.ID == ItemToSelect.ID).First();
+						Stock stockToSelect = stocks.Where(stock => stock.ID == ItemToSelect.ID).FirstOrDefault();
 						selectedIndexSelectedStock = Array.IndexOf(stocks, stockToSelect);
 					}
 
@@ -589,7 +589,7 @@ namespace StockManager
 			// whenever ranking is off.
 			if (!ObtavexChild || !FilterUsingSolidParameters || !filter)
 			{
-				cvStock.GroupDescriptions.Clear();
+				Dispatcher.Invoke(new Action(() => cvStock.GroupDescriptions.Clear()));
 				foreach (Stock stock in arStock)
 				{
 					stock.RecommendationIndex = 0;
@@ -695,10 +695,13 @@ namespace StockManager
 
 			// Grouping is added once and cleared when not ranking. Sorting by the index keeps the
 			// groups in ranking order.
-			if (this.arStock.Length > 0 && cvStock.GroupDescriptions.Count == 0)
+			Dispatcher.Invoke(new Action(() =>
 			{
-				cvStock.GroupDescriptions.Add(new PropertyGroupDescription("RecommendationIndex"));
-			}
+				if (this.arStock.Length > 0 && cvStock.GroupDescriptions.Count == 0)
+				{
+					cvStock.GroupDescriptions.Add(new PropertyGroupDescription("RecommendationIndex"));
+				}
+			}));
 
 			return this.arStock.OrderBy(s => s.RecommendationIndex).ToArray();
 		}
@@ -1011,7 +1014,10 @@ namespace StockManager
 
 				Stock higher = ((Stock[])this.dtgStocks.ItemsSource).Where(s => s.ID == IDEditedStock).FirstOrDefault();
 				this.dtgStocks.SelectedIndex = Array.IndexOf((Stock[])this.dtgStocks.ItemsSource, higher);
-				this.dtgStocks.ScrollIntoView(higher);
+				if (higher != null)
+				{
+					this.dtgStocks.ScrollIntoView(higher);
+				}
 			}
 		}
 
