@@ -139,7 +139,7 @@ namespace StockManager
 
         private void Tab_Click(object sender, RoutedEventArgs e)
         {
-            SwitchPage(rdbBox.IsChecked);
+            SwitchPage(rdbBox.IsChecked == true);
         }
         #endregion
     }
