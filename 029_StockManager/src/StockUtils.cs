@@ -379,10 +379,10 @@ namespace StockManager
             }
 
             // Z - Top Bottom
-            stockMatingPosition[2][0] = paddingInZ - topOffSet;
-            // With stock height 50, part height 40 and top offset 3, the top excess is 7 and the
-            // bottom excess is 3.
-            stockMatingPosition[2][1] = topOffSet;
+            stockMatingPosition[2][0] = topOffSet;
+            // With stock height 50, part height 40 and top offset 3, the top excess is 3 and the
+            // bottom excess is 7.
+            stockMatingPosition[2][1] = paddingInZ - topOffSet;
 
             return stockMatingPosition;
         }
@@ -429,7 +429,7 @@ namespace StockManager
 
             //Step 1: Init digitisation info
             var digInfoID = pci.InitDigInfo();
-            pci.AddFreeDig(digInfoID, "X0Z" + (currentPart.BoundingCylinder.Max.z + DALNETRA.Methods.GetValueInCurrentUnit(FrontFaceOffSet)).ToString());
+            pci.AddFreeDig(digInfoID, "X0Z" + (currentPart.BoundingCylinder.Max.z + FrontFaceOffSet).ToString());
 
             pci.ExecCommand(cmdId, digInfoID);
             pci.FreeDigInfo(digInfoID);
