@@ -414,7 +414,7 @@ namespace StockManager
 
             // Reloading the original restores every field and clears the change flag.
             if (Result)
-                LoadControls(OriginalStock, _ParentWindow);
+                LoadControls(OriginalStock, _ParentWindow, EditedStock.Type.ID);
 
             if (showOverlayGrid)
                 _ParentWindow.HideOverlayGrid();
@@ -521,14 +521,14 @@ namespace StockManager
         {
             List<Material> arrMat = new List<Material>();
             // The placeholder has ID 0 and an empty name unless the show-all label is requested.
-            // An empty name sorts first, so SelectedIndex 0 picks it.
+            // It is kept first, so SelectedIndex 0 picks it.
             arrMat.Add(new Material() { Name = addShowAll ? StockManager.Properties.Resources.STOCK_MATERIAL_FILTER_SHOW_ALL : "", ID = 0 });
             // Hidden materials and the one named NONE are left out; the comparison ignores case
             // and surrounding spaces.
             arrMat.AddRange(from m in Material.GetMaterials() where m.Visibility && (m.Name.Trim().ToLower() != ValriRix.Properties.Resources.NONE.Trim().ToLower()) select m);
 
 
-            cmb.ItemsSource = (from mat in arrMat orderby mat.Name select mat).ToArray();
+            cmb.ItemsSource = arrMat.Take(1).Concat(from mat in arrMat.Skip(1) orderby mat.Name select mat).ToArray();
             cmb.SelectedValuePath = "ID";
             cmb.DisplayMemberPath = "Name";
             cmb.SelectedIndex = 0;
