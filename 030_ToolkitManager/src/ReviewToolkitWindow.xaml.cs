@@ -77,6 +77,7 @@ namespace ToolkitManager
             if (!MachiningSequence.HasSequence())
             {
                 PDI.Message_Box(ToolkitManager.Properties.Resources.REVIEW_TOOLKIT_SEQUENCE_ERROR, "", 0U);
+                IntfaceInterop.CommandFinish(EndCode.DONE);
                 return false;
             }
             else
@@ -87,6 +88,7 @@ namespace ToolkitManager
                 if(CurrentToolkit is null)
                 {
                     PDI.Message_Box(ToolkitManager.Properties.Resources.REVIEW_TOOLKIT_TOOLKIT_ERROR, "", 0U);
+                    IntfaceInterop.CommandFinish(EndCode.DONE);
                     return false;
                 }
 
