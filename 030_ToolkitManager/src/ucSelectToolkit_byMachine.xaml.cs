@@ -254,8 +254,10 @@ namespace ToolkitManager {
 
 			// A selected machine hidden by the filter is dropped, so the toolkit list never shows
 			// toolkits for an invisible machine.
-			if (!((Machine[])this.itCtlMachines.ItemsSource).Contains(this.SelectedMachine)) {
-				this.toolkitList.Clear();
+			if (this.SelectedMachine != null && !((Machine[])this.itCtlMachines.ItemsSource).Contains(this.SelectedMachine)) {
+				if (this.toolkitList.FilterByMachine) {
+					this.toolkitList.Clear();
+				}
 				this._LastItemChecked = null;
 				this.OnMachineUnselected();
 			}
