@@ -322,10 +322,9 @@ namespace ToolkitManager
 					return;
 				}
 				// Recargamos la lista
-                this._JobsSource = this._Machine.GetTopParentJobs();
+                this.Load(this._Machine, false);
 				// Hacer que el trabajo copiado aparezca seleccionado
 				Job.SetSelectedProperties(this._JobsSource, CopyJob.ID);
-				trvJobs.ItemsSource = this._JobsSource;
 			}
         }
 
@@ -343,10 +342,9 @@ namespace ToolkitManager
 				}
 					
 				// Recargamos la lista
-                this._JobsSource = this._Machine.GetTopParentJobs();
+                this.Load(this._Machine, false);
 				// Hacer que el trabajo copiado aparezca seleccionado
 				Job.SetSelectedProperties(this._JobsSource, CopyJob.ID);
-				trvJobs.ItemsSource = this._JobsSource;
 			}
         }
 
@@ -406,9 +404,9 @@ namespace ToolkitManager
 				// Longer text matches anywhere, with spaces as wildcards: "end mill" becomes
 				// ".*end.*mill.*" and matches "End Flat Mill". The length counts the untrimmed
 				// text.
-				Regex = new Regex("(?i)^" + smFilter.Trim());
+				Regex = new Regex("(?i)^" + System.Text.RegularExpressions.Regex.Escape(smFilter.Trim()));
 				if (smFilter.Length > 3)
-					Regex = new Regex("(?i).*" + smFilter.Replace(" ", ".*") + ".*");
+					Regex = new Regex("(?i).*" + System.Text.RegularExpressions.Regex.Escape(smFilter).Replace("\\ ", ".*") + ".*");
 			}
 			if (Regex == null)
 			{
