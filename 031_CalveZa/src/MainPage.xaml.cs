@@ -123,19 +123,39 @@ namespace CalveZa
                         {
                             // The tool is resolved next to this assembly's file, not the current
                             // working directory. If it is missing, Start throws on this worker
-                            // thread, and the overlay stays visible because Exited never fires.
+                            // thread and Exited never fires, so the overlay is hidden where Start is called.
                             exeProcess.StartInfo.FileName = Path.Combine(new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName, "folders.exe");
                         // Exited is only raised when EnableRaisingEvents is true. Without it the
                         // overlay would never be hidden.
                         exeProcess.EnableRaisingEvents = true;
                         exeProcess.Exited += this.exeProcess_Exited;
-                        exeProcess.Start();
+                        if (!this.StartTool(exeProcess))
+                            return;
                         // Keeps this background thread alive until the tool ends, so the using
                         // block disposes the Process only after it has exited.
                         exeProcess.WaitForExit();
                         exeProcess.Close();
                         }
                         }).Start();
+        }
+
+        /// <summary>
+        /// Starts a tool with its Exited handler attached. A tool that is missing or cannot start
+        /// never raises Exited, so the handler is detached and the overlay hidden here.
+        /// </summary>
+        bool StartTool(Process exeProcess)
+        {
+            try
+            {
+                exeProcess.Start();
+                return true;
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                exeProcess.Exited -= this.exeProcess_Exited;
+                this.Dispatcher.BeginInvoke(new Action(() => { this.loading.Visibility = Visibility.Collapsed; }));
+                return false;
+            }
         }
 
         /// <summary>
@@ -170,7 +190,8 @@ namespace CalveZa
                         exeProcess.StartInfo.Arguments = " /language";
                         exeProcess.EnableRaisingEvents = true;
                         exeProcess.Exited += this.exeProcess_Exited;
-                        exeProcess.Start();
+                        if (!this.StartTool(exeProcess))
+                            return;
                         exeProcess.WaitForExit();
                         exeProcess.Close();
                         }
@@ -189,7 +210,8 @@ namespace CalveZa
                         exeProcess.StartInfo.Arguments = " /reset";
                         exeProcess.EnableRaisingEvents = true;
                         exeProcess.Exited += this.exeProcess_Exited;
-                        exeProcess.Start();
+                        if (!this.StartTool(exeProcess))
+                            return;
                         exeProcess.WaitForExit();
                         exeProcess.Close();
                         }
@@ -206,7 +228,8 @@ namespace CalveZa
                     exeProcess.StartInfo.FileName = Path.Combine(new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName, "ThreadEditor.exe");
                     exeProcess.EnableRaisingEvents = true;
                     exeProcess.Exited += this.exeProcess_Exited;
-                    exeProcess.Start();
+                    if (!this.StartTool(exeProcess))
+                        return;
                     exeProcess.WaitForExit();
                     exeProcess.Close();
                 }
@@ -223,7 +246,8 @@ namespace CalveZa
                     exeProcess.StartInfo.FileName = Path.Combine(new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName, "Migrate.exe");
                     exeProcess.EnableRaisingEvents = true;
                     exeProcess.Exited += this.exeProcess_Exited;
-                    exeProcess.Start();
+                    if (!this.StartTool(exeProcess))
+                        return;
                     exeProcess.WaitForExit();
                     exeProcess.Close();
                 }
