@@ -88,4 +88,25 @@ public class TsToolXmlDataMgrTests
         Assert.IsType<MidaNiaTool>(Assert.Single(tools));
         Assert.Equal(new[] { ListChangedType.ItemAdded }, changes.ToArray());
     }
+
+    [Fact]
+    public void SerializeReturnsTheXmlReadyToRead()
+    {
+        var mgr = new TsToolXmlDataMgr();
+        mgr.SetToolingData(TwoTools());
+
+        Assert.Contains("END MILL D10", new StreamReader(mgr.Serialize()).ReadToEnd());
+    }
+
+    [Fact]
+    public void ToolsReportsAToolReplacedAtAnIndexAsChanged()
+    {
+        var tools = TwoTools();
+        var changes = new System.Collections.Generic.List<ListChangedEventArgs>();
+        tools.ListChanged += (s, e) => changes.Add(e);
+
+        tools[1] = new MidaNiaTool();
+
+        Assert.Equal(ListChangedType.ItemChanged, Assert.Single(changes).ListChangedType);
+    }
 }
