@@ -207,6 +207,54 @@ public class FixtureTests
         Assert.Equal((short)3, row.CHK_NUMBERSTEPS);
         Assert.Contains("JawStep", row.CHK_STEPS);
     }
+
+    [Fact]
+    public void SearchSkipsAFixtureWithNoDescription()
+    {
+        var chuck = new Chuck(FixtureType.enFixtureType.ChuckJaws) { Description = null };
+
+        Assert.False(chuck.IsMatchinAllProperties(new System.Text.RegularExpressions.Regex("jaw")));
+    }
+}
+
+public class SaveRowTests
+{
+    [Fact]
+    public void MaterialWritesItsPhysicalDataToTheRow()
+    {
+        var material = new Material() { Name = "Steel", Density = 7.85, DensityUnitsID = UnitID.Metric, KFactor = 2.1, PowerUnitsID = MaterialPowerUnit.Horsepower,
+                                        Hardness = MaterialHardness.Brinell, HardnessMin = 170, HardnessMax = 210 };
+        var row = new TS_MATERIAL();
+
+        material.ToDBObject(row);
+
+        Assert.Equal(new double?[] { 7.85, 2.1, 170, 210 }, new[] { row.MAT_DENSITY, row.MAT_K_FACTOR, row.MAT_HARDNESS_MIN, row.MAT_HARDNESS_MAX });
+        Assert.Equal(new short?[] { (short)UnitID.Metric, (short)MaterialPowerUnit.Horsepower, (short)MaterialHardness.Brinell },
+                     new[] { row.MAT_DENSITY_UNITS_ID, row.MAT_POWER_UNITS_ID, row.MAT_HARDNESS_ID });
+    }
+
+    [Fact]
+    public void InsertLoadedFromARowKeepsItsDatesWhenWrittenBack()
+    {
+        var created = new DateTime(2020, 1, 2);
+        var row = new TS_INSERT() { INS_INSERT_DESCRIPTION = "CNMG 12", INS_CREATED = created, INS_MODIFIED = created.AddDays(1) };
+
+        var written = new TS_INSERT();
+        new Insert(row).ToDBObject(written);
+
+        Assert.Equal(created, written.INS_CREATED);
+        Assert.Equal(created.AddDays(1), written.INS_MODIFIED);
+    }
+
+    [Fact]
+    public void AnsiLengthsAreTaggedWithTheUnitAsked()
+    {
+        foreach (var unit in new[] { UnitID.Metric, UnitID.Imperial })
+        {
+            var units = Tool.GetListToolTurnAnsiLengths(false, unit).Select(i => (UnitID)i.GetType().GetProperty("Unit").GetValue(i));
+            Assert.All(units, u => Assert.Equal(unit, u));
+        }
+    }
 }
 
 public class UnitTests
