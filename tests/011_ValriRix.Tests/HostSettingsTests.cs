@@ -64,6 +64,33 @@ namespace ValriRix.Tests
         }
 
         [Fact]
+        public void RemovedCompanyKeyFileMovesEachLaterFileDownOnePlace()
+        {
+            // The per-user list Strategy Manager and Code Wizard keep, under a key of the test's own.
+            string key = "Test " + Guid.NewGuid().ToString("N");
+            try
+            {
+                for (int i = 1; i <= 12; i++)
+                    Registry.PutRegistryString(key, "Recent File List", "File" + i, "/parts/" + i + ".cgd");
+
+                Registry.DeleteRegistryString(key, "Recent File List", "File2");
+                Registry.DecrementFilesIndex(key, "Recent File List", 2);
+
+                for (int i = 2; i <= 11; i++)
+                {
+                    string file;
+                    Assert.True(Registry.GetRegistryString(key, "Recent File List", "File" + i, out file));
+                    Assert.Equal("/parts/" + (i + 1) + ".cgd", file);
+                }
+                Assert.Equal(11, Registry.GetFileList(key, "Recent File List").Length);
+            }
+            finally
+            {
+                Registry.CompanyKey.DeleteSubKeyTree(key);
+            }
+        }
+
+        [Fact]
         public void RecentFoldersAreThoseOfTheRecentFilesAndThePinnedOnesEachOnce()
         {
             Configurations.AddRecentUsedFile("/parts/a/one.ppf", Application.Obtavex);
@@ -91,6 +118,21 @@ namespace ValriRix.Tests
             Configurations.DefaultUnit = "in";
             Assert.Equal(3, Configurations.DefaultMaterial);
             Assert.Equal("in", Configurations.DefaultUnit);
+        }
+
+        [Fact]
+        public void SavedSettingsReadBackFromWhereTheyAreWritten()
+        {
+            Configurations.CurrentProfile = ObtavexProfile.Wire;
+            Assert.Equal(ObtavexProfile.Wire, Configurations.CurrentProfile);
+
+            // As 021's new drawing tile sets it before starting Part Modeler.
+            Configurations.PartModelerStartupDocumentType = PartModelerDocumentType.Drawing;
+            Assert.Equal(PartModelerDocumentType.Drawing, Configurations.PartModelerStartupDocumentType);
+
+            // Read by 030's turret tools before it checks positions.
+            TsInterop.CheckTurretPositions = true;
+            Assert.True(TsInterop.CheckTurretPositions);
         }
     }
 }
