@@ -46,6 +46,11 @@ namespace MidaNia.Tests
             Assert.Equal("sa", readBack.Username);
             Assert.Equal("pw;1", readBack.Password);
 
+            // Integrated security switched off keeps the SQL login.
+            ISqlSrvCredentials sqlLogin = SqlSrvCredentialsFactory.GetCredentialsFromConnectionStr(baseStr + "Integrated Security=False;User ID=sa;Password=pw");
+            Assert.IsType<CustomSqlSrvCredentials>(sqlLogin);
+            Assert.Equal("sa", sqlLogin.Username);
+
             Assert.Throws<SecurityException>(() => SqlSrvCredentialsFactory.GetCredentialsFromConnectionStr(baseStr));
         }
 
