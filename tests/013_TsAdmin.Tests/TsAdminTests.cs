@@ -209,6 +209,45 @@ namespace TsAdminTests
                     Page page = explorer.CurrentPage;
                     page.Go(new ProgressPage("", "", "", delegate { }, delegate { page.Go(new TsDbHomePage(server)); }, server));
                     MessageBoxes.PumpUntil(() => explorer.CurrentPage is TsDbHomePage);
+
+                    // A progress page entered again holds the user there until its new run ends.
+                    var gate = new System.Threading.ManualResetEvent(true);
+                    ProgressPage progress = new ProgressPage("", "", "", delegate { gate.WaitOne(); }, delegate { }, server);
+                    explorer.Go(progress);
+                    MessageBoxes.PumpUntil(() => progress.CanLeave());
+                    explorer.GoBack();
+                    gate.Reset();
+                    explorer.GoForward();
+                    explorer.GoBack();
+                    Assert.Same(progress, explorer.CurrentPage);
+                    gate.Set();
+                    MessageBoxes.PumpUntil(() => progress.CanLeave());
+                }
+            }
+        }
+
+        [Fact]
+        public void AnUnreachableImportDestinationIsReported()
+        {
+            Ui.OnStaThread(AnUnreachableImportDestinationIsReportedOnSta);
+        }
+
+        private void AnUnreachableImportDestinationIsReportedOnSta()
+        {
+            using (new HostConfig())
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                // This machine's default instance, where no SQL Server listens.
+                DbServer server = new DbServer("localhost", "");
+                var translators = new MidaNia.Data.External.Translator.TranslatorMgr().Translators;
+                using (Explorer explorer = new Explorer(new ImportDataPage(server, new MidaNiaDb("Tools", server, 47, 0), translators[0])))
+                {
+                    explorer.Show();
+                    Ui.Find(explorer, "toolkitNameTextBox").Text = "Kit";
+                    typeof(ImportDataPage).GetMethod("importButton_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(explorer.CurrentPage, new object[] { null, EventArgs.Empty });
+                    Assert.Equal(AppResources.TSAUI_IMPORT_ERROR, Assert.Single(boxes.Texts));
+                    Assert.IsType<ImportDataPage>(explorer.CurrentPage);
                 }
             }
         }
