@@ -173,6 +173,30 @@ public class VaultClientTests : IDisposable
     }
 
     [Fact]
+    public void FailedCheckin_KeepsTheLocalCopyItWasToDelete()
+    {
+        LogIn();
+        AddFile();
+        Answer<CheckoutDialog>();
+        Assert.True(m_client.CheckoutFile(m_file));
+        File.WriteAllText(m_file, "G1 X10 Y5\n");
+
+        // The server can no longer store uploads: a file stands where its upload folder goes.
+        string uploads = Path.Combine(VaultServer.Folder, "Main", "uploads");
+        Directory.Delete(uploads, true);
+        File.WriteAllText(uploads, "");
+
+        Answer<CheckinDialog>(dialog => ((CheckBox)dialog.Controls.Find("checkDeleteLocal", true)[0]).Checked = true);
+        Assert.False(m_client.CheckinFile(m_file));
+
+        Assert.Equal("G1 X10 Y5\n", File.ReadAllText(m_file));
+        Assert.Equal("G0 X0 Y0\n", ServerCopy());
+        // The upload's error box was shown (and closed by Watch).
+        Assert.NotNull(m_unexpected);
+        m_unexpected = null;
+    }
+
+    [Fact]
     public void UndoCheckout_ReleasesTheFileUnchanged()
     {
         LogIn();
