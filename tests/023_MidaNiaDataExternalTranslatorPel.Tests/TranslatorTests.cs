@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Xsl;
+using MidaNia.Data.External.Translator.Pelvavel.Data;
 using MidaNia.Data.External.Translator.Pelvavel.UI;
 using MidaNia.Data.External.Translator;
 using MidaNia.Data.External.Xml;
@@ -181,6 +182,18 @@ public class TranslatorTests : IDisposable
         Assert.Equal(new[] { "TL_DIAMETER", "TL_TEETH" }, tools[0].Elements().Select(e => e.Name.LocalName));
         Assert.Equal("6", (string)tools[0].Element("TL_TEETH"));
         Assert.Null(tools[1].Element("TL_TEETH"));
+    }
+
+    // The rules file parser: every attribute is found by its name, and text without a tag is no
+    // element.
+    [Fact]
+    public void RulesParserFindsEachAttributeByNameAndRefusesTextWithoutTags()
+    {
+        var element = new ECXmlElement();
+        string rest = "";
+        Assert.True(element.Deserialize("<xsl:value-of select='TL_TEETH' disable-output-escaping='yes'/>", ref rest));
+        Assert.Equal("yes", element.GetAttribute("disable-output-escaping", false).Value);
+        Assert.False(new ECXmlElement().Deserialize("no tags", ref rest));
     }
 
     // As a user does: each field is entered and left in turn before OK.
