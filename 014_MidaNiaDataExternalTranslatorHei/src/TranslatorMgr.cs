@@ -18,7 +18,7 @@ namespace MidaNia.Data.External.Translator.Heidenhain
             // by the thread that hosts them. A thread that is already STA (TsAdmin's UI thread) is
             // left as it is.
             if (System.Threading.Thread.CurrentThread.GetApartmentState() != System.Threading.ApartmentState.STA)
-                System.Threading.Thread.CurrentThread.SetApartmentState(System.Threading.ApartmentState.STA);
+                System.Threading.Thread.CurrentThread.TrySetApartmentState(System.Threading.ApartmentState.STA);
         }
 
         /// <summary>
@@ -112,6 +112,10 @@ namespace MidaNia.Data.External.Translator.Heidenhain
             {
                 throw new TranslatorException(string.Format(Resources.TS_UI_HEIDENHAIN_MACHINE_INACCESSIBLE, machineName));
             }
+            finally
+            {
+                jh.Disconnect();
+            }
 
             // Pass the information to the tool object which will parse the rows and columns
             Data.ToolReader toolReader = new Data.ToolReader((string[])columns, (int[])positions, (string[])lines, toolingUnits, machineTool, holderType);
@@ -121,8 +125,7 @@ namespace MidaNia.Data.External.Translator.Heidenhain
             TsToolXmlDataMgr toolXmlDataMgr = new TsToolXmlDataMgr();
             toolXmlDataMgr.SetToolingData( toolingData.Tools );
             Stream hhXmlStream = toolXmlDataMgr.Serialize();
-            // The serializer leaves the stream at its end, so it has to be rewound before the
-            // converter reads it.
+            // The converter reads the stream from its start.
             hhXmlStream.Seek(0, SeekOrigin.Begin);
 
             // Convert Heidenhain format XML to MidaNia XML and text (UCF)
