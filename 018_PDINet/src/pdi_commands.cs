@@ -1,6 +1,6 @@
 // Host command numbers that the plug-ins start through Init_PAMS_Command_SW and the PCI server.
-// The first commit names these enums and members (005_DALNETRA, 026_MachineManager) but holds
-// no definition; the values below are not taken from the host's headers and must be checked
+// 005_DALNETRA and 026_MachineManager name these enums and members but no file defines them;
+// the values below are not taken from the host's headers and must be checked
 // against them before the commands are run in the host.
 namespace PDINet
 {
