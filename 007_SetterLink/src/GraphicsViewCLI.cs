@@ -13,14 +13,14 @@ namespace SetterLink
         {
             // The block is obtained before the call that prepares it, so the finally below can
             // release it if that call throws.
-            CGraphicsView* allocated = (CGraphicsView*)Module1.@new(8280u);
+            CGraphicsView* allocated = (CGraphicsView*)NativeGraphicsView.@new(8280u);
             bool constructed = false;
             CGraphicsView* view;
             try
             {
                 // A null allocation leaves the view null, and every later method passes that null
                 // on unchanged.
-                view = allocated != null ? Module1.jx(allocated) : null;
+                view = allocated != null ? NativeGraphicsView.ConstructView(allocated) : null;
                 constructed = true;
             }
             finally
@@ -28,7 +28,7 @@ namespace SetterLink
                 // Runs only when the call threw, so a failed setup leaks no native block.
                 if (!constructed)
                 {
-                    Module1.delete((void*)allocated);
+                    NativeGraphicsView.delete((void*)allocated);
                 }
             }
             mGraphicsView = view;
@@ -38,22 +38,22 @@ namespace SetterLink
 
         public unsafe void GenerateGraphicFromFixtureData(void* data)
         {
-            Module1.ka(mGraphicsView, (FixtureData*)data);
+            NativeGraphicsView.SetFixtureData(mGraphicsView, (FixtureData*)data);
         }
 
         public unsafe void GenerateGraphicFromStockData(void* data)
         {
-            Module1.kb(mGraphicsView, (StockData*)data);
+            NativeGraphicsView.SetStockData(mGraphicsView, (StockData*)data);
         }
 
         public unsafe byte* Capture(int cx, int cy, int* ArraySize)
         {
-            return Module1.jy(mGraphicsView, cx, cy, ArraySize, 0);
+            return NativeGraphicsView.CaptureBitmap(mGraphicsView, cx, cy, ArraySize, 0);
         }
 
         public unsafe void Free()
         {
-            Module1.jz(mGraphicsView);
+            NativeGraphicsView.FreeCapture(mGraphicsView);
         }
 
         public void Dispose()

@@ -29,7 +29,7 @@ namespace SetterLink
 
     internal struct StockData { }
 
-    internal static unsafe class Module1
+    internal static unsafe class NativeGraphicsView
     {
         internal static void* @new(uint size)
         {
@@ -45,27 +45,27 @@ namespace SetterLink
         }
 
         /// <summary>Constructor of the view.</summary>
-        internal static CGraphicsView* jx(CGraphicsView* view)
+        internal static CGraphicsView* ConstructView(CGraphicsView* view)
         {
             view->Scale = 1.0;
             return view;
         }
 
-        internal static void ka(CGraphicsView* view, FixtureData* data)
+        internal static void SetFixtureData(CGraphicsView* view, FixtureData* data)
         {
             if (view != null) view->HasGeometry = data != null ? 1 : 0;
         }
 
-        internal static void kb(CGraphicsView* view, StockData* data)
+        internal static void SetStockData(CGraphicsView* view, StockData* data)
         {
             if (view != null) view->HasGeometry = data != null ? 1 : 0;
         }
 
         /// <summary>Captures the view as a 24-bit bottom-up BMP file in memory; Free releases it.</summary>
-        internal static byte* jy(CGraphicsView* view, int cx, int cy, int* size, int flags)
+        internal static byte* CaptureBitmap(CGraphicsView* view, int cx, int cy, int* size, int flags)
         {
             if (view == null || cx <= 0 || cy <= 0) { *size = 0; return null; }
-            jz(view);
+            FreeCapture(view);
             int stride = (cx * 3 + 3) & ~3;
             int total = 54 + stride * cy;
             byte* bmp = (byte*)Marshal.AllocHGlobal(total);
@@ -81,7 +81,7 @@ namespace SetterLink
             return bmp;
         }
 
-        internal static void jz(CGraphicsView* view)
+        internal static void FreeCapture(CGraphicsView* view)
         {
             if (view == null || view->LastCapture == IntPtr.Zero) return;
             Marshal.FreeHGlobal(view->LastCapture);
