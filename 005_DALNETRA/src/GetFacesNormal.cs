@@ -57,18 +57,18 @@ namespace DALNETRA
         {
             lstFacesDefinitions.Clear();
 
-            var vbrent = Methods.GetSelectedSolidNumber();
-            if (vbrent <= 0) return;
+            var solidEntity = Methods.GetSelectedSolidNumber();
+            if (solidEntity <= 0) return;
 
             // First call with a null buffer returns only the face count; the second call fills an
             // array of exactly that size.
-            var nfaces = PDI.Body_Get_Faces(vbrent, null);
+            var nfaces = PDI.Body_Get_Faces(solidEntity, null);
             var af = new int[nfaces];
 
-            PDI.Body_Get_Faces(vbrent, af);
+            PDI.Body_Get_Faces(solidEntity, af);
             foreach (var f in af)
             {            
-                GetFaceDefinition(vbrent, f);
+                GetFaceDefinition(solidEntity, f);
             }
 
             FindDiscipline();
