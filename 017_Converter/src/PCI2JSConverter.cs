@@ -666,7 +666,7 @@ namespace Converter
         {
             strLine = strLine.Trim();
 
-            string pciContentCopwy = strLine;
+            string pciContentCopy = strLine;
             int nPercentPos = strLine.IndexOf("%");
             if (nPercentPos == -1)
                 nPercentPos = strLine.IndexOf("[");
@@ -679,32 +679,32 @@ namespace Converter
             // The '#' rewrite is skipped for %calc lines without brackets and for %setexmodifier,
             // because their right-hand side may hold '#' characters that are not constant
             // references.
-            if (!(pciContentCopwy.ToLower().Contains("calc") && !pciContentCopwy.ToLower().Contains("[")) && !pciContentCopwy.ToLower().Contains("%setexmodifier"))
+            if (!(pciContentCopy.ToLower().Contains("calc") && !pciContentCopy.ToLower().Contains("[")) && !pciContentCopy.ToLower().Contains("%setexmodifier"))
             {
-                int hashCharPos = pciContentCopwy.IndexOf("#");
+                int hashCharPos = pciContentCopy.IndexOf("#");
                 while (hashCharPos > -1)
                 {
                     // A '#' counts only when it directly follows '['. Any other '#' is passed
                     // over, and the search moves on to the next '#' in the remaining text.
-                    if (pciContentCopwy[pciContentCopwy.IndexOf("#") - 1] != '[')
+                    if (pciContentCopy[pciContentCopy.IndexOf("#") - 1] != '[')
                     {
-                        hashCharPos = pciContentCopwy.Substring(pciContentCopwy.IndexOf('#') + 1).IndexOf('#');
+                        hashCharPos = pciContentCopy.Substring(pciContentCopy.IndexOf('#') + 1).IndexOf('#');
                         continue;
                     }
                     else
                     {
                         // numOfCharRemoved tracks how far into strLine the cut-down copy starts,
                         // so that positions found in the copy can be mapped back onto strLine.
-                        numOfCharRemoved += pciContentCopwy.IndexOf("#") + 1;
-                        pciContentCopwy = pciContentCopwy.ToLower().Remove(0, pciContentCopwy.IndexOf("#") + 1);
-                        string strBetweenSecHash = pciContentCopwy.Remove(pciContentCopwy.IndexOf("]"));
+                        numOfCharRemoved += pciContentCopy.IndexOf("#") + 1;
+                        pciContentCopy = pciContentCopy.ToLower().Remove(0, pciContentCopy.IndexOf("#") + 1);
+                        string strBetweenSecHash = pciContentCopy.Remove(pciContentCopy.IndexOf("]"));
                         // The name between '#' and ']' is upper-cased in strLine. After that, '#'
                         // is replaced by '_'. For example "[#dig_world]" becomes "[_DIG_WORLD]",
                         // which then matches lstConstName and the "_dig_..." keys of the method
                         // table.
                         strLine = strLine.Remove(numOfCharRemoved, strBetweenSecHash.Length).Insert(numOfCharRemoved, strBetweenSecHash.ToUpper());
                         strLine = strLine.Remove(numOfCharRemoved - 1, 1).Insert(numOfCharRemoved - 1, "_");
-                        hashCharPos = pciContentCopwy.IndexOf("#");
+                        hashCharPos = pciContentCopy.IndexOf("#");
                     }
                 }
             }
