@@ -44,8 +44,8 @@ namespace BackStage.Data.Commands
             {
                 // A fresh ECApplication is built only to reuse its launch command, so the path and
                 // parameters match the ordinary tile.
-                var ICAuncher = new ECApplication(Properties.Resources.LIVE_JOB_REPORTS, ECApplication.ECApplications.LiveJobReports);
-                ECApplicationCommand command = (ECApplicationCommand)ICAuncher.TileClickedCommand;
+                var launcher = new ECApplication(Properties.Resources.LIVE_JOB_REPORTS, ECApplication.ECApplications.LiveJobReports);
+                ECApplicationCommand command = (ECApplicationCommand)launcher.TileClickedCommand;
                 command.Execute(null);
             }
             else
