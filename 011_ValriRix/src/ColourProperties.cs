@@ -42,14 +42,14 @@ namespace ValriRix
             
             // Background
 
-            if (Registry.ColourGetPutCfgRec(237, ref colour, true))
+            if (Registry.ColourGetPutCfgRec(Registry.BACK_COL_CFG_REC, ref colour, true))
             {
                 Background = Color.FromRgb(colour.r, colour.g, colour.b);
             }
 
             // Graduation
 
-            if (Registry.ColourGetPutCfgRec(277, ref colour, true))
+            if (Registry.ColourGetPutCfgRec(Registry.BACK_COL2_CFG_REC, ref colour, true))
             {
                 Graduation = Color.FromRgb(colour.r, colour.g, colour.b);
             }
@@ -67,14 +67,14 @@ namespace ValriRix
 
             // Highlight
 
-            if (Registry.ColourGetPutCfgRec(238, ref colour, true))
+            if (Registry.ColourGetPutCfgRec(Registry.HLIT_COL_CFG_REC, ref colour, true))
             {
                 Highlight = Color.FromRgb(colour.r, colour.g, colour.b);
             }
 
             // Flyover
 
-            if (Registry.ColourGetPutCfgRec(261, ref colour, true))
+            if (Registry.ColourGetPutCfgRec(Registry.SHOW_COL_CFG_REC, ref colour, true))
             {
                 Flyover = Color.FromRgb(colour.r, colour.g, colour.b);
             }
@@ -93,7 +93,7 @@ namespace ValriRix
 
             // Rapids and Normals
 
-            setting = Registry.get_cfg_rec(246);
+            setting = Registry.get_cfg_rec(Registry.NORMAL_COL_CFG_REC);
 
             if (!string.IsNullOrWhiteSpace(setting))
             {
@@ -104,7 +104,7 @@ namespace ValriRix
 
             // High Feed
 
-            setting = Registry.get_cfg_rec(270);
+            setting = Registry.get_cfg_rec(Registry.MAXFEED_COL_CFG_REC);
 
             if (!string.IsNullOrWhiteSpace(setting))
             {
@@ -113,7 +113,7 @@ namespace ValriRix
 
             // Leads
 
-            setting = Registry.get_cfg_rec(271);
+            setting = Registry.get_cfg_rec(Registry.LEADS_COL_CFG_REC);
 
             if (!string.IsNullOrWhiteSpace(setting))
             {
@@ -122,7 +122,7 @@ namespace ValriRix
 
             // Rapids and Normals Font
 
-            setting = Registry.get_cfg_rec(272);
+            setting = Registry.get_cfg_rec(Registry.RAPIDS_STYLE_CFG_REC);
 
             if (!string.IsNullOrWhiteSpace(setting))
             {
@@ -133,7 +133,7 @@ namespace ValriRix
 
             // High Feed Font
 
-            setting = Registry.get_cfg_rec(273);
+            setting = Registry.get_cfg_rec(Registry.MAXFEED_STYLE_CFG_REC);
 
             if (!string.IsNullOrWhiteSpace(setting))
             {
@@ -142,14 +142,14 @@ namespace ValriRix
 
             // Leads Font
 
-            setting = Registry.get_cfg_rec(274);
+            setting = Registry.get_cfg_rec(Registry.LEADS_STYLE_CFG_REC);
 
             if (!string.IsNullOrWhiteSpace(setting))
             {
                 LeadsFont = (LineStyle)Convert.ToInt16(setting);
             }
 
-            setting = Registry.get_cfg_rec(239);
+            setting = Registry.get_cfg_rec(Registry.WIN_BACK_CFG_REC);
 
             if (!string.IsNullOrWhiteSpace(setting))
             {
@@ -158,7 +158,7 @@ namespace ValriRix
                 WindowsBackground = Convert.ToBoolean(Convert.ToByte(setting));
             }
 
-            setting = Registry.get_cfg_rec(240);
+            setting = Registry.get_cfg_rec(Registry.PART_COLS_CFG_REC);
 
             if (!string.IsNullOrWhiteSpace(setting))
             {
@@ -377,7 +377,7 @@ namespace ValriRix
             rgb colour = ExtensionMethods.ToRGB(Background);
            
             // false writes the record. The constructor passes true to read it.
-            Registry.ColourGetPutCfgRec(237, ref colour, false);
+            Registry.ColourGetPutCfgRec(Registry.BACK_COL_CFG_REC, ref colour, false);
 
             // Background, highlight and flyover are also passed to DefineEntityColour. Graduation
             // and the remaining settings are only stored.
@@ -390,17 +390,17 @@ namespace ValriRix
                 colour = Graduation.ToRGB();
             }
 
-            Registry.ColourGetPutCfgRec(277, ref colour, false);
+            Registry.ColourGetPutCfgRec(Registry.BACK_COL2_CFG_REC, ref colour, false);
 
             colour = Highlight.ToRGB();
 
-            Registry.ColourGetPutCfgRec(238, ref colour, false);
+            Registry.ColourGetPutCfgRec(Registry.HLIT_COL_CFG_REC, ref colour, false);
 
             IntfaceInterop.DefineEntityColour(-2, ref colour);
 
             colour = Flyover.ToRGB();
 
-            Registry.ColourGetPutCfgRec(261, ref colour, false);
+            Registry.ColourGetPutCfgRec(Registry.SHOW_COL_CFG_REC, ref colour, false);
 
             IntfaceInterop.DefineEntityColour(-5, ref colour);
   
@@ -408,26 +408,26 @@ namespace ValriRix
             // constructor.
             Registry.put_cfg_rec(245, PDIUtils.GetColourNumber(Surface).ToString());
 
-            Registry.put_cfg_rec(246, (PDIUtils.GetColourNumber(RapidsAndNormals) + 1).ToString());
+            Registry.put_cfg_rec(Registry.NORMAL_COL_CFG_REC, (PDIUtils.GetColourNumber(RapidsAndNormals) + 1).ToString());
 
-            Registry.put_cfg_rec(270, (PDIUtils.GetColourNumber(HighFeed) + 1).ToString());
+            Registry.put_cfg_rec(Registry.MAXFEED_COL_CFG_REC, (PDIUtils.GetColourNumber(HighFeed) + 1).ToString());
 
-            Registry.put_cfg_rec(271, (PDIUtils.GetColourNumber(Leads) + 1).ToString());
+            Registry.put_cfg_rec(Registry.LEADS_COL_CFG_REC, (PDIUtils.GetColourNumber(Leads) + 1).ToString());
 
-            Registry.put_cfg_rec(272, ((short)RapidsAndNormalsFont).ToString());
+            Registry.put_cfg_rec(Registry.RAPIDS_STYLE_CFG_REC, ((short)RapidsAndNormalsFont).ToString());
 
-            Registry.put_cfg_rec(273, ((short)HighFeedFont).ToString());
+            Registry.put_cfg_rec(Registry.MAXFEED_STYLE_CFG_REC, ((short)HighFeedFont).ToString());
 
-            Registry.put_cfg_rec(274, ((short)LeadsFont).ToString());
+            Registry.put_cfg_rec(Registry.LEADS_STYLE_CFG_REC, ((short)LeadsFont).ToString());
 
             // Written as "0" or "1", the form the constructor reads back.
-            Registry.put_cfg_rec(240, Convert.ToByte(PartConfiguration).ToString());
+            Registry.put_cfg_rec(Registry.PART_COLS_CFG_REC, Convert.ToByte(PartConfiguration).ToString());
 
             // Record 239 is written only when PartConfiguration is true. Otherwise its stored
             // value is left unchanged.
             if (PartConfiguration)
             {
-                Registry.put_cfg_rec(239, Convert.ToByte(WindowsBackground).ToString());
+                Registry.put_cfg_rec(Registry.WIN_BACK_CFG_REC, Convert.ToByte(WindowsBackground).ToString());
             }
 
             // Runs after every record is written, so the refresh sees the complete set.
