@@ -445,7 +445,7 @@ namespace MidaTra
         public static BitmapImage LoadMachineImage(string MachineName)
         {
             string fileName;
-            Registry.uac_get_full_cfg_name(MachineName, out fileName, (short)226);
+            Registry.uac_get_full_cfg_name(MachineName, out fileName, Registry.MACHDEF_CFG_REC);
             if (String.IsNullOrWhiteSpace(fileName))
                 return null;
 
