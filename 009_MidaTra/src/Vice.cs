@@ -440,7 +440,7 @@ namespace MidaTra
             var minimumJawHeight = Jaws.Min(jaw => jaw.Height.ValueInMillimetres);
             // A part unit of 0 means an inch part, so jaw heights are converted before they are
             // mixed with bounding-box values in part units.
-            if (partUnit == (short)0) minimumJawHeight = minimumJawHeight.FromMmToInches();
+            if (partUnit == 0) minimumJawHeight = minimumJawHeight.FromMmToInches();
 
             var ModelBoundingBox = GetBoxToGrabFromCurrentPart(true);
             var viceBoundingBox = GetBoxToGrabFromCurrentPart(false);
@@ -450,7 +450,7 @@ namespace MidaTra
 
             var partAndViceHeight = partAndViceBoundingBox.Height;
 
-            var defaultPartStickOutToConsider = (partUnit == (short)1) ? 5 : 5d.FromMmToInches();
+            var defaultPartStickOutToConsider = (partUnit == 1) ? 5 : 5d.FromMmToInches();
 
             var partStickOutToConsider = Math.Min(0.2 * partAndViceHeight, defaultPartStickOutToConsider);
 
@@ -464,10 +464,10 @@ namespace MidaTra
 
             // Inch results round to 3 decimals and millimetre results to 4, using banker's
             // rounding.
-            if (partUnit == (short)0) newZOffset = Math.Round(newZOffset, 3, MidpointRounding.ToEven);
+            if (partUnit == 0) newZOffset = Math.Round(newZOffset, 3, MidpointRounding.ToEven);
             else newZOffset = Math.Round(newZOffset, 4, MidpointRounding.ToEven);
 
-            return new Measure() { Description = newZOffset.ToString(), Unit = partUnit == (short)0 ? "in" : "mm" };
+            return new Measure() { Description = newZOffset.ToString(), Unit = partUnit == 0 ? "in" : "mm" };
         }
 
         public Measure GetZOffsetFromStockStickOut(Measure StockStickOut)
@@ -476,14 +476,14 @@ namespace MidaTra
             PDI.Get_Part_Info(Part_Information.PART_UNITS, out partUnit);
 
             var minimumJawHeight = Jaws.Min(jaw => jaw.Height.ValueInMillimetres);
-            if (partUnit == (short)0) minimumJawHeight = minimumJawHeight.FromMmToInches();
+            if (partUnit == 0) minimumJawHeight = minimumJawHeight.FromMmToInches();
 
             var ModelBoundingBox = GetBoxToGrabFromCurrentPart(true);
             double newZOffset = 0;
 
             var modelHeight = ModelBoundingBox.Height;
 
-            var defaultPartStickOutToConsider = (partUnit == (short)1) ? StockStickOut.ValueInMillimetres : StockStickOut.ValueInInches;
+            var defaultPartStickOutToConsider = (partUnit == 1) ? StockStickOut.ValueInMillimetres : StockStickOut.ValueInInches;
 
             // Offset = shortest jaw + wanted stick-out − model height, clamped at 0. For example,
             // jaw 20, stick-out 5 and model 15 give 10. A model taller than jaw plus stick-out
@@ -492,10 +492,10 @@ namespace MidaTra
 
             if (newZOffset < 0) newZOffset = 0;
 
-            if (partUnit == (short)0) newZOffset = Math.Round(newZOffset, 3, MidpointRounding.ToEven);
+            if (partUnit == 0) newZOffset = Math.Round(newZOffset, 3, MidpointRounding.ToEven);
             else newZOffset = Math.Round(newZOffset, 4, MidpointRounding.ToEven);
 
-            return new Measure() { Description = newZOffset.ToString(), Unit = partUnit == (short)0 ? "in" : "mm" };
+            return new Measure() { Description = newZOffset.ToString(), Unit = partUnit == 0 ? "in" : "mm" };
         }
 
         public Measure GetStockStickOutFromZOffset(Measure ZOffset)
@@ -506,7 +506,7 @@ namespace MidaTra
             var minimumJawHeight = Jaws.Min(jaw => jaw.Height.ValueInMillimetres);
             var currentZOffset = ZOffset.ValueInMillimetres;
 
-            if (partUnit == (short)0)
+            if (partUnit == 0)
             {
                 minimumJawHeight = minimumJawHeight.FromMmToInches();
                 currentZOffset = currentZOffset.FromMmToInches();
@@ -521,10 +521,10 @@ namespace MidaTra
             // height − shortest jaw. The result can be negative, because nothing clamps it here.
             newStockStickOut = ((currentZOffset + modelHeight) - minimumJawHeight);
 
-            if (partUnit == (short)0) newStockStickOut = Math.Round(newStockStickOut, 3, MidpointRounding.ToEven);
+            if (partUnit == 0) newStockStickOut = Math.Round(newStockStickOut, 3, MidpointRounding.ToEven);
             else newStockStickOut = Math.Round(newStockStickOut, 4, MidpointRounding.ToEven);
 
-            return new Measure() { Description = newStockStickOut.ToString(), Unit = partUnit == (short)0 ? "in" : "mm" };
+            return new Measure() { Description = newStockStickOut.ToString(), Unit = partUnit == 0 ? "in" : "mm" };
         }
 
         public short GetUnitBeingUsedtoScale()
