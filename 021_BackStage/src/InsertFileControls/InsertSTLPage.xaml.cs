@@ -25,7 +25,7 @@ namespace BackStage.InsertFileControls
         {
             LoadLayersComboBox();
             LoadModalValues();
-            btnBrowse.Filter = IntfaceInterop.GetModifierFileFilter((short)28, (short)7, 14);
+            btnBrowse.Filter = IntfaceInterop.GetModifierFileFilter(28, 7, 14);
         }
 
         #region Populate

@@ -33,7 +33,7 @@ namespace BackStage.InsertFileControls
             }
 
             LoadModalValues();
-            btnBrowse.Filter = IntfaceInterop.GetModifierFileFilter((short)28, (short)5, 14);
+            btnBrowse.Filter = IntfaceInterop.GetModifierFileFilter(28, 5, 14);
         }
 
         #region Populate

@@ -51,12 +51,12 @@ namespace BackStage.SaveAsControls
             {
                 // The handle must go to FreePAMSCommand after the read below, so keep nothing
                 // between them that could throw.
-                int PamsHandle = PDI.Init_PAMS_Command_SW((short)0, (short)19, (short)111);
+                int PamsHandle = PDI.Init_PAMS_Command_SW(0, 19, 111);
 
                 string strBoolean = "";
                 // Sets the initial state of the "save all" box for the MEG save. Only this option
                 // makes the box visible.
-                saveAs.checkSaveAll.IsChecked = PDI.Get_Mod_Value(PamsHandle, (short)100, ref strBoolean);
+                saveAs.checkSaveAll.IsChecked = PDI.Get_Mod_Value(PamsHandle, 100, ref strBoolean);
                 saveAs.checkSaveAll.Visibility = Visibility.Visible;
                 DALNETRA.EdgeKrnlInterop.FreePAMSCommand(PamsHandle);
 
