@@ -136,8 +136,8 @@ namespace MidaNia.Data.External.Translator.Heidenhain.Data
             }
 
             // Tool type and category
-            short toolCategory = (short)0;
-            short toolType = (short)0;
+            short toolCategory = 0;
+            short toolType = 0;
             // When TYP is missing or unknown, no category is set and the category and type fields
             // stay unspecified.
             bool hasToolType = this.ParseToolType(row, ref toolCategory, ref toolType);
