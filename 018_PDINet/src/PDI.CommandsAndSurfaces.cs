@@ -571,7 +571,7 @@ namespace PDINet
             SelectSharedMemory();
             // This buffer is sized to a Windows path length of 260 characters, so the native side
             // must not write a longer path into it.
-            StringBuilder bufr = new StringBuilder(260);    /* MAX_PATH */  
+            StringBuilder bufr = new StringBuilder(MAX_PATH);
             bool bRet;
             // The file is set to empty before the call, so it stays "" when the lookup fails.
             file = "";
@@ -1090,7 +1090,7 @@ namespace PDINet
             SelectSharedMemory();
             // The native side writes the name of the STL file it produced into this 260-character
             // buffer.
-            StringBuilder bufr = new StringBuilder(260);
+            StringBuilder bufr = new StringBuilder(MAX_PATH);
             bool bRet;
             bRet = _pdi_convert_surfaces_to_triangles(vmSurfaces, tol, ASCIIOutput, bufr);
             if (bRet)
