@@ -150,13 +150,13 @@ namespace ValriRix
         {
             get
             {
-                // 96 is the configuration record id used by get_cfg_rec and put_cfg_rec for this
+                // DFT_FILE_CFG_REC is the configuration record id used by get_cfg_rec and put_cfg_rec for this
                 // setting. The getter and setter must use the same id.
-                return Registry.get_cfg_rec((short)96);
+                return Registry.get_cfg_rec(Registry.DFT_FILE_CFG_REC);
             }
             set
             {
-                Registry.put_cfg_rec((short)96, value);
+                Registry.put_cfg_rec(Registry.DFT_FILE_CFG_REC, value);
             }
         }
 
@@ -269,16 +269,16 @@ namespace ValriRix
         {
             get
             {
-                // 356 is the configuration record id, as named in the inline comment. Only the
+                // OPEN_IN_WORKFLOW_CFG_REC is the configuration record id. Only the
                 // exact string "1" counts as true.
-                String strVal = Registry.get_cfg_rec(356 /* ALIAS_WORKFLOW_MRU_FILE */);
+                String strVal = Registry.get_cfg_rec(Registry.OPEN_IN_WORKFLOW_CFG_REC);
                 return strVal == "1";
             }
             set
             {
                 // Convert.ToByte(bool) gives 1 or 0, so the stored text is "1" or "0", which the
                 // getter reads back.
-                Registry.put_cfg_rec(356 /* ALIAS_WORKFLOW_MRU_FILE */, Convert.ToByte(value).ToString());
+                Registry.put_cfg_rec(Registry.OPEN_IN_WORKFLOW_CFG_REC, Convert.ToByte(value).ToString());
             }
         }
 

@@ -55,14 +55,14 @@ namespace ValriRix
 
         public static void GetActiveDatabaseConnectionString()
         {
-            ActiveDatabaseConnectionString = Registry.GetConfigurationStringFromRegistry(284, "");
+            ActiveDatabaseConnectionString = Registry.GetConfigurationStringFromRegistry(Registry.TSTORE_SVR_CFG_REC, "");
         }
 
         public static System.Boolean WriteConnectionString(string connectionString)
         {
             // Any positive result counts as success; the cache is reloaded either way so it holds
             // what is actually stored.
-            System.Boolean result = Registry.put_cfg_rec(284, connectionString) > 0;
+            System.Boolean result = Registry.put_cfg_rec(Registry.TSTORE_SVR_CFG_REC, connectionString) > 0;
             GetActiveDatabaseConnectionString();
             return result;
         }
@@ -130,14 +130,14 @@ namespace ValriRix
         {
             string safePath = Path ?? "";
             // Inverse of GetPathWithSpecialFoldersHandled; null input gives "".
-            safePath = safePath.Replace(SUPPORT_FOLDER_TAG, Registry.get_cfg_rec(285));
+            safePath = safePath.Replace(SUPPORT_FOLDER_TAG, Registry.get_cfg_rec(Registry.TSTORE_SUP_DIR_CFG_REC));
             return safePath;
         }
 
         public static string GetPathWithSpecialFoldersHandled(string PhysicalPath)
         {
             string safePath = PhysicalPath ?? "";
-            safePath = safePath.Replace(Registry.get_cfg_rec(285), SUPPORT_FOLDER_TAG, Microsoft.VisualBasic.CompareMethod.Text);
+            safePath = safePath.Replace(Registry.get_cfg_rec(Registry.TSTORE_SUP_DIR_CFG_REC), SUPPORT_FOLDER_TAG, Microsoft.VisualBasic.CompareMethod.Text);
             return safePath;
         }
 

@@ -634,7 +634,7 @@ namespace MachineManager
                 string[] psts;
 
                 // Get post processor directories
-                psts = Registry.get_cfg_recs(226);
+                psts = Registry.get_cfg_recs(Registry.MACHDEF_CFG_REC);
 
                 List<string> ppNames = new List<string>();
                 foreach (string str in psts)
