@@ -65,12 +65,12 @@ namespace Converter
                                 // The insert point stays fixed before ".js": "dev.js" (length 6)
                                 // becomes "dev_copy.js", then "dev_copy_copy.js", until the name
                                 // is free.
-                                int YouveMessedUp = newfilename.Length;
+                                int jsNameLength = newfilename.Length;
                                 try
                                 {
                                     // With /o the name is kept even if that file already exists.
                                     while ((File.Exists(newfilename)) && (!overwritecopy))
-                                        newfilename = newfilename.Insert(YouveMessedUp - 3, "_copy");
+                                        newfilename = newfilename.Insert(jsNameLength - 3, "_copy");
                                     // Batch mode always uses the plain conversion; the goto option
                                     // is only reachable from the window.
                                     PCI2JSConverter.ConvertFile(filename, newfilename, false);
@@ -116,11 +116,11 @@ namespace Converter
                         //Create jsfile from PCI
                         string newfilename = filename.Remove(filename.Length - 3);
                         newfilename = newfilename.Insert(newfilename.Length, "js");
-                        int YouveMessedUp = newfilename.Length;
+                        int jsNameLength = newfilename.Length;
                         try
                         {
                             while (File.Exists(newfilename))//If you changed the file name to something.raw.js, it wouldn't rename to something.raw_copy.js
-                                newfilename = newfilename.Insert(YouveMessedUp - 3, "_copy");
+                                newfilename = newfilename.Insert(jsNameLength - 3, "_copy");
                             PCI2JSConverter.ConvertFile(filename, newfilename, gotocheck.Checked);
                         }
                         catch { MessageBox.Show("Critical error\n" + filename + " is not a valid PCI.");}
