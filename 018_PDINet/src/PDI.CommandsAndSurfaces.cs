@@ -700,7 +700,7 @@ namespace PDINet
             // The builder is seeded with the caller's text and a capacity of 260, so the native
             // side both reads the current name and writes the result into the same buffer. If the
             // incoming text is longer than 260 characters, the builder's capacity grows to fit it.
-            StringBuilder bufr = new StringBuilder(fileName, 260);
+            StringBuilder bufr = new StringBuilder(fileName, MAX_PATH);
             Int16 ret;
             ret = _pdi_os_directory(bufr);
             // The caller's string is always replaced with the buffer contents, whatever the return

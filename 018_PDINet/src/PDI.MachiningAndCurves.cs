@@ -604,7 +604,7 @@ namespace PDINet {
         public static bool Get_Lan_Filename(string inFile, out string outFile)
         {
             SelectSharedMemory();
-            StringBuilder name = new StringBuilder(260);
+            StringBuilder name = new StringBuilder(MAX_PATH);
             bool result = _pdi_get_lan_filename(inFile, name);
             outFile = "";
             if (result)
@@ -1179,17 +1179,17 @@ namespace PDINet {
             {
 	            case Part_Information.CURRENT_MACH_DESC: 
 	            {
-		            sb = new StringBuilder(31);
+		            sb = new StringBuilder(MACH_DESC_LEN);
 	            }
 	            break;
 	            case Part_Information.CURRENT_MACH_PP: 
 	            {
-		            sb = new StringBuilder(256);
+		            sb = new StringBuilder(MACH_PP_LEN);
 	            }
 	            break;
 	            default: 
 	            {
-		            sb = new StringBuilder(260);
+		            sb = new StringBuilder(MAX_PATH);
 	            }
 	            break;
             }

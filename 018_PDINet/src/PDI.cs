@@ -984,7 +984,7 @@ public partial class PDI
 			    {
 			    SelectSharedMemory();
 			    // The host writes the layer name into a buffer of 64 characters.
-			    var temp = new StringBuilder(64);
+			    var temp = new StringBuilder(MAX_LAYER_NAME);
 			    var bOK  = _pdi_get_layer_name (layer, temp);
 			    layerName = temp.ToString();
 			    return bOK;
@@ -1448,7 +1448,7 @@ public partial class PDI
 			// The current fileName is passed in as the initial buffer content, with a capacity of
 			// 260 characters. The chosen name then replaces it whatever the result. A null
 			// fileName starts from an empty buffer.
-			var temp = new StringBuilder(fileName, 260);
+			var temp = new StringBuilder(fileName, MAX_PATH);
 			var bOK = _pdi_browse_file(open, defExtension, browseList, temp);
 			fileName = temp.ToString();
 			return bOK;
