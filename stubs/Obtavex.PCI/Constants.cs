@@ -65,6 +65,6 @@ namespace Obtavex
     /// </summary>
     public static class Flgval
     {
-        public const int EC_ANNO_IS_STOCKINFO = 0x4000;
+        public const int EC_ANNO_IS_STOCKINFO = 2048; // the stock flag 001's information panel tests as a plain number
     }
 }
