@@ -57,9 +57,9 @@ namespace ECWidgets
                 // origin's Z axis.
                 double rot = this.txtRotationZ.Text.ToDouble() * (position.YPositive ? -1 : 1);
                 mat = MathUtils.GetRotationMatrix(new point() { x = 0.0, y = 0.0, z = 0.0 }, 0, 0, rot);
-                foreach (int num in RotatePanPage.GetEntitiesToMove(MoveAboutPart, MoveAboutStock, MoveAboutFixture))
+                foreach (int entityNumber in RotatePanPage.GetEntitiesToMove(MoveAboutPart, MoveAboutStock, MoveAboutFixture))
                 {
-                    IntfaceInterop.Transform(num, ref mat);
+                    IntfaceInterop.Transform(entityNumber, ref mat);
                 }
             }
             else if (position.Axis == Axis.X)
@@ -75,9 +75,9 @@ namespace ECWidgets
                 // stick-out changes, by the same signed distance.
                 if (!MachiningSequence.HasActiveSequence())
                 {
-                    foreach (int num in RotatePanPage.GetEntitiesToMove(MoveAboutPart, MoveAboutStock, MoveAboutFixture))
+                    foreach (int entityNumber in RotatePanPage.GetEntitiesToMove(MoveAboutPart, MoveAboutStock, MoveAboutFixture))
                     {
-                        IntfaceInterop.Transform(num, ref mat);
+                        IntfaceInterop.Transform(entityNumber, ref mat);
                     }
                 }
                 else
@@ -202,9 +202,9 @@ namespace ECWidgets
 
                 // Part, stock and fixtures all move regardless of the checkboxes, so they stay
                 // together when the datum shifts.
-                foreach (int num in RotatePanPage.GetEntitiesToMove(true, true, true))
+                foreach (int entityNumber in RotatePanPage.GetEntitiesToMove(true, true, true))
                 {
-                    IntfaceInterop.Transform(num, ref mat);
+                    IntfaceInterop.Transform(entityNumber, ref mat);
                 }
                 if (IntfaceInterop.FindIfDocumentHasFixtures())
                     IntfaceInterop.TranslateFixtures(mat.tx, mat.ty, mat.tz);
@@ -217,8 +217,8 @@ namespace ECWidgets
         {
             IntfaceInterop.CommandStartup(IntfaceInterop.WorkflowCommandIds.Simple_transforms);
 
-            int num = GetEntityForDatumPosition();
-            if (num < 1)
+            int entity = GetEntityForDatumPosition();
+            if (entity < 1)
             {
                 IntfaceInterop.CommandFinish(EndCode.ABORT);
                 return;
@@ -227,7 +227,7 @@ namespace ECWidgets
             point max;
             min.x = min.y = min.z = double.PositiveInfinity;
             max.x = max.y = max.z = double.NegativeInfinity;
-            PDI.Measure_Entity(num, out min, out max);
+            PDI.Measure_Entity(entity, out min, out max);
             point pnt = new point();
             pnt.x = pnt.y = 0.0;
             // Z midpoint of the entity. For example, min.z -10 and max.z 50 give 20, so a 180°
