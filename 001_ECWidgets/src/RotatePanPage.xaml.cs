@@ -85,18 +85,18 @@ namespace ECWidgets
             // The direction scales the step, so a step of 5 with a direction of -1 gives -5.
             double value = txtRotationStepSize.Text.ToDouble() * direction;
 
-            double Ka = 0, Tb = 0, Sc = 0;
+            double angleZ = 0, angleY = 0, angleX = 0;
             switch (axis)
             {
                 // The A step goes into the first angle argument of GetRotationMatrix and the C
-                // step into the third, so A fills Sc and C fills Ka.
-                case RotationAxis.A: Sc = value; break;
-                case RotationAxis.B: Tb = value; break;
-                case RotationAxis.C: Ka = value; break;
+                // step into the third, so A fills angleX and C fills angleZ.
+                case RotationAxis.A: angleX = value; break;
+                case RotationAxis.B: angleY = value; break;
+                case RotationAxis.C: angleZ = value; break;
                 case RotationAxis.NONE: return;
             }
 
-            matrix mtx = MathUtils.GetRotationMatrix(this.ptRotationCentre, Sc, Tb, Ka);
+            matrix mtx = MathUtils.GetRotationMatrix(this.ptRotationCentre, angleX, angleY, angleZ);
 
             foreach (int entityNumber in GetEntitiesToMove(this.MoveAboutPart, this.MoveAboutStock, this.MoveAboutFixture))
             {
