@@ -250,7 +250,7 @@ namespace ECWidgets
 
                     if (head.etype == (int)Entities.BREP)
                     {
-                        if ((head.flags & (short)Methods.STOCK_ENT) > 0)
+                        if ((head.flags & Methods.STOCK_ENT) > 0)
                             return ent;
                     }
                 }
@@ -280,9 +280,9 @@ namespace ECWidgets
                         {
                             // A Brep flagged as both stock and fixture is added once, through the
                             // else branch.
-                            if (((head.flags & (short)Methods.STOCK_ENT) > 0) && (moveStock == true))
+                            if (((head.flags & Methods.STOCK_ENT) > 0) && (moveStock == true))
                                 lstMoveEntityNumer.Add(ent);
-                            else if (((head.flags & (short)Methods.FIXTURE_ENT) > 0) && (moveFixture == true))
+                            else if (((head.flags & Methods.FIXTURE_ENT) > 0) && (moveFixture == true))
                                 lstMoveEntityNumer.Add(ent);
                         }
                         break;
@@ -308,12 +308,12 @@ namespace ECWidgets
                                             // Inside a multi-body component, the component counts
                                             // as stock or fixture when any one of its bodies
                                             // carries either flag.
-                                            isBody |= ((head.flags & (short)Methods.STOCK_ENT) > 0) || ((head.flags & (short)Methods.FIXTURE_ENT) > 0);
+                                            isBody |= ((head.flags & Methods.STOCK_ENT) > 0) || ((head.flags & Methods.FIXTURE_ENT) > 0);
                                         }
                                     }
                                     else
                                     {
-                                        isBody |= ((head.flags & (short)Methods.STOCK_ENT) > 0) || ((head.flags & (short)Methods.FIXTURE_ENT) > 0);
+                                        isBody |= ((head.flags & Methods.STOCK_ENT) > 0) || ((head.flags & Methods.FIXTURE_ENT) > 0);
                                     }
 
                                     if (isBody == false)
