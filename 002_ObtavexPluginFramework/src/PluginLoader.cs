@@ -320,7 +320,7 @@ namespace ObtavexPluginFramework
 
                         foreach(string TypeName in assemblyLoadProxy.TypesNames)
                             if (lstEventsPlugins.Where(plugin => plugin.TypeName == TypeName).Count() == 0)
-                                lstEventsPlugins.Add(new PluginEvents(TypeName, assemblyLoadProxy.AssemblyFullName, path, (AppDomain)null));
+                                lstEventsPlugins.Add(new PluginEvents(TypeName, assemblyLoadProxy.AssemblyFullName, path, null));
                     }
                 }
             }
