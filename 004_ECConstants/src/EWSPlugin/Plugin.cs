@@ -261,7 +261,7 @@ namespace EWSPlugin
 
                 // The finish call runs even when dig_ents is null or empty, so the buffer handed
                 // to ExecCommand always ends with it.
-                m_pci.AddFinishDig(dig_buf, -3);
+                m_pci.AddFinishDig(dig_buf, ObtavexPlugin._FINISH);
 
                 //Execute the command and clean up after ourselves
                 short result = m_pci.ExecCommand(cmd, dig_buf);
