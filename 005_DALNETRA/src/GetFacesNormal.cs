@@ -63,10 +63,10 @@ namespace DALNETRA
             // First call with a null buffer returns only the face count; the second call fills an
             // array of exactly that size.
             var nfaces = PDI.Body_Get_Faces(solidEntity, null);
-            var af = new int[nfaces];
+            var faces = new int[nfaces];
 
-            PDI.Body_Get_Faces(solidEntity, af);
-            foreach (var f in af)
+            PDI.Body_Get_Faces(solidEntity, faces);
+            foreach (var f in faces)
             {            
                 GetFaceDefinition(solidEntity, f);
             }
