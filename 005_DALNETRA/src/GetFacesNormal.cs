@@ -174,15 +174,15 @@ namespace DALNETRA
 
             if (Methods.GetUIConfig() == DisciplineEnvironment.TURN)
             {
-                var all2Xnormals = false;
-                var allCornormals = false;
+                var hasObliqueNormal = false;
+                var hasCyFace = false;
                 foreach (var f in lstFacesDefinitions)
                 {
                     var n = f.Normal;
 
                     if (Methods.nearly(n.x, 0))
                     {
-                        allCornormals = true;
+                        hasCyFace = true;
                         continue;
                     }
 
@@ -190,22 +190,22 @@ namespace DALNETRA
                     {
                         if (!f.IsPlanar) //primitives (cylinders, cones....) are named postcode 2x, but they are actually Cy...
                             if (!Methods.nearly(f.Origin.y, 0) || !Methods.nearly(f.Origin.z, 0)) //if it's in the origin, then it's 2X
-                                allCornormals = true;
+                                hasCyFace = true;
                         continue;
                     }
 
                     // One oblique normal is enough for TURNCYB, so the loop stops here.
-                    all2Xnormals = true;
+                    hasObliqueNormal = true;
                     break;
                 }
 
-                if (all2Xnormals)
+                if (hasObliqueNormal)
                 {
                     _partDiscipline = Discipline.TURNCYB;
                     return;
                 }
 
-                if (allCornormals)
+                if (hasCyFace)
                 {
                     _partDiscipline = Discipline.TURNCY;
                     return;
