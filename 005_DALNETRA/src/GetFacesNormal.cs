@@ -84,23 +84,23 @@ namespace DALNETRA
             var gtype = PDI.Get_Geometry_Type(brepEnt, KIID);
             point origin, normal;
 
-            switch (gtype)
+            switch ((Geometry)gtype)
             {
-                case -1:
+                case Geometry.UNKNOWN:
                     return true;
-                case 100:
+                case Geometry.SURFACE:
                     return true;
-                case 101:
+                case Geometry.PLANE:
                     PDI.Get_Geometry_Plane(brepEnt, KIID, out origin, out normal);
                     SaveFaceDefinition(origin, normal, true, KIID);
                     return false;
-                case 102:
+                case Geometry.CONIC:
                     double conicA, conicB;
                   
                     PDI.Get_Geometry_Conic(brepEnt, KIID, out origin, out normal, out conicA, out conicB);
                     SaveFaceDefinition(origin, normal, false, KIID);
                     return false;
-                case 103:
+                case Geometry.TORUS:
                     double minAngle, maxAngle;
                     PDI.Get_Geometry_Torus(brepEnt, KIID, out origin, out normal, out minAngle, out maxAngle);
                     SaveFaceDefinition(origin, normal, false, KIID);
