@@ -49,28 +49,28 @@ namespace FixtureManager
                 // A lock-free add: the combined delegate is written only if the field still holds
                 // the value read, otherwise the loop retries with the newer value, so concurrent
                 // subscribers are not lost.
-                Action action = this._PopupClosed;
-                Action action2;
+                Action current = this._PopupClosed;
+                Action snapshot;
                 do
                 {
-                    action2 = action;
-                    Action value2 = (Action)Delegate.Combine(action2, value);
-                    action = System.Threading.Interlocked.CompareExchange(ref this._PopupClosed, value2, action2);
+                    snapshot = current;
+                    Action updated = (Action)Delegate.Combine(snapshot, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this._PopupClosed, updated, snapshot);
                 }
-                while (action != action2);
+                while (current != snapshot);
             }
             remove
             {
                 // Same compare-and-swap retry as the add accessor, using Delegate.Remove.
-                Action action = this._PopupClosed;
-                Action action2;
+                Action current = this._PopupClosed;
+                Action snapshot;
                 do
                 {
-                    action2 = action;
-                    Action value2 = (Action)Delegate.Remove(action2, value);
-                    action = System.Threading.Interlocked.CompareExchange(ref this._PopupClosed, value2, action2);
+                    snapshot = current;
+                    Action updated = (Action)Delegate.Remove(snapshot, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this._PopupClosed, updated, snapshot);
                 }
-                while (action != action2);
+                while (current != snapshot);
             }
         }
 
