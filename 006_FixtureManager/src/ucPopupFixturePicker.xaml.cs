@@ -165,8 +165,8 @@ namespace FixtureManager
             this.grdAutoPositioning.Visibility = (((Fixture is Chuck) || (Fixture is Vice)) ? Visibility.Visible : Visibility.Collapsed);
             // Type.ID 1 is treated as a collet chuck and 0 as a chuck with jaws; with any other ID
             // neither information panel is shown.
-            this.grdChuckColletInformation.Visibility = ((Fixture is Chuck) && ((Chuck)Fixture).Type.ID == 1 ? Visibility.Visible : Visibility.Collapsed);
-            this.grdChuckWithJawsInformation.Visibility = ((Fixture is Chuck) && ((Chuck)Fixture).Type.ID == 0 ? Visibility.Visible : Visibility.Collapsed);
+            this.grdChuckColletInformation.Visibility = ((Fixture is Chuck) && ((Chuck)Fixture).Type.ID == (int)FixtureType.enFixtureType.ChuckCollet ? Visibility.Visible : Visibility.Collapsed);
+            this.grdChuckWithJawsInformation.Visibility = ((Fixture is Chuck) && ((Chuck)Fixture).Type.ID == (int)FixtureType.enFixtureType.ChuckJaws ? Visibility.Visible : Visibility.Collapsed);
             this.grdViceInformation.Visibility = ((Fixture is Vice) ? Visibility.Visible : Visibility.Collapsed);
             this.grdCustomInformation.Visibility = ((Fixture is Custom) ? Visibility.Visible : Visibility.Collapsed);
 
@@ -527,9 +527,9 @@ namespace FixtureManager
             if (CurrentFixture is Vice)
                 Properties.Settings.Default.OptModForViceEC = this.opteditbtnGeneral.XMLModifiersToShow;
             if (CurrentFixture is Chuck)
-                if (((Chuck)CurrentFixture).Type.ID == 1)
+                if (((Chuck)CurrentFixture).Type.ID == (int)FixtureType.enFixtureType.ChuckCollet)
                     Properties.Settings.Default.OptModForChuckColletEC = this.opteditbtnGeneral.XMLModifiersToShow;
-                else if (((Chuck)CurrentFixture).Type.ID == 0)
+                else if (((Chuck)CurrentFixture).Type.ID == (int)FixtureType.enFixtureType.ChuckJaws)
                     Properties.Settings.Default.OptModForChuckWithJawsEC = this.opteditbtnGeneral.XMLModifiersToShow;
             Properties.Settings.Default.Save();
         }
