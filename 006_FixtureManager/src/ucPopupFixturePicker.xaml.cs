@@ -273,11 +273,11 @@ namespace FixtureManager
                 double AboveY = relativePoint.Y - this.ActualHeight - 20;
                 if (AboveY < 0)
                     AboveY = WindowHeight - this.ActualHeight - 35;
-                this.RenderTransform = (Transform)new TranslateTransform(100, AboveY);
+                this.RenderTransform = new TranslateTransform(100, AboveY);
             }
             else
                 // Else, display at the correct position
-                this.RenderTransform = (Transform)new TranslateTransform(100, relativePoint.Y);
+                this.RenderTransform = new TranslateTransform(100, relativePoint.Y);
         }
 
         private void UpdateStockStickOut(object sender, EventArgs e)

@@ -131,7 +131,7 @@ namespace FixtureManager
 
             // Setting IsChecked may raise Checked/Unchecked, which writes ViceType back and
             // reloads the jaw list.
-            chkSelfCenteringVice.IsChecked = (bool)(Vice.ViceType == ViceType.SelfCentering);
+            chkSelfCenteringVice.IsChecked = (Vice.ViceType == ViceType.SelfCentering);
 
             ucJawList1.LoadControl(Vice, ParentWindow);
 
