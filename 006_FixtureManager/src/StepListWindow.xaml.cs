@@ -115,12 +115,12 @@ namespace FixtureManager
             MouseWheelEventArgs arg = e;
 
 
-            double NewMousePosition = arg.Delta;
+            double wheelDelta = arg.Delta;
 
             double viewerVerticalOffset = scrVw.VerticalOffset;
             // The mouse wheel scrolls the outer viewer by the raw delta, so one notch of 120 moves
             // the view 120 units.
-            scrVw.ScrollToVerticalOffset((viewerVerticalOffset - NewMousePosition));
+            scrVw.ScrollToVerticalOffset((viewerVerticalOffset - wheelDelta));
         }
 
 

@@ -183,10 +183,10 @@ namespace FixtureManager
             MouseWheelEventArgs arg = e;
 
 
-            double NewMousePosition = arg.Delta;
+            double wheelDelta = arg.Delta;
 
             double viewerVerticalOffset = scrVw.VerticalOffset;
-            scrVw.ScrollToVerticalOffset((viewerVerticalOffset - NewMousePosition));
+            scrVw.ScrollToVerticalOffset((viewerVerticalOffset - wheelDelta));
         }
 
         private void imbDelete_ClickCompleteArgs(object sender, RoutedEventArgs e)
