@@ -102,7 +102,7 @@ namespace MidaNia.Data.External.Xml
             // notification.
             if (oldValue != newValue)
             {
-                MidaNiaTool cust = (MidaNiaTool) oldValue;
+                MidaNiaTool oldTool = (MidaNiaTool) oldValue;
                 _ = (MidaNiaTool) newValue;
 
                 OnListChanged(new ListChangedEventArgs(ListChangedType.ItemChanged, index));
@@ -110,11 +110,11 @@ namespace MidaNia.Data.External.Xml
 
         }
 
-        internal void MidaNiaToolsChanged(MidaNiaTool cust)
+        internal void MidaNiaToolsChanged(MidaNiaTool tool)
         {
             // IndexOf returns -1 when the tool is not in this list, and the ItemChanged event is
             // then raised with that -1.
-            int index = this.List.IndexOf(cust);
+            int index = this.List.IndexOf(tool);
             this.OnListChanged(new ListChangedEventArgs(ListChangedType.ItemChanged, index));
         }  
 
@@ -166,9 +166,9 @@ namespace MidaNia.Data.External.Xml
 
         object IBindingList.AddNew()
         {
-            MidaNiaTool prodCat = new MidaNiaTool();
-            List.Add(prodCat);
-            return prodCat;
+            MidaNiaTool tool = new MidaNiaTool();
+            List.Add(tool);
+            return tool;
         }
 
         bool IBindingList.IsSorted

@@ -32,10 +32,10 @@ namespace MidaNia.Data.External.Xml
             try
             {
                 TsToolXmlData.Resize(tools.Count);
-                IEnumerator cust = tools.GetEnumerator();
+                IEnumerator enumerator = tools.GetEnumerator();
                 int i = 0;
-                while (cust.MoveNext())
-                    TsToolXmlData.Items[i++] = (MidaNiaTool)cust.Current;
+                while (enumerator.MoveNext())
+                    TsToolXmlData.Items[i++] = (MidaNiaTool)enumerator.Current;
             }
             catch (Exception ex)
             {
