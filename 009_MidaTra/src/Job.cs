@@ -554,10 +554,10 @@ namespace MidaTra
             }
         }
 
-        private PropertyChangedEventHandler cp;
+        private PropertyChangedEventHandler propertyChanged;
         /// <summary>
         /// Add and remove swap the handler list without a lock. Each pass combines onto a snapshot
-        /// and stores the result only if cp still holds that snapshot. If another thread changed cp
+        /// and stores the result only if propertyChanged still holds that snapshot. If another thread changed propertyChanged
         /// in between, CompareExchange returns the newer list and the loop retries, so no
         /// subscription is lost.
         /// </summary>
@@ -565,32 +565,32 @@ namespace MidaTra
         {
             add
             {
-                PropertyChangedEventHandler handler = cp;
+                PropertyChangedEventHandler handler = propertyChanged;
                 PropertyChangedEventHandler original;
                 do
                 {
                     original = handler;
-                    PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Combine(original, value);
-                    handler = System.Threading.Interlocked.CompareExchange(ref cp, value2, original);
+                    PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Combine(original, value);
+                    handler = System.Threading.Interlocked.CompareExchange(ref propertyChanged, updated, original);
                 } while (handler != original);
             }
             remove
             {
-                PropertyChangedEventHandler handler = cp;
+                PropertyChangedEventHandler handler = propertyChanged;
                 PropertyChangedEventHandler original;
                 do
                 {
                     original = handler;
-                    PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Remove(original, value);
-                    handler = System.Threading.Interlocked.CompareExchange(ref cp, value2, original);
+                    PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Remove(original, value);
+                    handler = System.Threading.Interlocked.CompareExchange(ref propertyChanged, updated, original);
                 } while (handler != original);
             }
         }
         private void RaisePropertyChanged(string property)
         {
-            if (cp != null)
+            if (propertyChanged != null)
             {
-                cp(this, new PropertyChangedEventArgs(property));
+                propertyChanged(this, new PropertyChangedEventArgs(property));
             }
         }
 
