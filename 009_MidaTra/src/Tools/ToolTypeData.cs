@@ -186,18 +186,18 @@ namespace MidaTra.Tools
         /// by edge length to the standardized inscribed circle size for machine setup compliance.</returns>
         private double EdgeLengthToInscribedCircleScale()
         {
-            int vinsymb, sides;
-            double insymb, tanHalfInternal, tanHalfReflex;
+            int insertSymbol, sides;
+            double internalAngle, tanHalfInternal, tanHalfReflex;
             // Without a symbol, or with a negative symbol value, the size is taken to be the
             // inscribed circle already.
             if (this.Symbol.HasValue)
             {
-                vinsymb = (short)this.Symbol.Value;
+                insertSymbol = (short)this.Symbol.Value;
 
-                if (vinsymb > -1)
+                if (insertSymbol > -1)
                 {
-                    sides = InsertInfoSet.GetValue(vinsymb).Sides;
-                    insymb = PDINet.PDI.DTOR(InsertInfoSet.GetValue(vinsymb).InternalAngle);
+                    sides = InsertInfoSet.GetValue(insertSymbol).Sides;
+                    internalAngle = PDINet.PDI.DTOR(InsertInfoSet.GetValue(insertSymbol).InternalAngle);
 
                     // An entry with 0 sides returns 1.0, which leaves the size unchanged.
                     if (sides == 0)
@@ -213,8 +213,8 @@ namespace MidaTra.Tools
                         // 50 = 1.192, so the scale is 2 * 1.0 / 2.031 = 0.985, which is sin 80.
                         // With 3 sides and 60 degrees both tangents are 0.577 and the scale is
                         // 0.577.
-                        tanHalfInternal = Math.Tan(0.5 * insymb);
-                        tanHalfReflex = Math.Tan(0.5 * (2.0 * Math.PI * (sides - 2) / sides - insymb));
+                        tanHalfInternal = Math.Tan(0.5 * internalAngle);
+                        tanHalfReflex = Math.Tan(0.5 * (2.0 * Math.PI * (sides - 2) / sides - internalAngle));
                         return 2.0 * (tanHalfInternal * tanHalfReflex) / (tanHalfInternal + tanHalfReflex);
                     }
                 }
