@@ -819,19 +819,19 @@ namespace MidaTra
         /// were cleared, and the expansion stays. Returns the match found in the array passed in;
         /// matches deeper down are selected by the recursion.
         /// </summary>
-        public static Job SetSelectedProperties(Job[] TopParentJobs, int SelecetdJobId)
+        public static Job SetSelectedProperties(Job[] TopParentJobs, int SelectedJobId)
         {
             Job selectedJob = null;
             foreach (Job j in TopParentJobs)
             {
                 j.IsSelected = false;
                 j.IsExpanded = false;
-                if (j.ID == SelecetdJobId)
+                if (j.ID == SelectedJobId)
                 {
                     j.IsSelected = true;
                     selectedJob = j;
                 }
-                SetSelectedProperties(j.ChildrenJobs, SelecetdJobId);
+                SetSelectedProperties(j.ChildrenJobs, SelectedJobId);
             }
             return selectedJob;
         }

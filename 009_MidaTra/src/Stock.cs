@@ -545,7 +545,7 @@ namespace MidaTra
         /// Only blocks strictly taller than Height qualify, and the shortest one wins. Returns null
         /// when none exists.
         /// </summary>
-        public static Stock GetSuitableStockForMilling(double Lenght, double Width, double Height)
+        public static Stock GetSuitableStockForMilling(double Length, double Width, double Height)
         {
             Stock[] ret = GetStocks()
                 .Where(objStock => objStock.Height.ValueInMillimetres > Height && objStock.Type.ID == (int)StockTypes.Block)

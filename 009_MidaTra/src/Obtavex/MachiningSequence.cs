@@ -110,15 +110,15 @@ namespace MidaTra.Obtavex
                 return false;
             }
 
-            short curent;
+            short current;
             // A failed read of the current sequence counts as no active sequence.
-            if (!PDI.MC_Get_Sequence_Info(SequenceInformation.CUR, 0, out curent))
+            if (!PDI.MC_Get_Sequence_Info(SequenceInformation.CUR, 0, out current))
             {
                 return false;
             }
 
             short istate = 0;
-            PDI.MC_Get_Sequence_Info(SequenceInformation.IS_RUNNING, curent, out istate);
+            PDI.MC_Get_Sequence_Info(SequenceInformation.IS_RUNNING, current, out istate);
 
             // Only a running state of exactly 1 blocks. Any other value counts as active.
             if (istate == 1)
@@ -137,22 +137,22 @@ namespace MidaTra.Obtavex
         {
             // Same checks as HasActiveSequence, but it returns the sequence itself, or null where
             // that returns false.
-            short curent, count;
+            short current, count;
             PDI.MC_Get_Sequence_Info(SequenceInformation.NUM, 0, out count);
-            if (count == 0 || !PDI.MC_Get_Sequence_Info(SequenceInformation.CUR, 0, out curent))
+            if (count == 0 || !PDI.MC_Get_Sequence_Info(SequenceInformation.CUR, 0, out current))
             {
                 return null;
             }
 
             short ret = 0;
-            PDI.MC_Get_Sequence_Info(SequenceInformation.IS_RUNNING, curent, out ret);
+            PDI.MC_Get_Sequence_Info(SequenceInformation.IS_RUNNING, current, out ret);
 
             if (ret == 1)
             {
                 return null;
             }
 
-            return new MachiningSequence(curent);
+            return new MachiningSequence(current);
 
         }
         public void SetMatingZLevel(double zLevel)

@@ -76,11 +76,11 @@ namespace MidaTra.Obtavex
             {
                 short i = 0;
                 mach_resp response;
-                string resposnestring;
+                string responseString;
     
                 //No se sabe porque, pero varios primeros modificadores son nulls cuando el ultimo 
                 //es valido. Por eso puse como condicion de salida el success del MC_Get_Modifier_Info
-                while(PDI.MC_Get_Modifier_Info(tp, out response, i, out resposnestring)!=0)
+                while(PDI.MC_Get_Modifier_Info(tp, out response, i, out responseString)!=0)
                 {
                     // The first ASSOCIATIVE modifier ends the search. A use_flag of 1 gives true,
                     // and any other value gives false.

@@ -584,9 +584,9 @@ namespace MidaTra.Tools
         /// <summary>
         /// Returns the tool that matches the mounting ToolID from the current Midania database connection context.
         /// </summary>
-        /// <param name="mouting">The mounting to obtain the ToolID and relative parent tool from.</param>
+        /// <param name="mounting">The mounting to obtain the ToolID and relative parent tool from.</param>
         /// <returns>The tool object that matches the given mounting's ToolID. Returns null if the mounting does not have a database entity.</returns>
-        public static Tool GetTool(Mounting mouting)
+        public static Tool GetTool(Mounting mounting)
         {
             // Returns null both when no connection can be made and when no row has the mounting's
             // ToolID.
@@ -601,7 +601,7 @@ namespace MidaTra.Tools
             // getter to load.
             foreach (TS_TOOL objTools in cn.TS_TOOL)
             {
-                if (objTools.TL_TOOL_ID == mouting.ToolID)
+                if (objTools.TL_TOOL_ID == mounting.ToolID)
                 {
                     return new Tool(objTools);
                 }
