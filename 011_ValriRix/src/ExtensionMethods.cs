@@ -315,14 +315,14 @@ namespace ValriRix
             {
                 // The subdirectory list was taken before any copying, so folders created during
                 // the copy are not included.
-                foreach (DirectoryInfo SubDiretoryInfo in DirectoryInfoArray)
+                foreach (DirectoryInfo SubDirectoryInfo in DirectoryInfoArray)
                 {
                     // The recursive call passes IgnoreThrownErrors on, so subfolders follow the
                     // same error handling as the top folder.
-                    string TempPath = System.IO.Path.Combine(DestinationPath, SubDiretoryInfo.Name);
+                    string TempPath = System.IO.Path.Combine(DestinationPath, SubDirectoryInfo.Name);
 
                     //Recursion.
-                    Copy(SubDiretoryInfo, TempPath, CopySubDirectories, OverwriteFiles, IgnoreThrownErrors);
+                    Copy(SubDirectoryInfo, TempPath, CopySubDirectories, OverwriteFiles, IgnoreThrownErrors);
                 }
             }
         }

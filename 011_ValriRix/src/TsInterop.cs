@@ -83,11 +83,11 @@ namespace ValriRix
             else
                 startIndex += Property.Length + 1;
 
-            int nextSeperatorIndex = DatabaseConnectionString.IndexOf(";", startIndex);
-            if (nextSeperatorIndex == -1)
+            int nextSeparatorIndex = DatabaseConnectionString.IndexOf(";", startIndex);
+            if (nextSeparatorIndex == -1)
                 return DatabaseConnectionString.Substring(startIndex);
             else
-                return DatabaseConnectionString.Substring(startIndex, nextSeperatorIndex - startIndex);
+                return DatabaseConnectionString.Substring(startIndex, nextSeparatorIndex - startIndex);
         }
 
         /// <summary>
