@@ -134,7 +134,7 @@ namespace MidaTra
                     {
                         ID = instance.VICE_VICE_ID,
                         _Type = FixtureType.GetFixtureType(FixtureType.enFixtureType.ViceMultipleJaws),
-                        ViceType = (ViceType)(instance.VICE_TYPE_ID ?? (short)0),
+                        ViceType = (ViceType)(instance.VICE_TYPE_ID ?? 0),
                         Description = instance.VICE_DESCRIPTION,
                         ModelPath = instance.VICE_MODEL_PATH,
                         ModelUnit = instance.VICE_MODEL_UNIT,
@@ -168,7 +168,7 @@ namespace MidaTra
                     {
                         ID = instance.VICE_VICE_ID,
                         _Type = FixtureType.GetFixtureType(FixtureType.enFixtureType.ViceMultipleJaws),
-                        ViceType = (ViceType)(instance.VICE_TYPE_ID ?? (short)0),
+                        ViceType = (ViceType)(instance.VICE_TYPE_ID ?? 0),
                         Description = instance.VICE_DESCRIPTION,
                         ModelPath = instance.VICE_MODEL_PATH,
                         ModelUnit = instance.VICE_MODEL_UNIT,

@@ -108,7 +108,7 @@ namespace MidaTra.Obtavex
             // The return of the index-0 call is used as the modifier count. Modifiers are then
             // read from 1 to numMods inclusive. With a count of 0 or less, ToolName stays null and
             // ToolPosition stays 0.
-            int numMods = PDI.MC_Get_Modifier_Info(instruction.Toolpath, out response, (Int16)0, out responseString);
+            int numMods = PDI.MC_Get_Modifier_Info(instruction.Toolpath, out response, 0, out responseString);
             for (Int16 i = 1; i <= numMods; i++)
             {
                 PDI.MC_Get_Modifier_Info(instruction.Toolpath, out response, i, out responseString);
