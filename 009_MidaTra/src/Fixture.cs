@@ -348,8 +348,7 @@ namespace MidaTra
             // ConsiderStock is passed straight to the native query, which decides whether the box
             // includes the stock.
             IntfaceInterop.GetPartBoundingBox(out minPoint.x, out minPoint.y, out minPoint.z, out maxPoint.x, out maxPoint.y, out maxPoint.z, ConsiderStock);
-            BoundingBox boundingBox = new BoundingBox(minPoint, maxPoint);
-            return boundingBox;
+            return new BoundingBox(minPoint, maxPoint);
         }
 
         public IntPtr GetPointerToInteropGraphicsStruct()
