@@ -10,14 +10,14 @@ namespace MidaTra
     {
         public int type;
         /// <summary>
-        /// 0x104 is 260 characters including the terminator, so longer paths are truncated.
+        /// MAX_PATH is 260 characters including the terminator, so longer paths are truncated.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 0x104)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = PDINet.PDI.MAX_PATH)]
         public string SolidFile;
         public int solidUnit;
         public int numberJaws;
         public int numberSteps;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 0x104)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = PDINet.PDI.MAX_PATH)]
         public string jawSolidFile;
         public double baseLength;
         public double baseDiameter;

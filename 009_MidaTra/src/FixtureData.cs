@@ -12,7 +12,7 @@ namespace MidaTra
         /// <summary>
         /// The file path is fixed at 260 characters including the terminator.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst=260)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst=PDINet.PDI.MAX_PATH)]
         public string SolidFile;
         public int solidUnit;
     }

@@ -81,7 +81,7 @@ namespace MidaTra
         /// Marshalled inline as a fixed 260-character buffer that includes the terminator, so a
         /// longer path is cut short.
         /// </summary>
-        [MarshalAs( UnmanagedType.ByValTStr, SizeConst = 260 )]
+        [MarshalAs( UnmanagedType.ByValTStr, SizeConst = PDINet.PDI.MAX_PATH )]
         public string SolidFile;
 
         public SolidModelStock( Stock stock )

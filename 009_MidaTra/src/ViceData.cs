@@ -8,7 +8,7 @@ namespace MidaTra
     public struct ViceData
     {
         public int type;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 0x104)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = PDINet.PDI.MAX_PATH)]
         public string SolidFile;
         public int solidUnit;
         public double baseLength;

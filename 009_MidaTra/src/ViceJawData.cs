@@ -23,7 +23,7 @@ namespace MidaTra
         /// <summary>
         /// 260 characters including the terminator.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = PDINet.PDI.MAX_PATH)]
         public string SolidFile;
     }
 }
