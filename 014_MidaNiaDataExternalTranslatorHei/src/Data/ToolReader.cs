@@ -171,19 +171,19 @@ namespace MidaNia.Data.External.Translator.Heidenhain.Data
             curTool.MNT_TURRET_POSITIONSpecified = this.ParseInt(row, "T", ref itemp);
             // dtemp and itemp are reused between fields, so when a parse fails the unspecified
             // value still holds the previous field's number.
-            curTool.MNT_TURRET_POSITION = (int)itemp;
+            curTool.MNT_TURRET_POSITION = itemp;
             // Gauge length z
             curTool.MNT_GAUGE_ZSpecified = this.ParseReal(row, "L", ref dtemp);
-            curTool.MNT_GAUGE_Z = (double)dtemp;
+            curTool.MNT_GAUGE_Z = dtemp;
             // Tip corner radius
             curTool.TL_CORNER_RADIUSSpecified = this.ParseReal(row, "R2", ref dtemp);
-            curTool.TL_CORNER_RADIUS = (double)dtemp;
+            curTool.TL_CORNER_RADIUS = dtemp;
             // Max plunge depth (drill tool length, tap pitch, reamer flute length, etc.)
             curTool.TL_MAX_PLUNGE_DEPTHSpecified = this.ParseReal(row, "LCUTS", ref dtemp);
-            curTool.TL_MAX_PLUNGE_DEPTH = (double)dtemp;
+            curTool.TL_MAX_PLUNGE_DEPTH = dtemp;
             // Ramp angle (tap angle)
             curTool.TL_RAMP_ANGLESpecified = this.ParseReal(row, "ANGLE", ref dtemp);
-            curTool.TL_RAMP_ANGLE = (double)dtemp;
+            curTool.TL_RAMP_ANGLE = dtemp;
             // Hand of thread, tap direction (right - or left +)
             string direction = "";
             if (this.ParseString(row, "DIRECT.", ref direction))
@@ -220,7 +220,7 @@ namespace MidaNia.Data.External.Translator.Heidenhain.Data
             if (this.ParseInt(row, "CUT.", ref itemp) && itemp > 0)
             {
                 curTool.TL_TEETH = (short)itemp;
-                curTool.TL_NUMBER_OF_THREAD_TEETH = (Int32)itemp;
+                curTool.TL_NUMBER_OF_THREAD_TEETH = itemp;
                 // One tooth count feeds both fields, and only the one matching the tool kind is
                 // marked specified.
                 curTool.TL_NUMBER_OF_THREAD_TEETHSpecified = isThread;
