@@ -100,17 +100,17 @@ namespace TsAdmin.UI {
             try {
                 // Checks run in this order: existing database, naming rule, then backup schema
                 // version. Only the last one starts any work.
-                if(CurDbServer.DbExists((string)dbNameTextBox.Text)) {
+                if(CurDbServer.DbExists(dbNameTextBox.Text)) {
                     MessageBox.Show(this,
                                     string.Format(Properties.Resources.TSAUI_CREATE_DB_ALREADY_EXISTS,
-                                                  (string)dbNameTextBox.Text),
+                                                  dbNameTextBox.Text),
                                     Properties.Resources.TSAUI_APPLICATION_TITLE,
                                     MessageBoxButtons.OK,
                                     MessageBoxIcon.Exclamation);
-                } else if(!CurDbServer.ValidNewDbName((string)dbNameTextBox.Text)) {
+                } else if(!CurDbServer.ValidNewDbName(dbNameTextBox.Text)) {
                     MessageBox.Show(this,
                                     string.Format(Properties.Resources.TSAUI_INVALID_DB_NAME,
-                                                  (string)dbNameTextBox.Text),
+                                                  dbNameTextBox.Text),
                                     Properties.Resources.TSAUI_APPLICATION_TITLE,
                                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 } else if(null != MidaNiaBackup) {
@@ -133,7 +133,7 @@ namespace TsAdmin.UI {
             }
             catch(Exception exc) {
                 MessageBox.Show(this, string.Format(Properties.Resources.TSAUI_CREATE_DB_ERROR,
-                                                    (string)dbNameTextBox.Text, exc.Message),
+                                                    dbNameTextBox.Text, exc.Message),
                                 Properties.Resources.TSAUI_APPLICATION_TITLE,
                                 MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
@@ -166,7 +166,7 @@ namespace TsAdmin.UI {
                     Exception ex = eventArgs.Error;
 
                     MessageBox.Show(this, string.Format(Properties.Resources.TSAUI_CREATE_DB_ERROR,
-                            (string)dbNameTextBox.Text, ex.Message),
+                            dbNameTextBox.Text, ex.Message),
                         Properties.Resources.TSAUI_APPLICATION_TITLE,
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
