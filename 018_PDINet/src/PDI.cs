@@ -395,7 +395,7 @@ public partial class PDI
 			{
 			// Any value other than ANTICLOCKWISE, including CLOCKWISE, maps to ANTICLOCKWISE. The
 			// result is returned as a short, not as a Direction.
-			return (short)((dir == Direction.ANTICLOCKWISE) ? (Int16)Direction.CLOCKWISE : (Int16)Direction.ANTICLOCKWISE);
+			return (dir == Direction.ANTICLOCKWISE) ? (Int16)Direction.CLOCKWISE : (Int16)Direction.ANTICLOCKWISE;
 			}
 
 		/// <summary>
@@ -1406,7 +1406,7 @@ public partial class PDI
 			SelectSharedMemory();
 			// The point is transformed in place, using the matrix that belongs to the given
 			// entity.
-			_pdi_trans_point (fControl, ref ppt, (Int32)nEntno);
+			_pdi_trans_point (fControl, ref ppt, nEntno);
 			}
 
 		/// <summary>
@@ -1822,8 +1822,7 @@ public partial class PDI
 		public static void Draw_Cross (double x, double y, short coordType)
 			{
 			SelectSharedMemory();
-			// coordType is already a short, so this cast has no effect on the value passed.
-			_pdi_draw_cross (x, y, (Int16)coordType);
+			_pdi_draw_cross (x, y, coordType);
 			}
 
 		/// <summary>
