@@ -214,8 +214,7 @@ namespace MidaNia.Data.External.Translator
 		public bool matches(string where, string regex)
 		{
 			Regex r = new Regex(regex);
-			bool ret =  r.IsMatch(where);
-			return ret;
+			return r.IsMatch(where);
 		}
 	}
 }

@@ -218,8 +218,7 @@ namespace MidaNia.Cam
 
         public string GetTStoreThreadDatabasePath()
         {
-            string path = GetThreadDatabasePath();
-            return path;
+            return GetThreadDatabasePath();
         }
 
         public string GetConfigRecString(short recordId)

@@ -423,8 +423,7 @@ namespace MidaNia.Data
         public List<MidaNiaDb> GetTsDatabases()
         {
             ISqlSrvCredentials authCredentials = TsManager.GetActiveTsDbCredentials();
-            List<MidaNiaDb> result = GetTsDatabases( authCredentials );
-            return result;
+            return GetTsDatabases( authCredentials );
         }
 
         public List<MidaNiaDb> TsDbList

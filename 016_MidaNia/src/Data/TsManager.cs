@@ -159,8 +159,7 @@ namespace MidaNia.Data
             string instanceName = GetActiveTsDbSrvInst();
             string databaseName = GetActiveTsDbName();
 
-            SqlDatabaseSpec databaseSpec = new SqlDatabaseSpec(machineName, instanceName, databaseName);
-            return databaseSpec;
+            return new SqlDatabaseSpec(machineName, instanceName, databaseName);
         }
 
         /// <summary>
