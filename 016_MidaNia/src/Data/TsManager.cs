@@ -189,8 +189,7 @@ namespace MidaNia.Data
         {
             string connStr = "";
             CamConfig camConfig = new CamConfig();
-            // 284 is CamConfig.TSTORE_SVR_CFG_REC.
-            connStr = camConfig.GetConfigRecString(284);
+            connStr = camConfig.GetConfigRecString(CamConfig.TSTORE_SVR_CFG_REC);
 
             return connStr;
         }

@@ -240,7 +240,7 @@ namespace TsAdmin.UI
 			tsDbList.View = View.LargeIcon;
 
 			CamConfig reference = new CamConfig();
-			string str = reference.GetRegistryString(unchecked((uint)(-2147483647)), "MidaNia", "TS View Style");
+			string str = reference.GetRegistryString(CamConfig.HKEY_CURRENT_USER, "MidaNia", "TS View Style");
 			// An empty registry value falls back to 0, the large icon view. Setting SelectedIndex
 			// raises comboListStyle_SelectedIndexChanged, which applies the view and writes the
 			// value back to the registry.
@@ -681,7 +681,7 @@ namespace TsAdmin.UI
 			string key = selectedIndex.ToString();
 			// The same hive, key and value name are read in the constructor, so the chosen view
 			// survives a restart.
-			config.PutRegistryString(unchecked((uint)(-2147483647)), "MidaNia", "TS View Style", key);
+			config.PutRegistryString(CamConfig.HKEY_CURRENT_USER, "MidaNia", "TS View Style", key);
 		}
 	}
 }
