@@ -657,13 +657,13 @@ namespace MidaNia.Data
                 msSqlConnection.Open();
                 dbSchemaTable = msSqlConnection.GetSchema( "Databases" );
             }
-            string strExitstingDbName;
+            string strExistingDbName;
             foreach( DataRow dbRow in dbSchemaTable.Rows )
             {
-                strExitstingDbName = (string)dbRow["database_name"];
+                strExistingDbName = (string)dbRow["database_name"];
                 // Compared without regard to case, matching SQL Server's usual case-insensitive
                 // database names.
-                if ( dbName.ToLower() == strExitstingDbName.ToLower() )
+                if ( dbName.ToLower() == strExistingDbName.ToLower() )
                 {
                     exists = true;
                     break;

@@ -107,20 +107,20 @@ namespace MidaNia.Data
             // Looks for "server=machine\" again using the machine name, so it finds nothing
             // whenever GetActiveTsDbSrvMachine gives an empty name.
             int match1 = connStr.IndexOf("server=" + GetActiveTsDbSrvMachine() + "\\", StringComparison.OrdinalIgnoreCase);
-            int idxINstanceNameStart = 0;
+            int idxInstanceNameStart = 0;
             int idxInstanceNameEnd = 0;
             if (match1 != -1)
             {
-                idxINstanceNameStart = match1 + ("server=" + GetActiveTsDbSrvMachine() + "\\").Length;
-                idxInstanceNameEnd = connStr.IndexOf(';', idxINstanceNameStart);
+                idxInstanceNameStart = match1 + ("server=" + GetActiveTsDbSrvMachine() + "\\").Length;
+                idxInstanceNameEnd = connStr.IndexOf(';', idxInstanceNameStart);
 
                 if (idxInstanceNameEnd != -1)
                 {
-                    dbInstanceName = connStr.Substring(idxINstanceNameStart, idxInstanceNameEnd - idxINstanceNameStart);
+                    dbInstanceName = connStr.Substring(idxInstanceNameStart, idxInstanceNameEnd - idxInstanceNameStart);
                 }
                 else
                 {
-                    dbInstanceName = connStr.Substring(idxINstanceNameStart);
+                    dbInstanceName = connStr.Substring(idxInstanceNameStart);
                 }
             }
 

@@ -84,10 +84,10 @@ namespace JobReports.Util
 
 		public static void WriteErrorLog(Exception error)
 		{			
-			string sSouce = GetEventSourceName();
+			string sSource = GetEventSourceName();
 
 			EventLog oTempLog = new EventLog();
-			oTempLog.Source = sSouce;
+			oTempLog.Source = sSource;
 
             var sbString = new System.Text.StringBuilder();
 
