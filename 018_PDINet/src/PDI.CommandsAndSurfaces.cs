@@ -1544,17 +1544,17 @@ namespace PDINet
 
 #if PDIMGR_DLL
         [DllImport("pdimgr.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "pdi_get_trim_surf")]
-        public static extern bool _pdi_get_trim_surf(ref ehead hdrHead, Int16 vmCurves, out Int32 surfEntm, out Int32 numCurves, out disp_params dpParams);
+        public static extern bool _pdi_get_trim_surf(ref ehead hdrHead, Int16 vmCurves, out Int32 surfEnt, out Int32 numCurves, out disp_params dpParams);
 #endif
       
         /// <summary>
         /// This returns the base surface, the number of trim curves and the display parameters. The
         /// curves themselves go into vmCurves.
         /// </summary>
-        public static bool Get_Trim_Surf(ehead hdrHead, Int16 vmCurves, out Int32 surfEntm, out Int32 numCurves, out disp_params dpParams)
+        public static bool Get_Trim_Surf(ehead hdrHead, Int16 vmCurves, out Int32 surfEnt, out Int32 numCurves, out disp_params dpParams)
         {
             SelectSharedMemory();
-            return _pdi_get_trim_surf(ref hdrHead, vmCurves, out surfEntm, out numCurves, out dpParams);
+            return _pdi_get_trim_surf(ref hdrHead, vmCurves, out surfEnt, out numCurves, out dpParams);
         }
 
 

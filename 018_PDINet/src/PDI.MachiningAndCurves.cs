@@ -820,12 +820,12 @@ namespace PDINet {
         }
 #if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_iso_tool")]
-        private static extern bool _pdi_mc_get_iso_tool(int nToolchage, out tool_def td);
+        private static extern bool _pdi_mc_get_iso_tool(int nToolchange, out tool_def td);
 #endif
-        public static bool MC_Get_Iso_Tool(int nToolchage, out tool_def td)
+        public static bool MC_Get_Iso_Tool(int nToolchange, out tool_def td)
         {
             SelectSharedMemory();
-            return _pdi_mc_get_iso_tool(nToolchage, out td);
+            return _pdi_mc_get_iso_tool(nToolchange, out td);
         }
 #if PDIMANAGED_DLL
         [DllImport("pdimanaged.dll", EntryPoint = "_pdi_mc_get_modifier_info")]

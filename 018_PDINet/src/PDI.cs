@@ -578,10 +578,10 @@ public partial class PDI
 		/// <summary>
 		/// Add an arc to a display list.
 		/// </summary>
-		public static bool Dl_Add_Arc (int dList, Colour colour, Font font, arc parc, matrix pmatArc, matrix pmatTrasnform)
+		public static bool Dl_Add_Arc (int dList, Colour colour, Font font, arc parc, matrix pmatArc, matrix pmatTransform)
 			{
 			SelectSharedMemory();
-			return _pdi_dl_add_arc (dList, colour, font, ref parc, ref pmatArc, ref pmatTrasnform);
+			return _pdi_dl_add_arc (dList, colour, font, ref parc, ref pmatArc, ref pmatTransform);
 			}
 
 		/// <summary>

@@ -231,7 +231,7 @@ namespace PDINet
         /// </summary>
         [DllImport(PDIDLL_PATH, EntryPoint = "pdi_dl_add_arc", CallingConvention = CallingConvention.Cdecl)]
         [return: MarshalAs(UnmanagedType.I1)]
-        static extern Boolean _pdi_dl_add_arc(int dList, Colour colour, Font font, ref arc parc, ref matrix pmatArc, ref matrix pmatTrasnform);
+        static extern Boolean _pdi_dl_add_arc(int dList, Colour colour, Font font, ref arc parc, ref matrix pmatArc, ref matrix pmatTransform);
         [DllImport(PDIDLL_PATH, EntryPoint = "pdi_dl_add_entity", CallingConvention = CallingConvention.Cdecl)]
         [return: MarshalAs(UnmanagedType.I1)]
         static extern Boolean _pdi_dl_add_entity(int dList, Colour colour, Font font, int entNo);
