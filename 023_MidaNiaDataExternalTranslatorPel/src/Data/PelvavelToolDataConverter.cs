@@ -192,19 +192,19 @@ namespace MidaNia.Data.External.Translator.Pelvavel.Data
 
 			// Remove the namespace from the loaded document.
 			XmlReader reader = System.Xml.XmlReader.Create(nsXmlStream);
-			XmlDocument jq = new XmlDocument();
+			XmlDocument document = new XmlDocument();
 
-			jq.Load(reader);
+			document.Load(reader);
 
-			jq.DocumentElement.SetAttribute("xmlns", "");
-			jq.DocumentElement.RemoveAttribute("xmlns:xsd");
-			jq.DocumentElement.RemoveAttribute("xmlns:xsi");
+			document.DocumentElement.SetAttribute("xmlns", "");
+			document.DocumentElement.RemoveAttribute("xmlns:xsd");
+			document.DocumentElement.RemoveAttribute("xmlns:xsi");
 
 			// The writer is not closed, because closing it would close the MemoryStream being
 			// returned. The stream comes back positioned at its end, so callers seek to 0 before
 			// reading.
 			StreamWriter wr = new StreamWriter(metadatastream);
-			jq.Save(wr);
+			document.Save(wr);
 
 			reader.Close();
 			return metadatastream;
@@ -221,20 +221,20 @@ namespace MidaNia.Data.External.Translator.Pelvavel.Data
 
 			// Add the namespaces to the loaded document.
 			XmlReader reader = System.Xml.XmlReader.Create(noNsXmlStream);
-			XmlDocument jq = new XmlDocument();
+			XmlDocument document = new XmlDocument();
 
-			jq.Load(reader);
+			document.Load(reader);
 
 			// Restores the target schema's default namespace and the standard XML Schema and
 			// schema-instance prefixes, on the root element only.
-			jq.DocumentElement.SetAttribute("xmlns", XmlConstants.TX_XML_SCHEMA_NAMESPACE);
-			jq.DocumentElement.SetAttribute("xmlns:xsd", "http://www.w3.org/2001/XMLSchema");
-			jq.DocumentElement.SetAttribute("xmlns:xsi", "http://www.w3.org/2001/XMLSchema-instance");
+			document.DocumentElement.SetAttribute("xmlns", XmlConstants.TX_XML_SCHEMA_NAMESPACE);
+			document.DocumentElement.SetAttribute("xmlns:xsd", "http://www.w3.org/2001/XMLSchema");
+			document.DocumentElement.SetAttribute("xmlns:xsi", "http://www.w3.org/2001/XMLSchema-instance");
 
 			// As in RemoveTsXmlNamespaces, the writer stays open and the returned stream is at its
 			// end.
 			StreamWriter wr = new StreamWriter(metadatastream);
-			jq.Save(wr);
+			document.Save(wr);
 
 			reader.Close();
 			return metadatastream;
