@@ -33,13 +33,13 @@ namespace BackStage
         void timer_Tick(object sender, EventArgs e)
         {
             // The list is compared item by item, so a reordering alone counts as a change.
-            List<string> earr = new List<string>(ValriRix.Configurations.GetRecentUsedFiles(App, true));
-            bool diff = earr.Count != _CurrentMRUFiles.Count;
+            List<string> recentFiles = new List<string>(ValriRix.Configurations.GetRecentUsedFiles(App, true));
+            bool diff = recentFiles.Count != _CurrentMRUFiles.Count;
             if (!diff)
             {
-                for (int i = 0; i < earr.Count; i++)
+                for (int i = 0; i < recentFiles.Count; i++)
                 {
-                    if (_CurrentMRUFiles[i] != earr[i])
+                    if (_CurrentMRUFiles[i] != recentFiles[i])
                     {
                         diff = true;
                         break;
@@ -50,7 +50,7 @@ namespace BackStage
             if (diff)
             {
                 // Handlers run before the snapshot is refreshed, and the refresh reads the list
-                // again rather than reusing earr.
+                // again rather than reusing recentFiles.
                 OnRegistryChanged();
                 _CurrentMRUFiles.Clear();
                 _CurrentMRUFiles.AddRange(ValriRix.Configurations.GetRecentUsedFiles(App, true));
