@@ -527,7 +527,7 @@ namespace MidaNia.Data.External.Translator.Pelvavel.UI
             da.Fill(dt);
 
 
-            object[] arr1 = new object[dt.Rows.Count];
+            object[] descriptions = new object[dt.Rows.Count];
             int i = 0;
             // NULL descriptions are skipped and the array is shrunk to the filled count. For
             // example, 10 rows with 2 NULL give 8 entries.
@@ -535,12 +535,12 @@ namespace MidaNia.Data.External.Translator.Pelvavel.UI
             {
                 if (!(row[0] is DBNull))
                 {
-                    arr1[i++] = (string)row[0];
+                    descriptions[i++] = (string)row[0];
                 }
             }
-            Array.Resize(ref arr1, i);
+            Array.Resize(ref descriptions, i);
 
-            return arr1;
+            return descriptions;
         }
 
         public object[] GetHolderFileNames(string Directory)
