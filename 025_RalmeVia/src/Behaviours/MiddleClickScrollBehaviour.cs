@@ -117,13 +117,13 @@ namespace RalmeVia.Behaviours
         public HitTestResultBehavior HitTestCallback(HitTestResult htrResult)
         {
             DependencyObject dpHit = htrResult.VisualHit;
-            ScrollViewer otemp = GetVisualParent<ScrollViewer>(dpHit);
+            ScrollViewer parentScrollViewer = GetVisualParent<ScrollViewer>(dpHit);
             // A ScrollViewer whose vertical bar is not set to Visible is still stored. Continue
             // lets a later hit result replace it.
             if (dpHit is ScrollViewer)
                 scrollViewer = (ScrollViewer)dpHit;
-            else if (otemp != null)
-                scrollViewer = otemp;
+            else if (parentScrollViewer != null)
+                scrollViewer = parentScrollViewer;
 
             // if `scrollViewer` is still null, then it means that the Control that has been clicked by the 
             // Middle Mouse Button does not have a ScrollViewer as either itself or parent 
