@@ -171,13 +171,13 @@ namespace BackStage
                     else
                         strPath = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location), strFilePath);
 
-                    var bi3 = new BitmapImage();
-                    bi3.BeginInit();
-                    bi3.CacheOption = BitmapCacheOption.OnLoad;
-                    bi3.UriSource = new Uri(strPath, UriKind.Absolute);
-                    bi3.EndInit();
+                    var image = new BitmapImage();
+                    image.BeginInit();
+                    image.CacheOption = BitmapCacheOption.OnLoad;
+                    image.UriSource = new Uri(strPath, UriKind.Absolute);
+                    image.EndInit();
 
-                    return bi3;
+                    return image;
                 }
             }
             catch
