@@ -63,27 +63,27 @@ namespace WPFLoader
 			try
 			{
 				StartApplication();
-				Assembly o = Assembly.LoadFrom(Assemblies[assembly.ToLower()]);
-				foreach (var p in o.GetTypes())
+				Assembly loadedAssembly = Assembly.LoadFrom(Assemblies[assembly.ToLower()]);
+				foreach (var type in loadedAssembly.GetTypes())
 				{
 					// Suffix match, so "Options" also matches "ToolOptions". The first matching
 					// type that yields a Page wins.
-					if (p.Name.EndsWith(pageName))
+					if (type.Name.EndsWith(pageName))
 					{
-						Object i = o.CreateInstance(p.FullName);
-						if (i is Page)
+						Object instance = loadedAssembly.CreateInstance(type.FullName);
+						if (instance is Page)
 						{
-							if (i is IBackstagePage)
+							if (instance is IBackstagePage)
 							{
-								((IBackstagePage)i).DialogHandle = handle;
+								((IBackstagePage)instance).DialogHandle = handle;
 
 								// A page created while a command is running starts disabled.
 								if ((IntfaceInterop.IsCommandRunning() || IntfaceInterop.IsEWSRunning()))
 								{
-									((IBackstagePage)i).Disable();
+									((IBackstagePage)instance).Disable();
 								}
 							}
-							return i as Page;
+							return instance as Page;
 						}
 					}
 				}
@@ -108,16 +108,16 @@ namespace WPFLoader
 					return null;
 
 				StartApplication();
-				Assembly o = Assembly.LoadFrom(Assemblies[assembly.ToLower()]);
-				foreach (var p in o.GetTypes())
+				Assembly loadedAssembly = Assembly.LoadFrom(Assemblies[assembly.ToLower()]);
+				foreach (var type in loadedAssembly.GetTypes())
 				{
 					// Suffix match. The first matching type that yields a Window is shown.
-					if (p.Name.EndsWith(dialogName))
+					if (type.Name.EndsWith(dialogName))
 					{
-						Object i = o.CreateInstance(p.FullName);
-						if (i is Window)
+						Object instance = loadedAssembly.CreateInstance(type.FullName);
+						if (instance is Window)
 						{
-							Window wndWindow = ((Window)i);
+							Window wndWindow = ((Window)instance);
 							wndWindow.Closed +=new EventHandler(wndWindow_Closed);
 
 							System.Windows.Interop.WindowInteropHelper wndWin32Helper = new WindowInteropHelper(wndWindow);
@@ -126,9 +126,9 @@ namespace WPFLoader
 							wndWin32Helper.Owner = mainWindowHandle;
 							RalmeVia.WindowsHelper.CentreWindowIntoWin32Window(wndWindow, mainWindowHandle, true);
 							
-							((Window)i).Show();
+							((Window)instance).Show();
 
-							return i as Window;
+							return instance as Window;
 						}
 					}
 				}
@@ -155,17 +155,17 @@ namespace WPFLoader
 
 				StartApplication();
 
-				Assembly o = Assembly.LoadFrom(Assemblies[assembly.ToLower()]);
-				foreach (var p in o.GetTypes())
+				Assembly loadedAssembly = Assembly.LoadFrom(Assemblies[assembly.ToLower()]);
+				foreach (var type in loadedAssembly.GetTypes())
 				{
 					// Unlike the other loaders, this needs an exact, case-insensitive name match.
-					if (p.Name.ToLower() == dialogName.ToLower())
+					if (type.Name.ToLower() == dialogName.ToLower())
 					{
-						Object i = Activator.CreateInstance(o.GetType(p.FullName));
+						Object instance = Activator.CreateInstance(loadedAssembly.GetType(type.FullName));
 
-						if (i is IObtavexDialog)
+						if (instance is IObtavexDialog)
 						{
-							Window wndWindow = ((Window)i);
+							Window wndWindow = ((Window)instance);
 							wndWindow.Closed += new EventHandler(wndWindow_Closed);
 
 							System.Windows.Interop.WindowInteropHelper wndWin32Helper = new WindowInteropHelper(wndWindow);
@@ -186,7 +186,7 @@ namespace WPFLoader
 									wndWindow.Show();
 							}
 
-							return i as Window;
+							return instance as Window;
 						}
 
 					}
