@@ -1291,8 +1291,8 @@ namespace MidaNia.Data.External.Translator.Pelvavel.Data {
 				}
 			}
 
-			private void AnalyseToolFile(ref string Stream, string TheComnmand, string TheValue, ref MidaNiaTool tool, ref ToolConversionData convData) {
-				switch (TheComnmand) {
+			private void AnalyseToolFile(ref string Stream, string TheCommand, string TheValue, ref MidaNiaTool tool, ref ToolConversionData convData) {
+				switch (TheCommand) {
 					case "E":
 						switch (convData.ToolCode) {
 							case 13: // Ball end mill
@@ -1338,7 +1338,7 @@ namespace MidaNia.Data.External.Translator.Pelvavel.Data {
 					case "M":
 						break;
 					default:
-						Log.LogString += "line:" + ImportRowNum + " ToolFile: In object:" + convData.CdsString + " Unknown value:" + TheComnmand + TheValue + "\n"; ;
+						Log.LogString += "line:" + ImportRowNum + " ToolFile: In object:" + convData.CdsString + " Unknown value:" + TheCommand + TheValue + "\n"; ;
 						break;
 				}
 			}
