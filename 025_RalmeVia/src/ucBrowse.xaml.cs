@@ -235,17 +235,17 @@ namespace RalmeVia
             // mode with no InitialDirectory: a folder is used as is, and a file gives its parent
             // folder. Anything else leaves InitialPath as InitialDirectory.
             string InitialPath = InitialDirectory;
-            string InitiaLPhysicalPath = TsInterop.GetPhysicalPath(this.txtModelFile.Text);
-            if (!string.IsNullOrEmpty(InitiaLPhysicalPath) && string.IsNullOrEmpty(InitialDirectory) && IsBrowseFolder)
+            string InitialPhysicalPath = TsInterop.GetPhysicalPath(this.txtModelFile.Text);
+            if (!string.IsNullOrEmpty(InitialPhysicalPath) && string.IsNullOrEmpty(InitialDirectory) && IsBrowseFolder)
             {
-                if (Directory.Exists(InitiaLPhysicalPath))
+                if (Directory.Exists(InitialPhysicalPath))
                 {
-                    InitialPath = InitiaLPhysicalPath;
+                    InitialPath = InitialPhysicalPath;
 
                 }
-                else if (File.Exists(InitiaLPhysicalPath))
+                else if (File.Exists(InitialPhysicalPath))
                 {
-                    FileInfo fi = new FileInfo(InitiaLPhysicalPath);
+                    FileInfo fi = new FileInfo(InitialPhysicalPath);
                     InitialPath = fi.DirectoryName;
                 }
             }
