@@ -55,7 +55,7 @@ namespace BackStage
         /// A handler can set OpenDialog to false to stop the control from opening its own save
         /// dialog. When there is no subscriber, the dialog opens.
         /// </summary>
-        public delegate void AnyBrowseButtonClickDelegate(string SelectedFodler, out bool OpenDialog);
+        public delegate void AnyBrowseButtonClickDelegate(string SelectedFolder, out bool OpenDialog);
         public delegate void FileToSaveSelectedDelegate(string FilePathToSave);
         #endregion Public Delegates
 
