@@ -115,7 +115,7 @@ namespace BackStage
         {
             try
             {
-                string strColor = GetLaucherRegistryValue("BackgroundColour");
+                string strColor = GetLauncherRegistryValue("BackgroundColour");
 
                 if (!(string.IsNullOrEmpty(strColor)))
                 {
@@ -139,7 +139,7 @@ namespace BackStage
         {
             try
             {
-                string strColor = GetLaucherRegistryValue("ForegroundColour");
+                string strColor = GetLauncherRegistryValue("ForegroundColour");
 
                 if (!(string.IsNullOrEmpty(strColor)))
                 {
@@ -158,7 +158,7 @@ namespace BackStage
         {
             try
             {
-                string strFilePath = GetLaucherRegistryValue("ImageFile");
+                string strFilePath = GetLauncherRegistryValue("ImageFile");
 
                 // The file might be an absoulute path
                 //   OR
@@ -186,7 +186,7 @@ namespace BackStage
             return null;
         }
 
-        private static string GetLaucherRegistryValue(string RegistryValueName)
+        private static string GetLauncherRegistryValue(string RegistryValueName)
         {
             string strValue;
             Microsoft.Win32.RegistryKey regKey = Registry.GetCompanyKey("").OpenSubKey(Registry.KeyLauncher);

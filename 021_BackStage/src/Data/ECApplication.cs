@@ -212,7 +212,7 @@ namespace BackStage.Data
                 strRegKeyName = ECApplications.MidaNia + "";
             }
 
-            string strBackground = GetLaucherTileRegistryValue("BackgroundColour", strRegKeyName);
+            string strBackground = GetLauncherTileRegistryValue("BackgroundColour", strRegKeyName);
             if (!string.IsNullOrEmpty(strBackground))
             {
                 // The registry string must be a colour the converter accepts; an unparseable value
@@ -220,7 +220,7 @@ namespace BackStage.Data
                 BackgroundColor = new SolidColorBrush((Color)ColorConverter.ConvertFromString(strBackground));
             }
 
-            strBackground = GetLaucherTileRegistryValue("ForegroundColour", strRegKeyName);
+            strBackground = GetLauncherTileRegistryValue("ForegroundColour", strRegKeyName);
             if (!string.IsNullOrEmpty(strBackground))
             {
                 ForegroundColor = new SolidColorBrush((Color)ColorConverter.ConvertFromString(strBackground));
@@ -231,7 +231,7 @@ namespace BackStage.Data
         /// Looks under Launcher\Tiles\KeyName in the company key first and falls back to the
         /// read-only machine-wide key; returns an empty string when neither holds the value.
         /// </summary>
-        internal static string GetLaucherTileRegistryValue(string RegistryValueName, string KeyName)
+        internal static string GetLauncherTileRegistryValue(string RegistryValueName, string KeyName)
         {
             string strKeyRegPath = Path.Combine(Registry.KeyLauncher, "Tiles", KeyName);
 

@@ -41,7 +41,7 @@ namespace BackStage.Data
             // The tile is disabled when no Part Modeler path is configured, which stops new files
             // from being created without it.
             IsEnabled = !string.IsNullOrWhiteSpace(BackStageConfig.PartModelerPath);
-            string strBackground = RecentFile.GetLaucherTileRegistryValue("BackgroundColour", ValriRix.Application.PartModeler);
+            string strBackground = RecentFile.GetLauncherTileRegistryValue("BackgroundColour", ValriRix.Application.PartModeler);
             if (!string.IsNullOrEmpty(strBackground))
             {
                 // The background is drawn at 80% opacity, unlike the other tiles, which use the
@@ -53,7 +53,7 @@ namespace BackStage.Data
                 };
             }
 
-            strBackground = RecentFile.GetLaucherTileRegistryValue("ForegroundColour", ValriRix.Application.PartModeler);
+            strBackground = RecentFile.GetLauncherTileRegistryValue("ForegroundColour", ValriRix.Application.PartModeler);
             if (!string.IsNullOrEmpty(strBackground))
             {
                 ForegroundColor = new SolidColorBrush(

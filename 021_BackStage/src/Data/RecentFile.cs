@@ -54,12 +54,12 @@ namespace BackStage.Data
             TileClickedCommand = new RecentFileCommand(fullFilePath, application);
             _Pinned = Configurations.IsFilePinned(fullFilePath, application);
 
-            string strColour = GetLaucherTileRegistryValue("BackgroundColour", application);
+            string strColour = GetLauncherTileRegistryValue("BackgroundColour", application);
             if (!string.IsNullOrEmpty(strColour))
             {
                 BackgroundColor = new SolidColorBrush((Color)ColorConverter.ConvertFromString(strColour));
             }
-            strColour = GetLaucherTileRegistryValue("ForegroundColour", application);
+            strColour = GetLauncherTileRegistryValue("ForegroundColour", application);
             if (!string.IsNullOrEmpty(strColour))
             {
                 ForegroundColor = new SolidColorBrush((Color)ColorConverter.ConvertFromString(strColour));
@@ -85,9 +85,9 @@ namespace BackStage.Data
         /// <summary>
         /// A launcher tile setting stored under the application's name (Launcher\Tiles\&lt;name&gt;).
         /// </summary>
-        public static string GetLaucherTileRegistryValue(string RegistryValueName, ValriRix.Application application)
+        public static string GetLauncherTileRegistryValue(string RegistryValueName, ValriRix.Application application)
         {
-            return ECApplication.GetLaucherTileRegistryValue(RegistryValueName, application.ToString());
+            return ECApplication.GetLauncherTileRegistryValue(RegistryValueName, application.ToString());
         }
 
         public void OpenFileLocation()
