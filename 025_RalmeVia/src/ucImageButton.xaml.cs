@@ -263,7 +263,7 @@ namespace RalmeVia
         /// Highlight the background of the button
         /// </summary>
         /// <param name="Time">Time to complete one cycle</param>
-        public void StartHightlightAnimation(TimeSpan? Time = null)
+        public void StartHighlightAnimation(TimeSpan? Time = null)
         {
             // A highlight that is still running is left alone, so calling this again does not
             // restart it or overwrite the saved background colour.
