@@ -29,13 +29,13 @@ namespace RalmeVia
             set { grdSearch.Visibility = value ? Visibility.Visible : Visibility.Collapsed; }
         }
 
-        private JobListViewItem[] itemsColletion;
-        public JobListViewItem[] ItemsColletion
+        private JobListViewItem[] itemsCollection;
+        public JobListViewItem[] ItemsCollection
         {
-            get { return itemsColletion; }
+            get { return itemsCollection; }
             // The list is rebuilt before the field is stored, so handlers of ListViewLoaded still
-            // see the previous array through ItemsColletion.
-            set { LoadListView(value); itemsColletion = value; }
+            // see the previous array through ItemsCollection.
+            set { LoadListView(value); itemsCollection = value; }
         }
 
         public Visibility LoadingScreenVisibility
@@ -88,20 +88,20 @@ namespace RalmeVia
 
         private void txtSearch_TextChanged(object sender, TextChangedEventArgs e)
         {
-            if (itemsColletion == null) return;
+            if (itemsCollection == null) return;
             // Fewer than three non-space characters show the full list instead of filtering.
             if (txtSearch.Text.Trim().Length < 3)
             {
-                LoadListView(itemsColletion);
+                LoadListView(itemsCollection);
                 // This checks the first item of the full array, if there is one.
-                if (itemsColletion.Length > 0) itemsColletion[0].IsChecked = true;
+                if (itemsCollection.Length > 0) itemsCollection[0].IsChecked = true;
                 return;
             };
             // Spaces become ".*", so each word must appear in order with anything between, e.g.
             // "ab cd" gives ".*ab.*cd.*"; each word is otherwise matched literally.
             string pattern = ".*" + string.Join(".*", txtSearch.Text.Trim().ToLower().Split(' ').Select(Regex.Escape)) + ".*";
             Regex filter = new Regex(pattern);
-            JobListViewItem[] filtered = itemsColletion.Where(toolkit => filter.IsMatch(toolkit.ToolkitName.ToLower())).ToArray();
+            JobListViewItem[] filtered = itemsCollection.Where(toolkit => filter.IsMatch(toolkit.ToolkitName.ToLower())).ToArray();
             LoadListView(filtered);
             if (filtered.Length > 0) filtered[0].IsChecked = true;
         }

@@ -62,9 +62,9 @@ namespace RalmeVia
 
 
 
-        public MachineListViewItem[] ItemsColletion
+        public MachineListViewItem[] ItemsCollection
         {
-            get { return this.itemsColletion; }
+            get { return this.itemsCollection; }
             // Replaces every item. Each Index follows array order, 0 to n-1, and SelectedIndex
             // relies on it. Each item also gets this list as its ListView. ListViewLoaded fires
             // only after all items are added, and it fires for an empty array too.
@@ -79,7 +79,7 @@ namespace RalmeVia
                     this.stpItems.Children.Add(item);
                     ix++;
                 }
-                this.itemsColletion = value;
+                this.itemsCollection = value;
 
                 if (ListViewLoaded != null)
                 {
@@ -94,7 +94,7 @@ namespace RalmeVia
             set { this.grdLoading.Visibility = value; }
         }
 
-        private MachineListViewItem[] itemsColletion;
+        private MachineListViewItem[] itemsCollection;
         /// <summary>
         /// -1 means no selection. It is kept in step with SelectedMachineItem.
         /// </summary>

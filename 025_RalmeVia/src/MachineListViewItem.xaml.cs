@@ -45,7 +45,7 @@ namespace RalmeVia
         {
             get
             {
-                return (itemsColletion.Length + 2) * 25;
+                return (itemsCollection.Length + 2) * 25;
             }
         }
 
@@ -76,22 +76,22 @@ namespace RalmeVia
             }
         }
 
-        private JobListViewItem[] itemsColletion;
+        private JobListViewItem[] itemsCollection;
         /// <summary>
         /// The list is rebuilt from the new value before the field is stored, so a selection
         /// cleared during the rebuild still belongs to the old list. A null value hides the expand
         /// button and leaves the panel empty.
         /// </summary>
-        public JobListViewItem[] ItemsColletion
+        public JobListViewItem[] ItemsCollection
         {
             get
             {
-                return itemsColletion;
+                return itemsCollection;
             }
             set
             {
                 LoadListView(value);
-                itemsColletion = value;
+                itemsCollection = value;
             }
         }
         #endregion
@@ -337,7 +337,7 @@ namespace RalmeVia
             // the selection is dropped and listeners get a null click.
             if (txtSearch.Text.Trim().Length < 3)
             {
-                LoadListView(itemsColletion);
+                LoadListView(itemsCollection);
                 SelectedJob = null;
                 SelectedJobIndex = -1;
                 RaiseJobClickEvent(null);
@@ -349,8 +349,8 @@ namespace RalmeVia
             System.Text.RegularExpressions.Regex filter =
                 new System.Text.RegularExpressions.Regex(".*" + (System.Text.RegularExpressions.Regex.Escape(txtSearch.Text.Trim().ToLower()).Replace("\\ ", ".*")) + ".*");
             // Filtered kits are renumbered from 0, so an item's Index refers to its place in the
-            // visible list and not in ItemsColletion.
-            LoadListView(itemsColletion.Where(toolkit => filter.IsMatch(toolkit.ToolkitName.ToLower())).ToArray());
+            // visible list and not in ItemsCollection.
+            LoadListView(itemsCollection.Where(toolkit => filter.IsMatch(toolkit.ToolkitName.ToLower())).ToArray());
             SelectedJob = null;
             SelectedJobIndex = -1;
             RaiseJobClickEvent(null);
