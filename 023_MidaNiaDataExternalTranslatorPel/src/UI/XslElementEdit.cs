@@ -35,8 +35,8 @@ namespace MidaNia.Data.External.Translator.Pelvavel.UI
         protected object[] IntelliSenseCollection;
         protected object[] MaterialCollection;
         protected SqlConnection m_DbConnection;
-        protected string braketsPrevValue1;
-        protected string braketsPrevValue2;
+        protected string bracketsPrevValue1;
+        protected string bracketsPrevValue2;
         #endregion
 
 
@@ -186,15 +186,15 @@ namespace MidaNia.Data.External.Translator.Pelvavel.UI
                         break;
                 }
             }
-            // ComboExpr1ContainsBrakets saves the current relation and value before forcing "="
+            // ComboExpr1ContainsBrackets saves the current relation and value before forcing "="
             // and "true". For a bracketed left side those saved values would be the forced ones,
             // so they are reset to "=" and empty, ready for when a plain field is chosen.
-            this.braketsPrevValue1 = this.comboRelation.Text;
-            this.braketsPrevValue2 = this.textBoxExpr2.Text;
-           if (ComboExpr1ContainsBrakets())
+            this.bracketsPrevValue1 = this.comboRelation.Text;
+            this.bracketsPrevValue2 = this.textBoxExpr2.Text;
+           if (ComboExpr1ContainsBrackets())
             {
-                 this.braketsPrevValue1 = "=";
-                 this.braketsPrevValue2 = "";
+                 this.bracketsPrevValue1 = "=";
+                 this.bracketsPrevValue2 = "";
             }
         }
         #endregion
@@ -217,7 +217,7 @@ namespace MidaNia.Data.External.Translator.Pelvavel.UI
                 case DialogType.IfCondition:
                     // For a call, the translated left expression alone becomes the test. The
                     // relation and the fixed "true" are not written.
-                    if (ComboExpr1ContainsBrakets())
+                    if (ComboExpr1ContainsBrackets())
                     {
                         element.GetAttribute("test", true).Value = this.TranslationString.Translate(this.comboExpr1.Text, TranslationDirection.ToName, "");
                     }
@@ -576,7 +576,7 @@ namespace MidaNia.Data.External.Translator.Pelvavel.UI
 
         private void comboExpr1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ComboExpr1ContainsBrakets();
+            ComboExpr1ContainsBrackets();
         }
 
         /// <summary>
@@ -584,23 +584,23 @@ namespace MidaNia.Data.External.Translator.Pelvavel.UI
         /// is locked to "=" and the value to "true", and the user's values are kept for restoring.
         /// Despite the name, this changes the controls on every call.
         /// </summary>
-        protected bool ComboExpr1ContainsBrakets()
+        protected bool ComboExpr1ContainsBrackets()
         {
             if (this.comboExpr1.Text.IndexOf('(') >= 0)
             {
-                this.braketsPrevValue1 = this.comboRelation.Text;
+                this.bracketsPrevValue1 = this.comboRelation.Text;
                 this.comboRelation.Text = "=";
                 this.comboRelation.Enabled = false;
-                this.braketsPrevValue2 = this.textBoxExpr2.Text;
+                this.bracketsPrevValue2 = this.textBoxExpr2.Text;
                this.textBoxExpr2.Text = "true";
                this.textBoxExpr2.Enabled = false;
                return true;
             }
 
 
-            this.comboRelation.Text = this.braketsPrevValue1;
+            this.comboRelation.Text = this.bracketsPrevValue1;
             this.comboRelation.Enabled = true;
-            this.textBoxExpr2.Text = this.braketsPrevValue2;
+            this.textBoxExpr2.Text = this.bracketsPrevValue2;
             this.textBoxExpr2.Enabled = true;
             return false;
         }
@@ -608,13 +608,13 @@ namespace MidaNia.Data.External.Translator.Pelvavel.UI
         private void textBoxExpr2_Leave(object sender, EventArgs e)
         {
             // Keeps the saved value current, so a later restore returns the user's last edit.
-            this.braketsPrevValue2 = this.textBoxExpr2.Text;
+            this.bracketsPrevValue2 = this.textBoxExpr2.Text;
         }
 
         private void comboRelation_Leave(object sender, EventArgs e)
         {
             // Keeps the saved relation current for the same restore.
-            this.braketsPrevValue1 = this.comboRelation.Text; 
+            this.bracketsPrevValue1 = this.comboRelation.Text; 
         }
         #endregion
     }
