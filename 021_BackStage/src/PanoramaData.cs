@@ -462,54 +462,54 @@ namespace BackStage
                 Registry.GetCompanyName());
 
             string relativeKeyPath;
-            RegistryWatcher lst;
+            RegistryWatcher regWatcher;
 
             // Obtavex
             relativeKeyPath = Path.Combine(strCompanyKeyPath, Registry.ProductObtavex, Registry.GetMajorVersionString(), "CAM", "Recent File List");
             if (hive.OpenSubKey(relativeKeyPath) != null)
             {
-                lst = new RegistryWatcher(ValriRix.Application.Obtavex);
-                lst.RegistryChanged += () => 
+                regWatcher = new RegistryWatcher(ValriRix.Application.Obtavex);
+                regWatcher.RegistryChanged += () => 
                 {
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
                         LoadRecentFileCollection(ObtavexRecentFiles, Data.RecentFile.GetRecentFileItems(ValriRix.Application.Obtavex));
                     }), null);
                 };
-                _MRUWatchers.Add(lst);
-                lst.Start();
+                _MRUWatchers.Add(regWatcher);
+                regWatcher.Start();
             }
 
             // Part Modeler
             relativeKeyPath = Path.Combine(strCompanyKeyPath, Registry.ProductObtavex, Registry.GetMajorVersionString(), "CAD", "Recent File List");
             if (hive.OpenSubKey(relativeKeyPath) != null)
             {
-                lst = new RegistryWatcher(ValriRix.Application.PartModeler);
-                lst.RegistryChanged += () =>
+                regWatcher = new RegistryWatcher(ValriRix.Application.PartModeler);
+                regWatcher.RegistryChanged += () =>
                 {
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
                         LoadRecentFileCollection(PartModelerRecentFiles, Data.RecentFile.GetRecentFileItems(ValriRix.Application.PartModeler));
                     }), null);
                 };
-                _MRUWatchers.Add(lst);
-                lst.Start();
+                _MRUWatchers.Add(regWatcher);
+                regWatcher.Start();
             }
 
             // Strategy Manager
             relativeKeyPath = Path.Combine(strCompanyKeyPath, "Strategy Manager", "Recent File List");
             if (hive.OpenSubKey(relativeKeyPath) != null)
             {
-                lst = new RegistryWatcher(ValriRix.Application.StrategyManager);
-                lst.RegistryChanged += () =>
+                regWatcher = new RegistryWatcher(ValriRix.Application.StrategyManager);
+                regWatcher.RegistryChanged += () =>
                 {
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
                         LoadRecentFileCollection(StrategyManagerRecentFiles, Data.RecentFile.GetRecentFileItems(ValriRix.Application.StrategyManager));
                     }), null);
                 };
-                _MRUWatchers.Add(lst);
-                lst.Start();
+                _MRUWatchers.Add(regWatcher);
+                regWatcher.Start();
             }
 
 
@@ -517,32 +517,32 @@ namespace BackStage
             relativeKeyPath = Path.Combine(strCompanyKeyPath, "EditNC", Registry.GetMajorVersionString(), "", "Recent File List");
             if (hive.OpenSubKey(relativeKeyPath) != null)
             {
-                lst = new RegistryWatcher(ValriRix.Application.Editor);
-                lst.RegistryChanged += () =>
+                regWatcher = new RegistryWatcher(ValriRix.Application.Editor);
+                regWatcher.RegistryChanged += () =>
                 {
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
                         LoadRecentFileCollection(EditorRecentFiles, Data.RecentFile.GetRecentFileItems(ValriRix.Application.Editor));
                     }), null);
                 };
-                _MRUWatchers.Add(lst);
-                lst.Start();
+                _MRUWatchers.Add(regWatcher);
+                regWatcher.Start();
             }
 
             // Code Wizard
             relativeKeyPath = Path.Combine(strCompanyKeyPath, "Code Wizard", "Recent File List");
             if (hive.OpenSubKey(relativeKeyPath) != null)
             {
-                lst = new RegistryWatcher(ValriRix.Application.CodeWizard);
-                lst.RegistryChanged += () =>
+                regWatcher = new RegistryWatcher(ValriRix.Application.CodeWizard);
+                regWatcher.RegistryChanged += () =>
                 {
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
                         LoadRecentFileCollection(CodeWizardRecentFiles, Data.RecentFile.GetRecentFileItems(ValriRix.Application.CodeWizard));
                     }), null);
                 };
-                _MRUWatchers.Add(lst);
-                lst.Start();
+                _MRUWatchers.Add(regWatcher);
+                regWatcher.Start();
             }
             
             var strRelativeDirPaths = new List<string>();
