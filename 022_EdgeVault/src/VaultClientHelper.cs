@@ -678,12 +678,12 @@ namespace EdgeVault
             string filename = Path.GetFileName(filepath);
 
             string[] filenameArray = { filename };
-            ACW.FilePathArray[] rcs = m_serviceMgr.DocumentService.GetLatestFilePathsByNames(filenameArray);
+            ACW.FilePathArray[] latestPaths = m_serviceMgr.DocumentService.GetLatestFilePathsByNames(filenameArray);
 
-            int nFiles = rcs != null ? rcs.Count() : 0;
+            int nFiles = latestPaths != null ? latestPaths.Count() : 0;
             if (nFiles == 1)
             {
-                fileListArray = rcs.ElementAt(0);
+                fileListArray = latestPaths.ElementAt(0);
             }
 
             return fileListArray;
