@@ -229,7 +229,7 @@ namespace MidaNia.Data.External.Translator.Pelvavel.Data {
 
 
 			private void ParseToolFile(ref MidaNiaTool tool, ref ToolConversionData convData) {
-				string d;
+				string restOfLine;
 				int LineNum;
 
 				// Record parent data strings for debug purposes
@@ -243,14 +243,14 @@ namespace MidaNia.Data.External.Translator.Pelvavel.Data {
 						int StartPos = RawFileData[LineNum].IndexOf(convData.CdsString);
 						if (StartPos != -1) {
 							// We've found a match
-							d = RawFileData[LineNum].Substring(StartPos + convData.CdsString.Length);
+							restOfLine = RawFileData[LineNum].Substring(StartPos + convData.CdsString.Length);
 
-							if (d != null) {
-								while (d != null && d != "") {
+							if (restOfLine != null) {
+								while (restOfLine != null && restOfLine != "") {
 									string ntw = "";
 									string ntv = "";
-									ExtractNextG10Word(ref d, ref ntw, ref ntv);
-									AnalyseToolFile(ref d, ntw, ntv, ref tool, ref convData);
+									ExtractNextG10Word(ref restOfLine, ref ntw, ref ntv);
+									AnalyseToolFile(ref restOfLine, ntw, ntv, ref tool, ref convData);
 								}
 							}
 							break;
