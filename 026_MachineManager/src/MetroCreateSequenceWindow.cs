@@ -710,7 +710,7 @@ namespace MachineManager
             #region Create Sequence
             // Set modifiers for the Create Sequence command and execute
             pci.SetModifier(CreateSequenceCommandHandle, (short)101, txtSequenceName.Text);
-            pci.SetModifier(CreateSequenceCommandHandle, (short)102, txtSelectedMachine.Text.ToLower());           // Machine type
+            pci.SetModifier(CreateSequenceCommandHandle, MOD_MACHINE_TOOL, txtSelectedMachine.Text.ToLower());           // Machine type
 
             // Set Job-related modifiers
             pci.SetModifier(CreateSequenceCommandHandle, (short)249, job.Name);
@@ -920,7 +920,7 @@ namespace MachineManager
             // Set modifiers for the Create Setup command and execute
             if (bSecondOp && cmbSequence.SelectedIndex > 0)
             {
-                pci.SetModifier(CreateSetupCommandHandle, (short)276, cmbSequence.SelectedItem as string + "|" + (int)ReferenceMode.REFERENCE_MODE_CURRENT_PROCESS);
+                pci.SetModifier(CreateSetupCommandHandle, MOD_SETUP_COMPONENT, cmbSequence.SelectedItem as string + "|" + (int)ReferenceMode.REFERENCE_MODE_CURRENT_PROCESS);
                 pci.SetModifier(CreateSetupCommandHandle, (short)MOD_SETUP_STOCK, ((int)ReferenceMode.REFERENCE_MODE_CURRENT_PROCESS).ToString());
 
                 // Same option code mapping as for the create-sequence fixture modifier: None 1,
@@ -935,12 +935,12 @@ namespace MachineManager
                 {
                     strFixtureOption = "2";
                 }
-                pci.SetModifier(CreateSetupCommandHandle, 278, strFixtureOption);
+                pci.SetModifier(CreateSetupCommandHandle, MOD_SETUP_FIXTURE, strFixtureOption);
             }
             else
             {
                 pci.SetModifier(CreateSetupCommandHandle, (short)MOD_SETUP_COMPONENT, this.GetTextWithPipe(this.cmbComponent));
-                pci.SetModifier(CreateSetupCommandHandle, (short)277, this.GetTextWithPipe(this.cmbStock));
+                pci.SetModifier(CreateSetupCommandHandle, MOD_SETUP_STOCK, this.GetTextWithPipe(this.cmbStock));
                 pci.SetModifier(CreateSetupCommandHandle, (short)MOD_SETUP_FIXTURE, this.GetTextWithPipe(this.cmbFixture));
             }
             pci.SetModifier(CreateSetupCommandHandle, (short)MOD_SETUP_PART_STICK_OUT, cplChooser.txtPartStickOut.Text.TrimIfNotNull("0"));
@@ -1147,7 +1147,7 @@ namespace MachineManager
             // Response data must exist, and the machine modifier must be set, before the CPL list
             // is read. Otherwise the list would not reflect the machine picked on the first page.
             IntfaceInterop.CreateCommandResponseData(this.CreateSequenceCommandHandle);
-            this.pci.SetModifier(CreateSequenceCommandHandle, (short)102, txtSelectedMachine.Text.ToLower());
+            this.pci.SetModifier(CreateSequenceCommandHandle, MOD_MACHINE_TOOL, txtSelectedMachine.Text.ToLower());
             string[] cplList = ModifierToStringArray(CreateSequenceCommandHandle, (short)MOD_INITIAL_CPL);
             string currentCpl = PDIUtils.GetModifierValue(CreateSequenceCommandHandle, (short)MOD_INITIAL_CPL);
             cplChooser.LoadCPLList(cplList, currentCpl);
@@ -1392,7 +1392,7 @@ namespace MachineManager
             txtSelectedMachine.Text = SelectedMachine.Name;
             // The machine modifier is set at once so the modifier lists read on later pages match
             // this machine.
-            this.pci.SetModifier(CreateSequenceCommandHandle, (short)102, this.txtSelectedMachine.Text);
+            this.pci.SetModifier(CreateSequenceCommandHandle, MOD_MACHINE_TOOL, this.txtSelectedMachine.Text);
             // With job filtering on, a previously shown job name is cleared, because it may not
             // belong to the new machine.
             if (chkFilterToolkitsByMachine.IsChecked == true) { txtSelectedToolkit.Text = ""; }
