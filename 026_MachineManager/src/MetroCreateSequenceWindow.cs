@@ -721,8 +721,8 @@ namespace MachineManager
             // cleared first so that setting the value does not trigger it.
             if (disciplineIndex > 0)
             {
-                DALNETRA.EdgeKrnlInterop.ClearModifierCallback((short)MOD_DISCIPLINE, CreateSequenceCommandHandle);
-                pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_DISCIPLINE, disciplineIndex.ToString());
+                DALNETRA.EdgeKrnlInterop.ClearModifierCallback(MOD_DISCIPLINE, CreateSequenceCommandHandle);
+                pci.SetModifier(CreateSequenceCommandHandle, MOD_DISCIPLINE, disciplineIndex.ToString());
             }
 
             // Message resolution modifier
@@ -752,7 +752,7 @@ namespace MachineManager
                     strFixtureOption = "2";
                 }
 
-                pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_SETUP_FIXTURE, strFixtureOption);
+                pci.SetModifier(CreateSequenceCommandHandle, MOD_SETUP_FIXTURE, strFixtureOption);
             }
 
             if (bJobWasAlreadySelected)
@@ -770,22 +770,22 @@ namespace MachineManager
             pci.SetModifier(CreateSequenceCommandHandle, (short)212, "1");  // Create sequence data at end
             if (environment == DisciplineEnvironment.MILL)
             {
-                pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_INITIAL_CPL, cplChooser.SelectedCPL.Name);
-                pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_MATE_MACHINE, cplChooser.SelectedMate);
-                pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_MATE_COMPONENT, cplChooser.SelectedMatingCPL);
-                pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_MATE_OFFSET, cplChooser.btnPickOffset.IsChecked.Value == true ? "1" : "0");
+                pci.SetModifier(CreateSequenceCommandHandle, MOD_INITIAL_CPL, cplChooser.SelectedCPL.Name);
+                pci.SetModifier(CreateSequenceCommandHandle, MOD_MATE_MACHINE, cplChooser.SelectedMate);
+                pci.SetModifier(CreateSequenceCommandHandle, MOD_MATE_COMPONENT, cplChooser.SelectedMatingCPL);
+                pci.SetModifier(CreateSequenceCommandHandle, MOD_MATE_OFFSET, cplChooser.btnPickOffset.IsChecked.Value == true ? "1" : "0");
                 
                 // Background Processing.
                 if (chkSetSafeStartPosition.IsChecked == true)
                 {
-                    pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_BACKGROUND_PROCESSING, "1");  // Use safe start position
+                    pci.SetModifier(CreateSequenceCommandHandle, MOD_BACKGROUND_PROCESSING, "1");  // Use safe start position
                     pci.SetModifier(CreateSequenceCommandHandle, (short)183, pointSafeStartPosition.X);                         // Safe start point x.
                     pci.SetModifier(CreateSequenceCommandHandle, (short)184, pointSafeStartPosition.Y);                         // Safe start point y.
                     pci.SetModifier(CreateSequenceCommandHandle, (short)185, pointSafeStartPosition.Z);                         // Safe start point z.
                 }
                 else
                 {
-                    pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_BACKGROUND_PROCESSING, "0");  // Safe start position is off
+                    pci.SetModifier(CreateSequenceCommandHandle, MOD_BACKGROUND_PROCESSING, "0");  // Safe start position is off
                 }
             }
             else if (environment == DisciplineEnvironment.TURN)
@@ -796,8 +796,8 @@ namespace MachineManager
                 {   // Imported machine post contains mate cpl named WB_IS_SUBSPINDLE
                     isSubSpindleMate = true;
                 }
-                pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_INITIAL_CPL, cplChooser.SelectedCPL.Name);
-                pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_MATE_MACHINE, cplChooser.SelectedMate);
+                pci.SetModifier(CreateSequenceCommandHandle, MOD_INITIAL_CPL, cplChooser.SelectedCPL.Name);
+                pci.SetModifier(CreateSequenceCommandHandle, MOD_MATE_MACHINE, cplChooser.SelectedMate);
                 pci.SetModifier(CreateSequenceCommandHandle, (short)246, cplChooser.IsSubSpindleChecked ? "1" : "0");
                 pci.SetModifier(CreateSequenceCommandHandle, (short)172, this.chkSetUpPartTransfer.IsChecked == true ? "1" : "0");
 
@@ -805,20 +805,20 @@ namespace MachineManager
                 {
                     // The component comes from the selected parent sequence as "name|mode", and
                     // the stock uses the current-process reference mode only.
-                    pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_COMPONENT_SELECTION, cmbSequence.SelectedItem as string + "|" + (int)ReferenceMode.REFERENCE_MODE_CURRENT_PROCESS);
-                    pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_AUTO_STOCK, ((int)ReferenceMode.REFERENCE_MODE_CURRENT_PROCESS).ToString());
+                    pci.SetModifier(CreateSequenceCommandHandle, MOD_COMPONENT_SELECTION, cmbSequence.SelectedItem as string + "|" + (int)ReferenceMode.REFERENCE_MODE_CURRENT_PROCESS);
+                    pci.SetModifier(CreateSequenceCommandHandle, MOD_AUTO_STOCK, ((int)ReferenceMode.REFERENCE_MODE_CURRENT_PROCESS).ToString());
                 }
                 else
                 {
-                    pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_COMPONENT_SELECTION, this.GetTextWithPipe(this.cmbComponent));
-                    pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_AUTO_STOCK, this.GetTextWithPipe(this.cmbStock));
+                    pci.SetModifier(CreateSequenceCommandHandle, MOD_COMPONENT_SELECTION, this.GetTextWithPipe(this.cmbComponent));
+                    pci.SetModifier(CreateSequenceCommandHandle, MOD_AUTO_STOCK, this.GetTextWithPipe(this.cmbStock));
                 }
                 
 
-                pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_MAIN_PART_STICK_OUT, cplChooser.MainSpindlePartStickOut);
-                pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_MAIN_Z_GRIP_POSITION, this.cplChooser.MainZGripState.TextWithPipe());
+                pci.SetModifier(CreateSequenceCommandHandle, MOD_MAIN_PART_STICK_OUT, cplChooser.MainSpindlePartStickOut);
+                pci.SetModifier(CreateSequenceCommandHandle, MOD_MAIN_Z_GRIP_POSITION, this.cplChooser.MainZGripState.TextWithPipe());
 
-                pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_DATUM_TO_CHUCK_FACE_MAIN, cmbDatumToChuckFaceMain.Text);
+                pci.SetModifier(CreateSequenceCommandHandle, MOD_DATUM_TO_CHUCK_FACE_MAIN, cmbDatumToChuckFaceMain.Text);
                 
                 // This is the same test LoadTurningControls uses to decide whether the chuck
                 // controls can be edited. Chuck values are sent only when the document has no
@@ -827,7 +827,7 @@ namespace MachineManager
                 {
                     pci.SetModifier(CreateSequenceCommandHandle, (short)130, this.GetTextWithPipe(this.cmbChuckMain));
                     pci.SetModifier(CreateSequenceCommandHandle, (short)214, this.GetTextWithPipe(this.cmbChuckJawGripDiameterMain));
-                    pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_SETUP_GRIP_DIAMETER, this.cmbComponentGridDiameterMain.Text.TrimIfNotNull("0").HandleValueForModifierTypeX8());
+                    pci.SetModifier(CreateSequenceCommandHandle, MOD_SETUP_GRIP_DIAMETER, this.cmbComponentGridDiameterMain.Text.TrimIfNotNull("0").HandleValueForModifierTypeX8());
                     pci.SetModifier(CreateSequenceCommandHandle, (short)219, txtJawAngleMain.Text);
                     pci.SetModifier(CreateSequenceCommandHandle, (short)250, Convert.ToByte(chkReverseJawsMain.IsChecked).ToString());
 
@@ -845,11 +845,11 @@ namespace MachineManager
                         this.pci.SetModifier(CreateSequenceCommandHandle, (short)170, this.txtSSDatumX.Text.TrimIfNotNull("0"));
 
                         // The back-face flag is sent as "1" or as an empty string, never "0".
-                        this.pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_DATUM_TO_BACK_FACE_SUB, this.cplChooser.SubSpindleDatumOnBackFace ? "1" : "");
-                        this.pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_SUB_PART_STICK_OUT, this.cplChooser.SubSpindlePartStickOut);
-                        this.pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_SUB_Z_GRIP_POSITION, this.cplChooser.SubZGripState.TextWithPipe());
+                        this.pci.SetModifier(CreateSequenceCommandHandle, MOD_DATUM_TO_BACK_FACE_SUB, this.cplChooser.SubSpindleDatumOnBackFace ? "1" : "");
+                        this.pci.SetModifier(CreateSequenceCommandHandle, MOD_SUB_PART_STICK_OUT, this.cplChooser.SubSpindlePartStickOut);
+                        this.pci.SetModifier(CreateSequenceCommandHandle, MOD_SUB_Z_GRIP_POSITION, this.cplChooser.SubZGripState.TextWithPipe());
 
-                        this.pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_DATUM_TO_CHUCK_FACE_SUB, this.cmbDatumToChuckFaceSub.Text);
+                        this.pci.SetModifier(CreateSequenceCommandHandle, MOD_DATUM_TO_CHUCK_FACE_SUB, this.cmbDatumToChuckFaceSub.Text);
                     }
                 }
                 // For each steady or tailstock field, a disabled control sends an empty string. An
@@ -862,14 +862,14 @@ namespace MachineManager
                 pci.SetModifier(CreateSequenceCommandHandle, (short)111, cmbQuillCentre.IsEnabled ? cmbQuillCentre.Text.TrimIfNotNull("0") : "");
                 pci.SetModifier(CreateSequenceCommandHandle, (short)194, txtDatumCentrePoint.IsEnabled ? txtDatumCentrePoint.Text.TrimIfNotNull("0") : "");
                 pci.SetModifier(CreateSequenceCommandHandle, (short)195, txtMachineTailstockDatum.IsEnabled ? txtMachineTailstockDatum.Text.TrimIfNotNull("0") : "");
-                pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_DATUM_TO_BACK_FACE_MAIN, cplChooser.MainSpindleDatumOnBackFace ? "1" : "");
-                pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_SEPARATION_Z_POSITION, featureWindow.GetSeparationZPosition());
-                pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_USE_END_OF_FRONT_TURN_FEATURE, featureWindow.IsEndOfFrontTurnFeatureChecked() ? "1" : "0");
+                pci.SetModifier(CreateSequenceCommandHandle, MOD_DATUM_TO_BACK_FACE_MAIN, cplChooser.MainSpindleDatumOnBackFace ? "1" : "");
+                pci.SetModifier(CreateSequenceCommandHandle, MOD_SEPARATION_Z_POSITION, featureWindow.GetSeparationZPosition());
+                pci.SetModifier(CreateSequenceCommandHandle, MOD_USE_END_OF_FRONT_TURN_FEATURE, featureWindow.IsEndOfFrontTurnFeatureChecked() ? "1" : "0");
 
                 // Background Processing.
                 if (chkSetSafeStartPositionTurn.IsChecked == true)
                 {
-                    pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_BACKGROUND_PROCESSING, "1");  // Use safe start position
+                    pci.SetModifier(CreateSequenceCommandHandle, MOD_BACKGROUND_PROCESSING, "1");  // Use safe start position
                     pci.SetModifier(CreateSequenceCommandHandle, (short)311, pointSSPUpperTurret1.X);                         // Safe start point x upper.
                     pci.SetModifier(CreateSequenceCommandHandle, (short)312, pointSSPUpperTurret1.Z);                         // Safe start point z upper.
                     pci.SetModifier(CreateSequenceCommandHandle, (short)313, pointSSPLowerTurret1.X);                         // Safe start point x lower.
@@ -881,12 +881,12 @@ namespace MachineManager
                 }
                 else
                 {
-                    pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_BACKGROUND_PROCESSING, "0");  // Safe start position is off
+                    pci.SetModifier(CreateSequenceCommandHandle, MOD_BACKGROUND_PROCESSING, "0");  // Safe start position is off
                 }
             }
             else if (environment == DisciplineEnvironment.WIRE)
             {
-                pci.SetModifier(CreateSequenceCommandHandle, (short)MOD_INITIAL_CPL, cplChooser.SelectedCPL.Name);
+                pci.SetModifier(CreateSequenceCommandHandle, MOD_INITIAL_CPL, cplChooser.SelectedCPL.Name);
                 pci.SetModifier(CreateSequenceCommandHandle, (short)237, this.txtWirePieceMaterial.Text.Trim());
                 pci.SetModifier(CreateSequenceCommandHandle, (short)238, this.txtWireDiameter.Text.Trim());
                 pci.SetModifier(CreateSequenceCommandHandle, (short)239, this.txtWireDescription.Text.Trim());
@@ -921,7 +921,7 @@ namespace MachineManager
             if (bSecondOp && cmbSequence.SelectedIndex > 0)
             {
                 pci.SetModifier(CreateSetupCommandHandle, MOD_SETUP_COMPONENT, cmbSequence.SelectedItem as string + "|" + (int)ReferenceMode.REFERENCE_MODE_CURRENT_PROCESS);
-                pci.SetModifier(CreateSetupCommandHandle, (short)MOD_SETUP_STOCK, ((int)ReferenceMode.REFERENCE_MODE_CURRENT_PROCESS).ToString());
+                pci.SetModifier(CreateSetupCommandHandle, MOD_SETUP_STOCK, ((int)ReferenceMode.REFERENCE_MODE_CURRENT_PROCESS).ToString());
 
                 // Same option code mapping as for the create-sequence fixture modifier: None 1,
                 // Pick 2, From 4.
@@ -939,13 +939,13 @@ namespace MachineManager
             }
             else
             {
-                pci.SetModifier(CreateSetupCommandHandle, (short)MOD_SETUP_COMPONENT, this.GetTextWithPipe(this.cmbComponent));
+                pci.SetModifier(CreateSetupCommandHandle, MOD_SETUP_COMPONENT, this.GetTextWithPipe(this.cmbComponent));
                 pci.SetModifier(CreateSetupCommandHandle, MOD_SETUP_STOCK, this.GetTextWithPipe(this.cmbStock));
-                pci.SetModifier(CreateSetupCommandHandle, (short)MOD_SETUP_FIXTURE, this.GetTextWithPipe(this.cmbFixture));
+                pci.SetModifier(CreateSetupCommandHandle, MOD_SETUP_FIXTURE, this.GetTextWithPipe(this.cmbFixture));
             }
-            pci.SetModifier(CreateSetupCommandHandle, (short)MOD_SETUP_PART_STICK_OUT, cplChooser.txtPartStickOut.Text.TrimIfNotNull("0"));
+            pci.SetModifier(CreateSetupCommandHandle, MOD_SETUP_PART_STICK_OUT, cplChooser.txtPartStickOut.Text.TrimIfNotNull("0"));
 
-            pci.SetModifier(CreateSetupCommandHandle, (short)MOD_SETUP_GRIP_DIAMETER, this.cmbComponentGridDiameterMain.Text.TrimIfNotNull("0").HandleValueForModifierTypeX8());
+            pci.SetModifier(CreateSetupCommandHandle, MOD_SETUP_GRIP_DIAMETER, this.cmbComponentGridDiameterMain.Text.TrimIfNotNull("0").HandleValueForModifierTypeX8());
             pci.ExecCommand(CreateSetupCommandHandle, -1);
             // The setup handle is zeroed straight after execution whatever the result.
             CreateSetupCommandHandle = 0;
@@ -966,10 +966,10 @@ namespace MachineManager
                 if (isSubSpindleMate)
                 {
                     SelectSpindleCommandHandle = pci.InitCommand((short)Commands.PD_MACHINE_SELECT_SPINDLE, 251);
-                    string[] strDropDownList = this.ModifierToStringArray(SelectSpindleCommandHandle, (short)MOD_INITIAL_CPL);
+                    string[] strDropDownList = this.ModifierToStringArray(SelectSpindleCommandHandle, MOD_INITIAL_CPL);
                     if (strDropDownList.Count() > 1)
                     {
-                        pci.SetModifier(SelectSpindleCommandHandle, (short)MOD_INITIAL_CPL, strDropDownList[1] + "|" + ((int)ReferenceMode.REFERENCE_MODE_ATTACHMENT).ToString());
+                        pci.SetModifier(SelectSpindleCommandHandle, MOD_INITIAL_CPL, strDropDownList[1] + "|" + ((int)ReferenceMode.REFERENCE_MODE_ATTACHMENT).ToString());
                     }
                     pci.ExecCommand(SelectSpindleCommandHandle, -1);
                 }
@@ -1148,8 +1148,8 @@ namespace MachineManager
             // is read. Otherwise the list would not reflect the machine picked on the first page.
             IntfaceInterop.CreateCommandResponseData(this.CreateSequenceCommandHandle);
             this.pci.SetModifier(CreateSequenceCommandHandle, MOD_MACHINE_TOOL, txtSelectedMachine.Text.ToLower());
-            string[] cplList = ModifierToStringArray(CreateSequenceCommandHandle, (short)MOD_INITIAL_CPL);
-            string currentCpl = PDIUtils.GetModifierValue(CreateSequenceCommandHandle, (short)MOD_INITIAL_CPL);
+            string[] cplList = ModifierToStringArray(CreateSequenceCommandHandle, MOD_INITIAL_CPL);
+            string currentCpl = PDIUtils.GetModifierValue(CreateSequenceCommandHandle, MOD_INITIAL_CPL);
             cplChooser.LoadCPLList(cplList, currentCpl);
             if (stage == 1)
             {
@@ -1157,17 +1157,17 @@ namespace MachineManager
                 // survive going back and forward.
                 if (cmbComponent.Items.Count == 0)
                 {
-                    LoadModifierList(CreateSetupCommandHandle, cmbComponent, (short)MOD_SETUP_COMPONENT);
+                    LoadModifierList(CreateSetupCommandHandle, cmbComponent, MOD_SETUP_COMPONENT);
                     cmbComponent.SelectedIndex = GetDefaultCmbComponentIndex();
                 }
                 if (cmbStock.Items.Count == 0)
                 {
-                    LoadModifierList(CreateSetupCommandHandle, cmbStock, (short)MOD_SETUP_STOCK);
+                    LoadModifierList(CreateSetupCommandHandle, cmbStock, MOD_SETUP_STOCK);
                     cmbStock.SelectedIndex = GetDefaultCmbStockIndex();
                 }
                 if (cmbFixture.Items.Count == 0)
                 {
-                    LoadModifierList(CreateSetupCommandHandle, cmbFixture, (short)MOD_SETUP_FIXTURE);
+                    LoadModifierList(CreateSetupCommandHandle, cmbFixture, MOD_SETUP_FIXTURE);
                     // The third fixture entry is chosen when there is one; with fewer entries the
                     // last one is chosen.
                     cmbFixture.SelectedIndex = Math.Min(cmbFixture.Items.Count - 1, 2);
@@ -1175,7 +1175,7 @@ namespace MachineManager
                 // Runs after the lists are loaded so a selected parent sequence replaces them with
                 // its "From" entries.
                 InheritSequence();
-                cplChooser.LoadMateList((int)CreateSequenceCommandHandle, ModifierToStringArray(CreateSequenceCommandHandle, (short)MOD_MATE_MACHINE));
+                cplChooser.LoadMateList((int)CreateSequenceCommandHandle, ModifierToStringArray(CreateSequenceCommandHandle, MOD_MATE_MACHINE));
             }
             if (stage == 2)
             {
@@ -1269,7 +1269,7 @@ namespace MachineManager
                     // tab is hidden.
                     tabTurningSetup.SelectedIndex = Array.FindIndex(tabTurningSetup.Items.OfType<TabItem>().ToArray(), tabItem => tabItem.Visibility == Visibility.Visible);
 
-                    string signalSafeStartPosition = PDIUtils.GetModifierValue(CreateSequenceCommandHandle, (short)MOD_BACKGROUND_PROCESSING);
+                    string signalSafeStartPosition = PDIUtils.GetModifierValue(CreateSequenceCommandHandle, MOD_BACKGROUND_PROCESSING);
                     // An empty value leaves the box unchecked; any non-zero number checks it.
                     // Convert.ToInt16 throws on text that is not a number.
                     chkSetSafeStartPositionTurn.IsChecked = signalSafeStartPosition.Length != 0 ? (Convert.ToInt16(signalSafeStartPosition) == 0) == false : false;
@@ -1340,7 +1340,7 @@ namespace MachineManager
                     // Background Processing.
                     PDINet.point cSafeStartPoint = new PDINet.point();
                     short rt = 0;
-                    string signalSafeStartPosition = PDIUtils.GetModifierValue(CreateSequenceCommandHandle, (short)MOD_BACKGROUND_PROCESSING);
+                    string signalSafeStartPosition = PDIUtils.GetModifierValue(CreateSequenceCommandHandle, MOD_BACKGROUND_PROCESSING);
                     chkSetSafeStartPosition.IsChecked = signalSafeStartPosition.Length != 0 ? (Convert.ToInt16(signalSafeStartPosition) == 0) == false : false;
 
                     // Cleared first so a previous machine's point does not remain when this post
@@ -1508,11 +1508,11 @@ namespace MachineManager
             if (bEnable == true)
             {
                 // The user has chosen not to use geometry from a parent sequence
-                LoadModifierList(CreateSetupCommandHandle, cmbComponent, (short)MOD_SETUP_COMPONENT);
+                LoadModifierList(CreateSetupCommandHandle, cmbComponent, MOD_SETUP_COMPONENT);
                 cmbComponent.SelectedIndex = GetDefaultCmbComponentIndex();
-                LoadModifierList(CreateSetupCommandHandle, cmbStock, (short)MOD_SETUP_STOCK);
+                LoadModifierList(CreateSetupCommandHandle, cmbStock, MOD_SETUP_STOCK);
                 cmbStock.SelectedIndex = GetDefaultCmbStockIndex();
-                LoadModifierList(CreateSetupCommandHandle, cmbFixture, (short)MOD_SETUP_FIXTURE);
+                LoadModifierList(CreateSetupCommandHandle, cmbFixture, MOD_SETUP_FIXTURE);
                 cmbFixture.SelectedIndex = Math.Min(cmbFixture.Items.Count - 1, 2);
             }
             else

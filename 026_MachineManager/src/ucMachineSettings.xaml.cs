@@ -244,7 +244,7 @@ namespace MachineManager
 
             // ShowDialog returns a nullable bool, so only an explicit true counts as a chosen
             // file.
-            if ((bool)(dlg.ShowDialog() == true))
+            if (dlg.ShowDialog() == true)
             {
                 Machine machine = (Machine)DataContext;
 
