@@ -240,7 +240,7 @@ namespace MachineManager
             dlg.Filter = sbFilter.ToString();
 
             //set folder as default location
-            dlg.InitialDirectory = ValriRix.Registry.get_cfg_rec((short)226);
+            dlg.InitialDirectory = ValriRix.Registry.get_cfg_rec(ValriRix.Registry.MACHDEF_CFG_REC);
 
             // ShowDialog returns a nullable bool, so only an explicit true counts as a chosen
             // file.
