@@ -199,7 +199,7 @@ namespace MachineManager
         {
             pci = new PCI() as IPCI;
             // The previous override is kept so the Unloaded handler can restore it.
-            nOldRecordPciOverride = IntfaceInterop.SetRecordPciOverride(1);  // We want to record commands that may be issued within this wizard
+            nOldRecordPciOverride = IntfaceInterop.SetRecordPciOverride((short)IntfaceInterop.RecordPciOverrideSetting.ForcedOn);  // We want to record commands that may be issued within this wizard
             // Initialize the interface
             #region Initialization
             stages[0] = grdMachinePick;

@@ -104,7 +104,7 @@ namespace StockManager
                 ECPreview.RemovePreview();
             // The value returned here is passed back after creation to restore the previous
             // setting.
-            Int16 recordOverridePCI = IntfaceInterop.SetRecordPciOverride(1);
+            Int16 recordOverridePCI = IntfaceInterop.SetRecordPciOverride((short)IntfaceInterop.RecordPciOverrideSetting.ForcedOn);
             StockUtils.CreateStock(stock, CurrentPart, DimensionUnitsHandler.EvalDimensionToMillimetres(txtFrontTopOffset.Text, txtFrontTopOffset.Unit),DimensionUnitsHandler.EvalDimensionToMillimetres(txtBackBottomOffset.Text, txtBackBottomOffset.Unit),GetSelectedMating());
             IntfaceInterop.SetRecordPciOverride(recordOverridePCI);
             StockCreated = true;

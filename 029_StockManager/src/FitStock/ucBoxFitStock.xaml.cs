@@ -359,7 +359,7 @@ namespace StockManager.FitStock
             if (CurrentPart == null) return false;
 
             // The previous override value is kept so it can be put back once the command has run.
-            short nPciOverride = ValriRix.IntfaceInterop.SetRecordPciOverride(1);
+            short nPciOverride = ValriRix.IntfaceInterop.SetRecordPciOverride((short)ValriRix.IntfaceInterop.RecordPciOverrideSetting.ForcedOn);
 
             Obtavex.IPCI pObtaVexPCI = (Obtavex.PCI)Activator.CreateInstance(System.Type.GetTypeFromCLSID(new Guid("CAC51EB4-EB8A-4946-8C6A-2A3510B78F20")));
 

@@ -71,7 +71,7 @@ namespace StockManager.FitStock
             BackFace = Methods.GetValueInCurrentUnit(BackFace);
 
             // Keeps the previous override value so it can be restored after the command runs.
-            short recordPCI = IntfaceInterop.SetRecordPciOverride(1);
+            short recordPCI = IntfaceInterop.SetRecordPciOverride((short)IntfaceInterop.RecordPciOverrideSetting.ForcedOn);
 
             IPCI oPCI = (Obtavex.PCI)Activator.CreateInstance(
                 Type.GetTypeFromCLSID(new Guid("CAC51EB4-EB8A-4946-8C6A-2A3510B78F20")));
