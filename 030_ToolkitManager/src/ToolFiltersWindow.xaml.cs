@@ -271,50 +271,50 @@ namespace ToolkitManager
 			filter.Location = (string)this.cmbLocation.SelectedValue;
 			// For each toggle group, an empty array means no button was checked. Items are added
 			// in the fixed order of the checks.
-			IList<MountingSpindleDirection> list = new List<MountingSpindleDirection>();
+			IList<MountingSpindleDirection> spindleDirections = new List<MountingSpindleDirection>();
 			if (this.tbnClockwise.IsChecked == true)
 			{
-				list.Add(MountingSpindleDirection.Clockwise);
+				spindleDirections.Add(MountingSpindleDirection.Clockwise);
 			}
 			if (this.tbnCounterclockwise.IsChecked == true)
 			{
-				list.Add(MountingSpindleDirection.Counterclockwise);
+				spindleDirections.Add(MountingSpindleDirection.Counterclockwise);
 			}
-			filter.SpindleDirection = list.ToArray<MountingSpindleDirection>();
-			IList<ToolStyleIds> list2 = new List<ToolStyleIds>();
+			filter.SpindleDirection = spindleDirections.ToArray<MountingSpindleDirection>();
+			IList<ToolStyleIds> styleIds = new List<ToolStyleIds>();
 			if (this.tbnSide.IsChecked == true)
 			{
-				list2.Add(ToolStyleIds.Side);
+				styleIds.Add(ToolStyleIds.Side);
 			}
 			if (this.tbnEnd.IsChecked == true)
 			{
-				list2.Add(ToolStyleIds.End);
+				styleIds.Add(ToolStyleIds.End);
 			}
-			filter.StyleID = list2.ToArray<ToolStyleIds>();
-			IList<ToolHand> list3 = new List<ToolHand>();
+			filter.StyleID = styleIds.ToArray<ToolStyleIds>();
+			IList<ToolHand> hands = new List<ToolHand>();
 			if (this.tbnLeft.IsChecked == true)
 			{
-				list3.Add(ToolHand.Left);
+				hands.Add(ToolHand.Left);
 			}
 			if (this.tbnRight.IsChecked == true)
 			{
-				list3.Add(ToolHand.Right);
+				hands.Add(ToolHand.Right);
 			}
-			filter.Hand = list3.ToArray<ToolHand>();
-			IList<ToolLocationIds> list4 = new List<ToolLocationIds>();
+			filter.Hand = hands.ToArray<ToolHand>();
+			IList<ToolLocationIds> locationIds = new List<ToolLocationIds>();
 			if (this.tbnInStores.IsChecked == true)
 			{
-				list4.Add(ToolLocationIds.InStores);
+				locationIds.Add(ToolLocationIds.InStores);
 			}
 			if (this.tbnAllocated.IsChecked == true)
 			{
-				list4.Add(ToolLocationIds.Allocated);
+				locationIds.Add(ToolLocationIds.Allocated);
 			}
 			if (this.tbnUnavailable.IsChecked == true)
 			{
-				list4.Add(ToolLocationIds.Unavailable);
+				locationIds.Add(ToolLocationIds.Unavailable);
 			}
-			filter.LocationID = list4.ToArray<ToolLocationIds>();
+			filter.LocationID = locationIds.ToArray<ToolLocationIds>();
 			filter.Loading = this.ucToolLoading.SelectedLoadings;
 		}
 		private void HandleControlsVisibility()
@@ -385,10 +385,10 @@ namespace ToolkitManager
 		private void SetSpindleDirectionImages()
 		{
 			// Only Turn uses the turn icons; every other type gets the mill icons.
-			string uriString = (this.SelectedType == ToolTypes.Turn) ? "pack://application:,,,/ToolkitManager;component/ButtonIcons/SpindleDirection/turnclw.png" : "pack://application:,,,/ToolkitManager;component/ButtonIcons/SpindleDirection/millclw.png";
-			string uriString2 = (this.SelectedType == ToolTypes.Turn) ? "pack://application:,,,/ToolkitManager;component/ButtonIcons/SpindleDirection/turncclw.png" : "pack://application:,,,/ToolkitManager;component/ButtonIcons/SpindleDirection/millcclw.png";
-			this.imgClockwise.Source = new BitmapImage(new Uri(uriString));
-			this.imgCounterclockwise.Source = new BitmapImage(new Uri(uriString2));
+			string clockwiseUri = (this.SelectedType == ToolTypes.Turn) ? "pack://application:,,,/ToolkitManager;component/ButtonIcons/SpindleDirection/turnclw.png" : "pack://application:,,,/ToolkitManager;component/ButtonIcons/SpindleDirection/millclw.png";
+			string counterclockwiseUri = (this.SelectedType == ToolTypes.Turn) ? "pack://application:,,,/ToolkitManager;component/ButtonIcons/SpindleDirection/turncclw.png" : "pack://application:,,,/ToolkitManager;component/ButtonIcons/SpindleDirection/millcclw.png";
+			this.imgClockwise.Source = new BitmapImage(new Uri(clockwiseUri));
+			this.imgCounterclockwise.Source = new BitmapImage(new Uri(counterclockwiseUri));
 		}
 		/// <summary>
 		/// SetBinding replaces any earlier binding on IsAdvancedFiltering, so each call rebuilds it
@@ -443,16 +443,16 @@ namespace ToolkitManager
 		}
 		private Binding[] CreateBindingForRangeUserControl(ucRange element)
 		{
-			Binding binding = new Binding("Min");
-			binding.Converter = new DoubleIsNullOrInfinityConverter();
-			binding.Source = element;
-			Binding binding2 = new Binding("Max");
-			binding2.Converter = new DoubleIsNullOrInfinityConverter();
-			binding2.Source = element;
+			Binding minBinding = new Binding("Min");
+			minBinding.Converter = new DoubleIsNullOrInfinityConverter();
+			minBinding.Source = element;
+			Binding maxBinding = new Binding("Max");
+			maxBinding.Converter = new DoubleIsNullOrInfinityConverter();
+			maxBinding.Source = element;
 			return new Binding[]
 			{
-				binding,
-				binding2
+				minBinding,
+				maxBinding
 			};
 		}
 		private Binding CreateBindingForComboBox(System.Windows.Controls.ComboBox element)
