@@ -253,7 +253,7 @@ namespace StockManager
 			}
 
 			System.ComponentModel.DependencyPropertyDescriptor descriptor = System.ComponentModel.DependencyPropertyDescriptor.FromProperty(Grid.ActualHeightProperty, typeof(Grid));
-			EventHandler val = delegate(object sender2, EventArgs e2) {
+			EventHandler heightChanged = delegate(object sender2, EventArgs e2) {
 				if (!ObtavexChild)
 				{
 					// Each panel's maximum leaves the other panel's MinHeight free. Example: 600
@@ -266,7 +266,7 @@ namespace StockManager
 					this.rDefTopPanel.Height = new GridLength(grdGeneral.ActualHeight, GridUnitType.Pixel);
 				}
 			};
-			descriptor.AddValueChanged(grdGeneral, val);
+			descriptor.AddValueChanged(grdGeneral, heightChanged);
 
 			if (!ObtavexChild)
 			{
