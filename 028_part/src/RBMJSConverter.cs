@@ -128,7 +128,7 @@ unsafe partial class RBMJSConverter : IDisposable
 
   void IndentMinus() => converter.IndentMinus();
 
-  protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool i)
+  protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
   {
 
   }
