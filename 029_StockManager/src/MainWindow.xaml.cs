@@ -616,17 +616,17 @@ namespace StockManager
 						case 4://Polygon
 							//We make two divisions. One regarding the diameter and another regarding the height
 							relativeStockSize = new double[2];
-							// The numerator is cast to double, so a zero part dimension gives
+							// Both sides are double, so a zero part dimension gives
 							// infinity, which ranks as oversized rather than throwing.
-							relativeStockSize[0] = (double)stock.ExternalDiameterInMillimetres / this.ucPopupStockPicker.CurrentPart.Diameter;
-							relativeStockSize[1] = (double)stock.Length.ValueInMillimetres / this.ucPopupStockPicker.CurrentPart.Height;
+							relativeStockSize[0] = stock.ExternalDiameterInMillimetres / this.ucPopupStockPicker.CurrentPart.Diameter;
+							relativeStockSize[1] = stock.Length.ValueInMillimetres / this.ucPopupStockPicker.CurrentPart.Height;
 							break;
 						case 3://Block
 							//We make three divisions. One regarding the length, another regarding de width an another regarding the height
 							relativeStockSize = new double[3];
-							relativeStockSize[0] = (double)stock.Length.ValueInMillimetres / this.ucPopupStockPicker.CurrentPart.Length;
-							relativeStockSize[1] = (double)stock.Width.ValueInMillimetres / this.ucPopupStockPicker.CurrentPart.Width;
-							relativeStockSize[2] = (double)stock.Height.ValueInMillimetres / this.ucPopupStockPicker.CurrentPart.Height;
+							relativeStockSize[0] = stock.Length.ValueInMillimetres / this.ucPopupStockPicker.CurrentPart.Length;
+							relativeStockSize[1] = stock.Width.ValueInMillimetres / this.ucPopupStockPicker.CurrentPart.Width;
+							relativeStockSize[2] = stock.Height.ValueInMillimetres / this.ucPopupStockPicker.CurrentPart.Height;
 							break;
 						case 5://Solid
 							stock.RecommendationIndex = 4;
@@ -642,18 +642,18 @@ namespace StockManager
 						case 4://Polygon
 							//We make two divisions. One regarding the diameter and another regarding the height
 							relativeStockSize = new double[2];
-							relativeStockSize[0] = (double)stock.ExternalDiameterInMillimetres / this.ucPopupStockPicker.CurrentPart.Diameter;
-							relativeStockSize[1] = (double)stock.Length.ValueInMillimetres / this.ucPopupStockPicker.CurrentPart.Length;
+							relativeStockSize[0] = stock.ExternalDiameterInMillimetres / this.ucPopupStockPicker.CurrentPart.Diameter;
+							relativeStockSize[1] = stock.Length.ValueInMillimetres / this.ucPopupStockPicker.CurrentPart.Length;
 							break;
 						case 2://Tube
 							//We make three divisions. One regarding the diameter, another regarding the internaldiameter and another a regarding the length
 							relativeStockSize = new double[3];
-							relativeStockSize[0] = (double)stock.ExternalDiameterInMillimetres / this.ucPopupStockPicker.CurrentPart.Diameter;
+							relativeStockSize[0] = stock.ExternalDiameterInMillimetres / this.ucPopupStockPicker.CurrentPart.Diameter;
 							// This ratio is inverted (part hole over stock bore), so a bore
 							// smaller than the part's hole still counts as extra material.
 							// Example: part hole 20 and bore 18 give 1.11.
-							relativeStockSize[1] = this.ucPopupStockPicker.CurrentPart.InternalHoleDiameter / (double)stock.InternalDiameter.ValueInMillimetres;
-							relativeStockSize[2] = (double)stock.Length.ValueInMillimetres / this.ucPopupStockPicker.CurrentPart.Length;
+							relativeStockSize[1] = this.ucPopupStockPicker.CurrentPart.InternalHoleDiameter / stock.InternalDiameter.ValueInMillimetres;
+							relativeStockSize[2] = stock.Length.ValueInMillimetres / this.ucPopupStockPicker.CurrentPart.Length;
 							break;
 						case 5://Solid
 							stock.RecommendationIndex = 4;
