@@ -38,12 +38,12 @@ namespace ToolkitManager
 			// until the value has been read on the window's thread.
 			get
 			{
-				bool @value = false;
+				bool isFiltering = false;
 				base.Dispatcher.Invoke(new Action(delegate
 				{
-					@value = (bool)base.GetValue(ToolFiltersWindow.IsAdvancedFilteringProperty);
+					isFiltering = (bool)base.GetValue(ToolFiltersWindow.IsAdvancedFilteringProperty);
 				}), new object[0]);
-				return @value;
+				return isFiltering;
 			}
 			set
 			{
