@@ -508,18 +508,18 @@ namespace MachineManager
                 if (IntfaceInterop.FindIfDocumentHasChucks())
                 {
                     //Save the part stick out back to the chuck modifiers
-                    double amt;
-                    double axialFeed;
-                    double steadyRestDiameter;
-                    int tailStock;
-                    int autoMove;
-                    StringBuilder sbOrientation = new StringBuilder(255);
+                    double datumToChuckFace;
+                    double jawAngle;
+                    double gripDiameter;
+                    int jawsToGrip;
+                    int reverseJaws;
+                    StringBuilder sbJawSteps = new StringBuilder(255);
 
                     //Get the original values
-                    IntfaceInterop.GetChuckModifiers(false, out amt, out axialFeed, sbOrientation, out tailStock, out steadyRestDiameter, out autoMove);
+                    IntfaceInterop.GetChuckModifiers(false, out datumToChuckFace, out jawAngle, sbJawSteps, out jawsToGrip, out gripDiameter, out reverseJaws);
 
                     //Set back values with the new part stick out
-                    IntfaceInterop.SetChuckModifiers(false, MainSpindlePartStickOut.ToDouble(0d), amt, axialFeed, tailStock, steadyRestDiameter, autoMove);
+                    IntfaceInterop.SetChuckModifiers(false, MainSpindlePartStickOut.ToDouble(0d), datumToChuckFace, jawAngle, jawsToGrip, gripDiameter, reverseJaws);
                 }
             }
             else
