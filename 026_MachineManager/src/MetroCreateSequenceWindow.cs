@@ -209,7 +209,7 @@ namespace MachineManager
             stages[1].Visibility = Visibility.Collapsed;
             stages[2].Visibility = Visibility.Collapsed;
             // Set up the sequence list
-            short nNumSequences, nDummy2, nNumMillTurnSequences = 0;
+            short nNumSequences, nIsNC, nNumMillTurnSequences = 0;
             // Only sequences that are not NC children are listed, because only they can supply
             // stock and components. Entry 0 of cmbSequence is always "None", so list index i+1
             // does not match sequence index i once NC sequences are skipped.
@@ -217,9 +217,9 @@ namespace MachineManager
             cmbSequence.Items.Add(Properties.Resources.SEQUENCE_NONE);
             for (short i = 0; i < nNumSequences; i++)
             {
-                nDummy2 = 0;
-                PDI.MC_Get_Sequence_Info(SequenceInformation.IS_NC, i, out nDummy2);
-                if (nDummy2 == 0)
+                nIsNC = 0;
+                PDI.MC_Get_Sequence_Info(SequenceInformation.IS_NC, i, out nIsNC);
+                if (nIsNC == 0)
                 {
                     // Not child sequence so valid for stock and component selection
                     nNumMillTurnSequences++;
@@ -1399,11 +1399,11 @@ namespace MachineManager
             imgMachine.Source = Machine.LoadMachineImage(SelectedMachine.Name);
             if (bSecondOp)
             {
-                short nDummy, nLastSeq;
-                PDI.MC_Get_Sequence_Info(SequenceInformation.NUM, 0, out nDummy);
+                short nNumSequences, nLastSeq;
+                PDI.MC_Get_Sequence_Info(SequenceInformation.NUM, 0, out nNumSequences);
                 // Counts every sequence, including NC children, so this is the last sequence in
                 // the document, not the last one in cmbSequence.
-                nLastSeq = --nDummy;
+                nLastSeq = --nNumSequences;
                 string strMI;
                 PDI.MC_Get_Sequence_Info(SequenceInformation.POST_NAME, nLastSeq, out strMI);
                 string strTK;
