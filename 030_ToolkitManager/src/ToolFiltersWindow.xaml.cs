@@ -319,7 +319,7 @@ namespace ToolkitManager
 		}
 		private void HandleControlsVisibility()
 		{
-			System.Windows.UIElement[] array;
+			System.Windows.UIElement[] shownModifiers;
 			ToolTypes selectedType = this.SelectedType;
 			if (selectedType != ToolTypes.Mill)
 			{
@@ -329,32 +329,31 @@ namespace ToolkitManager
 					{
 						// Any type other than Mill, Turn or Hole collapses every row in
 						// stpFilters, including grdTitle.
-						array = new UIElement[0];
+						shownModifiers = new UIElement[0];
 					}
 					else
 					{
-						array = this.HoleModifiers;
+						shownModifiers = this.HoleModifiers;
 					}
 				}
 				else
 				{
-					array = this.TurnModifiers;
+					shownModifiers = this.TurnModifiers;
 				}
 			}
 			else
 			{
-				array = this.MillModifiers;
+				shownModifiers = this.MillModifiers;
 			}
-			UIElement[] array2 = array;
-			foreach (UIElement uIElement in this.stpFilters.Children)
+			foreach (UIElement element in this.stpFilters.Children)
 			{
-				if (array2.Contains(uIElement))
+				if (shownModifiers.Contains(element))
 				{
-					uIElement.Visibility = Visibility.Visible;
+					element.Visibility = Visibility.Visible;
 				}
 				else
 				{
-					uIElement.Visibility = Visibility.Collapsed;
+					element.Visibility = Visibility.Collapsed;
 				}
 			}
 			// Style is shown only for Turn, and tap hand only for Hole. Neither grid is a child of
@@ -401,32 +400,30 @@ namespace ToolkitManager
 			System.Windows.UIElement[] windowControls = this.WindowControls;
 			for (int i = 0; i < windowControls.Length; i++)
 			{
-				UIElement uIElement = windowControls[i];
+				UIElement element = windowControls[i];
 				// The test reads each control's own Visibility property.
-				if (uIElement.Visibility == Visibility.Visible)
+				if (element.Visibility == Visibility.Visible)
 				{
-					if (uIElement is ucRange)
+					if (element is ucRange)
 					{
 						// A range control adds two bindings, one for Min and one for Max.
-						Binding[] array = this.CreateBindingForRangeUserControl((ucRange)uIElement);
-						Binding[] array2 = array;
-						for (int j = 0; j < array2.Length; j++)
+						Binding[] rangeBindings = this.CreateBindingForRangeUserControl((ucRange)element);
+						for (int j = 0; j < rangeBindings.Length; j++)
 						{
-							Binding b = array2[j];
-							multiBinding.Bindings.Add(b);
+							multiBinding.Bindings.Add(rangeBindings[j]);
 						}
 					}
 					else
 					{
-						if (uIElement is System.Windows.Controls.ComboBox)
+						if (element is System.Windows.Controls.ComboBox)
 						{
-							multiBinding.Bindings.Add(this.CreateBindingForComboBox((System.Windows.Controls.ComboBox)uIElement));
+							multiBinding.Bindings.Add(this.CreateBindingForComboBox((System.Windows.Controls.ComboBox)element));
 						}
 						else
 						{
-							if (uIElement is System.Windows.Controls.Primitives.ToggleButton)
+							if (element is System.Windows.Controls.Primitives.ToggleButton)
 							{
-								multiBinding.Bindings.Add(this.CreateBindingForToggleButton((System.Windows.Controls.Primitives.ToggleButton)uIElement));
+								multiBinding.Bindings.Add(this.CreateBindingForToggleButton((System.Windows.Controls.Primitives.ToggleButton)element));
 							}
 						}
 					}
