@@ -340,7 +340,7 @@ namespace ValriRix
         {
             // Null is used as the default so that a missing value or key can be detected. The key
             // name must begin with a root name such as HKEY_USERS.
-            RegistryValue = Microsoft.Win32.Registry.GetValue(KeyName, ValueName, (object)null);
+            RegistryValue = Microsoft.Win32.Registry.GetValue(KeyName, ValueName, null);
 
             return RegistryValue != null;
         }

@@ -92,7 +92,7 @@ namespace RalmeVia
         {
             get
             {
-                return (object)this.GetValue(BrowseButtonToolTipProperty);
+                return this.GetValue(BrowseButtonToolTipProperty);
             }
             set
             {
