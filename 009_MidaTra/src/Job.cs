@@ -1438,7 +1438,7 @@ namespace MidaTra
             // Reading Mountings forces the lazy load before cloning. The clone then starts with
             // this job's mountings already in _Mountings. Loading them after the ID is set to 0
             // would query for job 0.
-            var x = this.Mountings;
+            var mountings = this.Mountings;
             Job copyJob = this.Clone<Job>();
             if (CopyToAddToDatabase)
             {
