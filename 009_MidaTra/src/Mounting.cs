@@ -703,12 +703,12 @@ namespace MidaTra
             get
             {
                 string result = "";
-                var listFixed = new List<object>(GetListMountingTurret());
+                var listTurret = new List<object>(GetListMountingTurret());
                 // Same reflection lookup as FixedUI. The list offers only None, Upper and Lower. A
                 // null Turret, Upper_2 or Lower_2 matches no item, and the result is null.
-                System.Reflection.PropertyInfo piValue = listFixed[0].GetType().GetProperty("Value");
-                System.Reflection.PropertyInfo piDisplay = listFixed[0].GetType().GetProperty("Display");
-                result = listFixed.Where(item => ((TurretID)piValue.GetValue(item, null)).Equals(Turret)).Select(item => (string)piDisplay.GetValue(item, null)).FirstOrDefault();
+                System.Reflection.PropertyInfo piValue = listTurret[0].GetType().GetProperty("Value");
+                System.Reflection.PropertyInfo piDisplay = listTurret[0].GetType().GetProperty("Display");
+                result = listTurret.Where(item => ((TurretID)piValue.GetValue(item, null)).Equals(Turret)).Select(item => (string)piDisplay.GetValue(item, null)).FirstOrDefault();
                 return result;
             }
         }
