@@ -78,68 +78,68 @@ namespace TsAdmin
                     // blocks until then.
                     retVal = RETVAL_OK;
                 }
-                else if ("/InstallMigrate".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_INSTALL_MIGRATE.ToLower() == clArgs[0].ToLower())
                 {
                     // Command names are matched case-insensitively by lowering both sides. For
                     // example, "/installmigrate" and "/InstallMigrate" select the same command.
                     retVal = InstallMigrateCmd();
                 }
-                else if ("/InstallShippedDbs".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_INSTALL_SHIPPED_DBS.ToLower() == clArgs[0].ToLower())
                 {
                     retVal = InstallShippedDbsCmd();
                 }
-                else if ("/InstallUpgradeDbsClient".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_INSTALL_UPGRADE_DBS_CLIENT.ToLower() == clArgs[0].ToLower())
                 {
                     retVal = InstallUpgradeDbsClientCmd();
                 }
-                else if ("/InstallUpgradeDbsServer".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_INSTALL_UPGRADE_DBS_SERVER.ToLower() == clArgs[0].ToLower())
                 {
                     retVal = InstallUpgradeDbsServerCmd();
                 }
-                else if ("/InstallNewUpgradedDefDb".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_INSTALL_NEW_UPGRADED_DEF_DB.ToLower() == clArgs[0].ToLower())
                 {
                     retVal = InstallNewUpgradedDefDbCmd();
                 }
-                else if ("/InstallWorkgroupUser".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_INSTALL_WORKGROUP_USER.ToLower() == clArgs[0].ToLower())
                 {
                     retVal = InstallWorkgroupUserCmd();
                 }
-                else if ("/MigrateFfDb".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_MIGRATE_MDB.ToLower() == clArgs[0].ToLower())
                 {
                 	// /MigrateFfDb IN-FILE-NAME="name of Fusion FF DB file" DB-NAME="name of new FF DB"
                 	retVal = MigrateFfDbCmd(clArgs[1], clArgs[2]);
                 }
-                else if ("/DeleteDb".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_DELETE_DB.ToLower() == clArgs[0].ToLower())
                 {
                 	// /DeleteDb DEL-DB-NAME="NAME OF DB TO DELETE"
                 	retVal = DeleteDbCmd(clArgs[1]);
                 } 
-                else if ("/SetActiveTs".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_SET_ACTIVE_TS.ToLower() == clArgs[0].ToLower())
                 {
                 	// /SetActiveTs SERVER-NAME="Server where CAM is looking" INSTANCE-NAME="instance name" ACTIVE-DB-NAME="FF DB name for CAM to use" SUPPORT-FILES-FOLDER="full path to support files from DB"
                 	retVal = SetActiveTsCmd(clArgs[1], clArgs[2], clArgs[3], clArgs[4]);
                 }
-                else if ("/SetActiveLocalTs".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_SET_ACTIVE_LOCAL_TS.ToLower() == clArgs[0].ToLower())
                 {
                 	// /SetActiveLocalTs ACTIVE-DB-NAME="FF DB name for CAM to use" SUPPORT-FILES-FOLDER="full path to support files from DB"
                 	retVal = SetActiveLocalTsCmd(clArgs[1], clArgs[2]);
                 }
-                else if ("/SetActiveLocalTsDb".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_SET_ACTIVE_LOCAL_TS_DB.ToLower() == clArgs[0].ToLower())
                 {
                 	// /SetActiveLocalTsDb ACTIVE-DB-NAME="FF DB name for CAM to use"
                 	retVal = SetActiveLocalTsDbCmd(clArgs[1]);
                 }
-                else if ("/ChangeActiveTs".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_CHANGE_ACTIVE_TS.ToLower() == clArgs[0].ToLower())
                 {
                 	// /ChangeActiveTs
                 	retVal = ChangeActiveTs();
                 }
-                else if ("/ImportTsDb".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_MERGE_TS_DB.ToLower() == clArgs[0].ToLower())
                 {
                 	// /ImportTsDb IMPORT-DB="Database to Import" CLEAN-BACKUP-DB="Clean database with exact schema" FILLED-LOG="Results of Import" VERBOSE="/Verbose for a detailed log"
                 	retVal = MergeDatabaseTs(clArgs[1], clArgs[2], clArgs[3], clArgs[4]);
                 }
-                else if ("/ImportJim".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_UPDATE_JOB_IMAGES_TS_DB.ToLower() == clArgs[0].ToLower())
                 {
                 	// /ImportJim IMPORT-JOB-IMAGE-FOLDER="a Contours folder presumably with SqlJim"
                 	string szJobImageFolder = "";
@@ -150,7 +150,7 @@ namespace TsAdmin
                 	// The return value becomes the exit code.
                 	retVal = UpdateJobImageTable(szJobImageFolder);
                 }
-                else if ("/MigrateJim".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_MIGRATE_JOB_IMAGES_TS_DB.ToLower() == clArgs[0].ToLower())
                 {
                 	// /MigrateJim MIGRATE-JOB-IMAGE-FOLDER="a Contours folder presumably with JimDb or zipped Jims"
                 	string szJobImageFolder = "";
@@ -161,37 +161,37 @@ namespace TsAdmin
                 	// The return value becomes the exit code.
                 	retVal = MigrateJobImages(szJobImageFolder);
                 }
-                else if ("/ExtractJim".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_EXTRACT_JOB_IMAGES_TS_DB.ToLower() == clArgs[0].ToLower())
                 {
                 	// /ExtractJim 
                 	retVal = ExtractJobImages();
                 }
-                else if ("/BackupTsDb".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_BACKUP_TS_DB.ToLower() == clArgs[0].ToLower())
                 {
                 	// /BackupTsDb  INSTANCE-NAME="instance name"  BACKUP-DB-NAME="FF DB name to back up" BACKUP-PATH="Full path to store the backup. Server DBA role required"
                 	retVal = BackupTsDbCmd(clArgs[1], clArgs[2], clArgs[3]); 
                 }
-                else if ("/BackupLocalTsDb".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_BACKUP_LOCAL_TS_DB.ToLower() == clArgs[0].ToLower())
                 {
                 	// /BackupLocalTsDb BACKUP-DB-NAME="FF DB name to back up" BACKUP-PATH="Full path to store the backup. Server DBA role required"
                 	retVal = BackupLocalTsDbCmd(clArgs[1], clArgs[2]); 
                 }                
-                else if ("/RestoreTsBackup".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_RESTORE_TS_BAK.ToLower() == clArgs[0].ToLower())
                 {
                 	// /RestoreTsBackup INSTANCE-NAME="instance name" RESTORE-DB-NAME="DB name to be restored" RESTORE-PATH="full path to bak file to restore. Server DBA role required"
                 	retVal = RestoreTsBakCmd(clArgs[1], clArgs[2], clArgs[3]); 
                 }
-                else if ("/RestoreTsBackupLocal".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_RESTORE_TS_BAK_LOCAL.ToLower() == clArgs[0].ToLower())
                 {
                 	// /RestoreTsBackupLocal RESTORE-DB-NAME="DB name to be restored" RESTORE-PATH="full path to bak file to restore. Server DBA role required"
                 	retVal = RestoreTsBakLocalCmd(clArgs[1], clArgs[2]); 
                 }                
-                else if ("/ExportSchema".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_SCHEMA_EXPORT.ToLower() == clArgs[0].ToLower())
                 {
                 	// /ExportSchema DB-NAME="database name" XSD-PATH="full path of the schema file"
                 	retVal = ExportSchemaCmd(clArgs[1],clArgs[2]);
                 }
-                else if ("/DBInfo".ToLower() == clArgs[0].ToLower())
+                else if (TsaConstants.TSA_CLO_DBINFO_TS_DB.ToLower() == clArgs[0].ToLower())
                 {
                 	// /DBInfo 
                 	retVal = ReportDBInfo();
@@ -580,7 +580,7 @@ namespace TsAdmin
 
             MergeTsPage mergePage = new MergeTsPage( sqlServer, activeDb );
             // ToLower here uses the culture set in ConfigureLanguage.
-            Boolean lVerbose = ("/Verbose".ToLower() == logVerbose.ToLower());
+            Boolean lVerbose = (TsaConstants.TSA_CLO_VERBOSE_TS_DB.ToLower() == logVerbose.ToLower());
             retVal = mergePage.Merge(dbImport, dbBackup,lVerbose, fLog);
             
             return retVal;
