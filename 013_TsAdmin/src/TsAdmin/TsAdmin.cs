@@ -687,9 +687,9 @@ namespace TsAdmin
             {
                 // Open the XML file that specifies the language to use.
                 System.Xml.XmlReader xmlReader = System.Xml.XmlReader.Create(
-                    camConfig.LanguageDir + "Culture.spec");
+                    camConfig.LanguageDir + TsaConstants.TSA_LANG_CULTURE_SPEC_FILE_NAME);
                 xmlReader.Read();
-                xmlReader.ReadStartElement("cultureSpec");
+                xmlReader.ReadStartElement(TsaConstants.TSA_LCS_CULTURE_SPEC_ELEMENT);
                 String szCultureName = xmlReader.ReadString();
                 xmlReader.ReadEndElement();
                 xmlReader.Close();
