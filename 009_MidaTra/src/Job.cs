@@ -1702,8 +1702,8 @@ namespace MidaTra
             {
                 if (!string.IsNullOrEmpty(c))
                 {
-                    string cust = c.TranslateFromSQLString();
-                    ret.Add(new { Value = cust, Display = cust });
+                    string programmer = c.TranslateFromSQLString();
+                    ret.Add(new { Value = programmer, Display = programmer });
                 }
             }
             cn.Dispose();
