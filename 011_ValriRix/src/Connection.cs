@@ -356,7 +356,7 @@ namespace ValriRix
                 return GetCurrentConnection();             
 
             string connectionString = Registry.GetConfigurationStringFromRegistry(
-                284,
+                Registry.TSTORE_SVR_CFG_REC,
                 UserSID);
 
             // No stored string for that user means no connection, so null is returned.
