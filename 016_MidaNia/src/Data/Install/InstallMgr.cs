@@ -59,7 +59,7 @@ namespace MidaNia.Data.Install
         public int InstallMigrate()
         {
             // Every failure throws, so the method only ever returns 0.
-            int retVal = 1;  // fail by default
+            int retVal = RETVAL_FAIL;  // fail by default
            
             // These will leave ECSQLEXPRESS ready to use immediately, or prepare the server
             // for our next steps.
@@ -76,7 +76,7 @@ namespace MidaNia.Data.Install
                 }
             }
             
-            retVal = 0; // success
+            retVal = RETVAL_OK; // success
             return retVal;
         }
 
@@ -87,7 +87,7 @@ namespace MidaNia.Data.Install
         {
             // The default shipped database is made active only after all shipped databases are
             // installed. A name mismatch aborts before any further installs.
-            int retVal = 1;   // fail by default
+            int retVal = RETVAL_FAIL;   // fail by default
                         
             // newly cam-installed versions will automatically get these files in this location
             // because we put them there at build time.
@@ -114,7 +114,7 @@ namespace MidaNia.Data.Install
 
             InstallSetActiveTs(DefaultShippedTsDb);
 
-            retVal = 0;     // success
+            retVal = RETVAL_OK;     // success
             return retVal;
         }
         
@@ -129,7 +129,7 @@ namespace MidaNia.Data.Install
                                      this.installServer.InstanceName,
                                      dbName,
                                      TsManager.GetActiveTsDbCredentials());
-            return 0;
+            return RETVAL_OK;
         }
 
         /// <summary>
@@ -180,7 +180,7 @@ namespace MidaNia.Data.Install
         /// </summary>
         public int InstallNewDefaultDb(ref string newDbName)
         {
-            int retVal = 1;
+            int retVal = RETVAL_FAIL;
             string dbName = "";
             string defTsDbPath = TsDefaultDataDir + "\\" + DefaultShippedTsDb + ".tdb";
             // The name is read from the backup object before the file's existence is checked.
@@ -221,7 +221,7 @@ namespace MidaNia.Data.Install
                 
                 newDbName = dbName;
                 
-                retVal = 0;         // no fail
+                retVal = RETVAL_OK;         // no fail
             }
             catch(Exception e)
             {
@@ -587,7 +587,7 @@ namespace MidaNia.Data.Install
         // the MDF to the right location, not user specific, not version specific.
         private int InstallMdf(string mdfPath)
         {
-            int retVal = 1;
+            int retVal = RETVAL_FAIL;
             
             FileMdf candidateMdf = new FileMdf(mdfPath, this.installServer);
             
@@ -607,7 +607,7 @@ namespace MidaNia.Data.Install
                     candidateMdf.Install();
                 }
                 
-                retVal = 0; // success
+                retVal = RETVAL_OK; // success
                 
             }
             catch(Exception e)
@@ -627,7 +627,7 @@ namespace MidaNia.Data.Install
         /// </summary>
         private int InstallTdb(string tdbPath)
         {
-            int retVal = 1;
+            int retVal = RETVAL_FAIL;
             TsBackup archiveMgr = new TsBackup(tdbPath, this.InstallServer);
 
             if (!File.Exists(tdbPath))
@@ -648,7 +648,7 @@ namespace MidaNia.Data.Install
                         remoteInited.UpgradeSchemaToLatest();
                     }
                 }
-                retVal = 0;       // success
+                retVal = RETVAL_OK;       // success
             }
             catch (Exception e)
             {
