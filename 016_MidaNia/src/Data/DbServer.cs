@@ -710,10 +710,8 @@ namespace MidaNia.Data
             if ( !string.IsNullOrEmpty( newDbName ) && newDbName.Length <= 123 && char.IsLetter( newDbName[0] ) )
             {
                 validName = true;
-                char c;
-                foreach( char ci in newDbName )
+                foreach( char c in newDbName )
                 {
-                    c = ci;
                     if ( !char.IsLetterOrDigit( c ) && c != '_' )
                     {
                         validName = false;
