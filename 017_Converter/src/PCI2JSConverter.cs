@@ -1229,8 +1229,8 @@ namespace Converter
 
             string[] NumDigits = { "X", "Y", "Z", "R", "A", "B", "C" };
             string[] TextDigits = { "I", "P", "W"};
-            var xposns = new List<int>();
-            var valposns = new List<int>();
+            var leftBracketPositions = new List<int>();
+            var rightBracketPositions = new List<int>();
 
             foreach (string DigType in NumDigits)
             {
@@ -1238,23 +1238,23 @@ namespace Converter
 
                 while (position > -1)
                 {
-                    xposns.Clear();
-                    valposns.Clear();
+                    leftBracketPositions.Clear();
+                    rightBracketPositions.Clear();
 
                     for (int i = 0; i < lstValues[1].Length; i++)
                     {
                         if (lstValues[1][i] == '[')
-                            xposns.Add(i);
+                            leftBracketPositions.Add(i);
                         else if (lstValues[1][i] == ']')
-                            valposns.Add(i);
+                            rightBracketPositions.Add(i);
                     }
 
                     // An axis letter that falls inside a [...] pair is part of a variable name and
                     // is skipped. For example, the X in [MAXD] is not treated as an axis.
-                    if (xposns.Count > 0)
+                    if (leftBracketPositions.Count > 0)
                     {
-                        var LeftBrackets = xposns.Where(p => p < position);
-                        var RightBrackets = valposns.Where(p => p > position);
+                        var LeftBrackets = leftBracketPositions.Where(p => p < position);
+                        var RightBrackets = rightBracketPositions.Where(p => p > position);
 
                         if (LeftBrackets.Count() > 0 && RightBrackets.Count() > 0)
                         {
@@ -1262,7 +1262,7 @@ namespace Converter
                             var FirstRightBracket = RightBrackets.Min();
 
                             if (position > LastLeftBracket && position < FirstRightBracket
-                                && xposns.Where(p => p > position && p < FirstRightBracket).Count() == 0)
+                                && leftBracketPositions.Where(p => p > position && p < FirstRightBracket).Count() == 0)
                             {
                                 position = lstValues[1].ToLower().IndexOf(DigType.ToLower(), position + 1);
                                 continue;
