@@ -165,9 +165,9 @@ namespace ValriRix
             {
                 // This relies on entry being non-null, which the directory branch ensures by
                 // falling back to DefaultValueMidaNiaDirectory.
-                string strtEntry = entry.ToString();
-                strtEntry = Registry.ReplacePathTokens(strtEntry);
-                entry = strtEntry;
+                string strEntry = entry.ToString();
+                strEntry = Registry.ReplacePathTokens(strEntry);
+                entry = strEntry;
             }
 
             // Returns null for records other than the two midania records, and for a server
