@@ -562,10 +562,10 @@ namespace MidaNia.Data.External {
 
                                 // Escapes the listed special characters. The row is rewritten only
                                 // when X1 reports that a change was made.
-                                Rec<bool, string> converResult = DataUtils.TsEscapeString(instr, "*?#[]'|_%{}");
+                                Rec<bool, string> convertResult = DataUtils.TsEscapeString(instr, "*?#[]'|_%{}");
 
-                                if (converResult.X1) {
-                                   row[col] = converResult.X2;
+                                if (convertResult.X1) {
+                                   row[col] = convertResult.X2;
                                 }
                                 break;
                         }
