@@ -836,7 +836,7 @@ namespace EdgeVault
                 found = fileInfoArray.Count == 1;
                 if (found)
                 {
-                    fileInfo = (ServerFileInfo)fileInfoArray[0];
+                    fileInfo = fileInfoArray[0];
                 }
             }
 
