@@ -1133,11 +1133,11 @@ namespace JobReports.Util
         {
             // First throws if no entry has the given index. Every enum value has an entry, so this
             // only happens for a value cast from outside the enum.
-            string cmds = _AllAvailableToolColumns.Where(column => column.Index == ColumnBeingSorted).Select(column => column.DatabaseColumn).First();
+            string sortColumn = _AllAvailableToolColumns.Where(column => column.Index == ColumnBeingSorted).Select(column => column.DatabaseColumn).First();
             DataView dv = dtTools.DefaultView;
             // The DataView sort expression is the column name followed by asc or desc. The column
             // must exist in the table or an exception is thrown.
-            dv.Sort = cmds + (AscendingSorted ? " asc" : " desc");
+            dv.Sort = sortColumn + (AscendingSorted ? " asc" : " desc");
             // ToTable builds a new table in the sorted order. The ref parameter hands that new
             // table back to the caller, replacing the original.
             dtTools = dv.ToTable();
