@@ -120,12 +120,12 @@ namespace BackStage
                 if (!(string.IsNullOrEmpty(strColor)))
                 {
                     SolidColorBrush brush = new SolidColorBrush((Color)System.Windows.Media.ColorConverter.ConvertFromString(strColor));
-                    return (Brush)brush;
+                    return brush;
                 }
                 else
                 {
                     SolidColorBrush brush = new SolidColorBrush((Color)System.Windows.Media.ColorConverter.ConvertFromString("#767676"));
-                    return (Brush)brush;
+                    return brush;
                 }
             }
             catch
@@ -144,7 +144,7 @@ namespace BackStage
                 if (!(string.IsNullOrEmpty(strColor)))
                 {
                     SolidColorBrush brush = new SolidColorBrush((Color)System.Windows.Media.ColorConverter.ConvertFromString(strColor));
-                    return (Brush)brush;
+                    return brush;
                 }
             }
             catch
