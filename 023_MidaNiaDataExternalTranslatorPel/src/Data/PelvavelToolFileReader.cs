@@ -1504,13 +1504,13 @@ namespace MidaNia.Data.External.Translator.Pelvavel.Data {
 					}
 				}
 
-				bool flag = true;
+				bool keepTool = true;
 				// A type 0 turning tool with no included angle is rejected and never added to the
 				// result. Description, comment and id code are still written to it first.
 				if (convData.IsTurn() && tool.TL_TOOL_TYPE_TURN_ID == 0 && !tool.TL_INCLUDED_ANGLESpecified ) {
-					flag = false; 
+					keepTool = false; 
 				}
-				return flag;
+				return keepTool;
 			}
 
 			/// <summary>
