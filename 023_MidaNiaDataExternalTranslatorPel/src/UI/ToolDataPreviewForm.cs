@@ -470,20 +470,20 @@ namespace MidaNia.Data.External.Translator.Pelvavel.UI
         {
             IEnumerator SelectedCells = ToolGrid.SelectedCells.GetEnumerator();
             SelectedCells.MoveNext();
-            DataGridViewCell topCell = (DataGridViewCell)SelectedCells.Current;
+            DataGridViewCell bottomCell = (DataGridViewCell)SelectedCells.Current;
             while (SelectedCells.MoveNext())
             {
                 DataGridViewCell aCell = (DataGridViewCell)SelectedCells.Current;
-                if (topCell.RowIndex < aCell.RowIndex)
+                if (bottomCell.RowIndex < aCell.RowIndex)
                 {
-                    topCell = aCell;
+                    bottomCell = aCell;
                 }
             }
             SelectedCells.Reset();
             while (SelectedCells.MoveNext())
             {
                 DataGridViewCell aCell = (DataGridViewCell)SelectedCells.Current;
-                aCell.Value = topCell.Value;
+                aCell.Value = bottomCell.Value;
             }
         }
 
