@@ -449,16 +449,16 @@ namespace MidaNia.Data.External.Translator.Pelvavel.UI
                     }
                     if (!bDuplicate)
                     {
-                        ToolStripItem tab = contextMenuStrip1.Items.Add(strVal);
-                        tab.Click += new EventHandler(this.ToolStripMenuItem_Click);
+                        ToolStripItem menuItem = contextMenuStrip1.Items.Add(strVal);
+                        menuItem.Click += new EventHandler(this.ToolStripMenuItem_Click);
                     }
 
                 }
             }
             else
             {
-                ToolStripItem tab = contextMenuStrip1.Items.Add(Pelvavel.Properties.Resources.TSMZUI_FILL_MSG);
-                tab.Enabled = false;
+                ToolStripItem menuItem = contextMenuStrip1.Items.Add(Pelvavel.Properties.Resources.TSMZUI_FILL_MSG);
+                menuItem.Enabled = false;
             }
 
         }
