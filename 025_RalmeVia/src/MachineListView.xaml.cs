@@ -112,7 +112,7 @@ namespace RalmeVia
             {
                 // ScrollableHeight is extent height minus viewport height and is 0 when the
                 // content fits. For example, 500 - 300 = 200 gives true.
-                return (bool)(this.scvContent.ScrollableHeight > 0);
+                return (this.scvContent.ScrollableHeight > 0);
             }
         }
         /// <summary>

@@ -57,7 +57,7 @@ namespace RalmeVia
         public static readonly DependencyProperty IsFilteringProperty =
             DependencyProperty.Register("IsFiltering", typeof(bool), typeof(WMTDataGrid), new FrameworkPropertyMetadata(false,
                 FrameworkPropertyMetadataOptions.AffectsParentMeasure | FrameworkPropertyMetadataOptions.AffectsRender,
-                (PropertyChangedCallback)null, new CoerceValueCallback(ExampleCoerceValueCallBack)));
+                null, new CoerceValueCallback(ExampleCoerceValueCallBack)));
 
         public bool IsFiltering
         {
