@@ -244,20 +244,20 @@ namespace JSONPCI
                 {
                     if (CurrentComponentInfo == null || CurrentComponentInfo.Picks == null) return;
 
-                    CurrentComponentInfo.Picks.Add(new Pick { PickKey = (Int16)key });
+                    CurrentComponentInfo.Picks.Add(new Pick { PickKey = key });
                 }
                 else
                 {
                     if (CurrentPick == null || CurrentPick.PickArray == null) return;
 
-                    CurrentPick.PickArray.Add(new Pick { PickKey = (Int16)key });
+                    CurrentPick.PickArray.Add(new Pick { PickKey = key });
                 }
             }
             else
             {
                 if (CurrentCommand == null || CurrentCommand.Picks == null) return;
                 
-                CurrentCommand.Picks.Add(new Pick { PickKey = (Int16)key });
+                CurrentCommand.Picks.Add(new Pick { PickKey = key });
             }
         }
 
