@@ -547,14 +547,14 @@ namespace MachineManager
             // The modifier value is written into the named PCI variable and then read back as a
             // string.
             pci.GetModifier(CreateSequenceCommandHandle, (short)169, zVal);
-            string result1 = pci.GetPCIVariable(zVal);
-            txtSSDatumZ.Text = result1;
+            string datumZ = pci.GetPCIVariable(zVal);
+            txtSSDatumZ.Text = datumZ;
 
             txtSSDatumX.Clear();
             string xVal = "rXVal";
             pci.GetModifier(CreateSequenceCommandHandle, (short)170, xVal);
-            string result2 = pci.GetPCIVariable(xVal);
-            txtSSDatumX.Text = result2;
+            string datumX = pci.GetPCIVariable(xVal);
+            txtSSDatumX.Text = datumX;
         }
         #endregion
 
