@@ -463,11 +463,11 @@ namespace ToolkitManager
 			_UnlockingAll = false;
 
 			//DEFECT 8248 - Do this to get selection back if we Lock / UnLock a job
-			var job2 = this._JobsSource.Where(p => p.ID == jobId).First();
-			job2.IsSelected = true;
-			job2.IsLocked = false;
-			this._lastSelectedJobOriginalID = job2.ID;
-			this.SelectedJob = job2;
+			var unlockedJob = this._JobsSource.Where(p => p.ID == jobId).First();
+			unlockedJob.IsSelected = true;
+			unlockedJob.IsLocked = false;
+			this._lastSelectedJobOriginalID = unlockedJob.ID;
+			this.SelectedJob = unlockedJob;
 			this.OnJobSelected(this.SelectedJob);
 		}
 		#endregion
