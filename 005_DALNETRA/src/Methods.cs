@@ -274,9 +274,9 @@ namespace DALNETRA
 			PDINet.point ptTo = new PDINet.point();
 			ptTo.x = 0; ptTo.y = 0; ptTo.z = 0;
 			PDINet.matrix matrix = ValriRix.MathUtils.GetTranslationMatrix(ptFrom, ptTo);
-			foreach (int num in entities)
+			foreach (int entNum in entities)
 			{
-				ValriRix.IntfaceInterop.Transform(num, ref matrix);
+				ValriRix.IntfaceInterop.Transform(entNum, ref matrix);
 			}
 		}
 
