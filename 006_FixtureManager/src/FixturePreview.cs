@@ -29,7 +29,7 @@ namespace FixtureManager
                 Vice vice = (Vice)CurrentFixture;
                 // PCI recording is overridden while the vice is created; the value it had before
                 // is returned here so it can be put back after the call.
-                short activeRecordPciOverride = IntfaceInterop.SetRecordPciOverride(2);
+                short activeRecordPciOverride = IntfaceInterop.SetRecordPciOverride((short)IntfaceInterop.RecordPciOverrideSetting.ForcedOff);
                 vice.CreateInEC(viceOrientation, zOffset.ValueInMillimetres, true);
                 IntfaceInterop.SetRecordPciOverride(activeRecordPciOverride);
             }
@@ -44,7 +44,7 @@ namespace FixtureManager
             {
                 Chuck chuck = (Chuck)CurrentFixture;
                 // Same override-and-restore pattern as for vices.
-                short activeRecordPciOverride = IntfaceInterop.SetRecordPciOverride(2);
+                short activeRecordPciOverride = IntfaceInterop.SetRecordPciOverride((short)IntfaceInterop.RecordPciOverrideSetting.ForcedOff);
                 chuck.CreateInEC(jawGripFace, componentGripDiameter.ValueInMillimetres, partStickOut.ValueInMillimetres, angle, true);
                 IntfaceInterop.SetRecordPciOverride(activeRecordPciOverride);
             }
