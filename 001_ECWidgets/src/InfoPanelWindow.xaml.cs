@@ -442,7 +442,7 @@ namespace ECWidgets {
             for (int entity = 1; entity <= entityCount; entity++) {
                 ehead header;
                 PDI.Get_Header(entity, out header);
-                if (header.etype == 15 && (header.flags & 2048) > 0 && !IntfaceInterop.IsDeletedEntity(header.etype)) {
+                if (header.etype == (int)Entities.COLLECTION && (header.flags & 2048) > 0 && !IntfaceInterop.IsDeletedEntity(header.etype)) {
                     HasStock = true;
                     // Each matching entity adds its own box. They are merged into one extent after
                     // the loop.
