@@ -112,10 +112,7 @@ namespace FixtureManager
 
         private void dtg_PreviewMouseWheel(object sender, MouseWheelEventArgs e)
         {
-            MouseWheelEventArgs arg = e;
-
-
-            double wheelDelta = arg.Delta;
+            double wheelDelta = e.Delta;
 
             double viewerVerticalOffset = scrVw.VerticalOffset;
             // The mouse wheel scrolls the outer viewer by the raw delta, so one notch of 120 moves

@@ -180,10 +180,7 @@ namespace FixtureManager
 
         private void dtg_PreviewMouseWheel(object sender, MouseWheelEventArgs e)
         {
-            MouseWheelEventArgs arg = e;
-
-
-            double wheelDelta = arg.Delta;
+            double wheelDelta = e.Delta;
 
             double viewerVerticalOffset = scrVw.VerticalOffset;
             scrVw.ScrollToVerticalOffset((viewerVerticalOffset - wheelDelta));
