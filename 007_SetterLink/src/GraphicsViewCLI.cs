@@ -28,7 +28,7 @@ namespace SetterLink
                 // Runs only when the call threw, so a failed setup leaks no native block.
                 if (!constructed)
                 {
-                    NativeGraphicsView.delete((void*)allocated);
+                    NativeGraphicsView.delete(allocated);
                 }
             }
             mGraphicsView = view;
