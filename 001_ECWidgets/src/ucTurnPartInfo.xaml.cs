@@ -44,8 +44,9 @@ namespace ECWidgets
     private void LoadUserControlAsync()
     {
       LoadMaterialCombobox();
-      if (!String.IsNullOrWhiteSpace(IntfaceInterop.GetCurrentMaterial()))
-        cmbMaterial.SelectedValue = IntfaceInterop.GetCurrentMaterial();     
+      string currentMaterial = IntfaceInterop.GetCurrentMaterial();
+      if (!String.IsNullOrWhiteSpace(currentMaterial))
+        cmbMaterial.SelectedValue = currentMaterial;
     }
 
     private void LoadMaterialCombobox()
