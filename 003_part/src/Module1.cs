@@ -2575,9 +2575,8 @@ internal partial class Module1
                         }
                         catch (OutOfMemoryException)
                         {
-                            // If the larger grow fails, this falls back to adding only 8 bytes.
-                            // The size is still raised by 4 entries, so the field can report more
-                            // room than the block really has.
+                            // If the larger grow fails, this falls back to adding only 8 bytes,
+                            // and the size is raised by the 2 entries those bytes hold.
                             IntPtr newSize = new IntPtr(*(int*)__pexit_list_size * 4 + 8);
                             IntPtr oldBlock = new IntPtr((void*)begin);
                             IntPtr newBlock = Marshal.ReAllocHGlobal(oldBlock, newSize);
@@ -2585,7 +2584,7 @@ internal partial class Module1
                             // its offset from begin.
                             end = (delegate*<void>*)((nint)newBlock.ToPointer() - (nint)begin + (nint)end);
                             begin = (delegate*<void>*)newBlock.ToPointer();
-                            *(int*)__pexit_list_size = *(int*)__pexit_list_size + 4;
+                            *(int*)__pexit_list_size = *(int*)__pexit_list_size + 2;
                         }
                     }
                     *(int*)end = (int)(void*)func;
