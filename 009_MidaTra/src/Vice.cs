@@ -696,7 +696,7 @@ namespace MidaTra
                                 (short)MidaTra.ViceModifiers.CLAMP_POINT2_Y,
                                 (short)MidaTra.ViceModifiers.CLAMP_POINT2_Z);
                             if (ecSecondPoint == EndCode.REDO) { backToFirstPoint = true; break; }
-                            if (ecSecondPoint == EndCode.DONE || ecSecondPoint == EndCode.CONTINUE) ecResult = ecSecondPoint;
+                            if (ecSecondPoint == EndCode.DONE || ecSecondPoint == EndCode.CONTINUE || ecSecondPoint == EndCode.ABORT) ecResult = ecSecondPoint;
                         }
                         if (ecResult == EndCode.ABORT || ecResult == EndCode.REDO) return ecResult;
                         if (ecResult != EndCode.CONTINUE && Jaws.Length >= 3 && ecResult == EndCode.DONE)
