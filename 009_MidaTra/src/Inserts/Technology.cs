@@ -15,8 +15,8 @@ namespace MidaTra.Inserts
     public class Technology : INotifyPropertyChanged
     {
         /// <summary>
-        /// Type and category are written only by FromDBObject, from the insert row that matches the
-        /// cut data's insert description.
+        /// Type, category and unit are written only by FromDBObject, from the insert row that matches
+        /// the cut data's insert description.
         /// </summary>
         private InsertType _TechnologyInsertType;
         private InsertCategory _TechnologyInsertCategory;
@@ -296,7 +296,7 @@ namespace MidaTra.Inserts
         /// <summary>
         /// Copies one cut data row into this object. Returns false when no TS_INSERT has the same
         /// description (trimmed, lower-cased). Descriptions, cut depth and diameter range are
-        /// already written by then, but type, category, feeds and speeds are left unchanged.
+        /// already written by then, but type, category, unit, feeds and speeds are left unchanged.
         /// </summary>
         internal bool FromDBObject(TS_INSERT_CUT_DATA DBObject, DALNETRAEntities cn)
         {
@@ -313,6 +313,7 @@ namespace MidaTra.Inserts
             // a bare number without error.
             _TechnologyInsertCategory = (InsertCategory)Insert.INS_INSERT_CATEGORY_ID;
             _TechnologyInsertType = (InsertType)Insert.INS_INSERT_TYPE_ID;
+            _TechnologyInsertUnit = (UnitID)Insert.INS_UNITS_ID.GetValueOrDefault();
             // Feed, plunge feed and speed go to the Finish fields, the General fields or both, by
             // insert type. Any other type leaves both sets untouched.
             if (TechnologyInsertType == InsertType.Finish || TechnologyInsertType == InsertType.Both)
