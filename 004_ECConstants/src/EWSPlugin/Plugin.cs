@@ -265,8 +265,8 @@ namespace EWSPlugin
 
                 //Execute the command and clean up after ourselves
                 short result = m_pci.ExecCommand(cmd, dig_buf);
-                // Exec returns true whenever nothing throws. The result of ExecCommand goes only
-                // to EndCommand and is never passed back to the caller.
+                // The result of ExecCommand closes the command and, once the buffers are freed,
+                // gives Exec's answer: as in the PDI wrapper, a zero result is a failure.
                 m_pci.EndCommand(result);
 
                 if (dig_buf != -1)
@@ -274,6 +274,9 @@ namespace EWSPlugin
 
                 if (cmd != -1)
                     m_pci.FreeCommand(cmd);
+
+                if (result == 0)
+                    return false;
             }
             catch (Exception)
             {
