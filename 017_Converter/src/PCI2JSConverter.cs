@@ -684,11 +684,13 @@ namespace Converter
                 int hashCharPos = pciContentCopy.IndexOf("#");
                 while (hashCharPos > -1)
                 {
-                    // A '#' counts only when it directly follows '['. Any other '#' is passed
-                    // over, and the search moves on to the next '#' in the remaining text.
+                    // A '#' counts only when it directly follows '['. Any other '#' is blanked
+                    // in the copy (keeping its positions in step with strLine), and the search
+                    // moves on to the next '#' in the remaining text.
                     if (pciContentCopy[pciContentCopy.IndexOf("#") - 1] != '[')
                     {
-                        hashCharPos = pciContentCopy.Substring(pciContentCopy.IndexOf('#') + 1).IndexOf('#');
+                        pciContentCopy = pciContentCopy.Remove(hashCharPos, 1).Insert(hashCharPos, " ");
+                        hashCharPos = pciContentCopy.IndexOf('#');
                         continue;
                     }
                     else

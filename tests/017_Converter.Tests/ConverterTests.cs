@@ -163,6 +163,16 @@ namespace Converter.Tests
         }
 
         [Fact]
+        public void DirectiveWithTwoLooseHashesIsConverted()
+        {
+            string pci = Write("hash.pci", "%display=Step #1 of #2");
+            string js = Path.Combine(dir, "hash.js");
+
+            Assert.True(System.Threading.Tasks.Task.Run(() => PCI2JSConverter.ConvertFile(pci, js, false)).Wait(10000), "conversion hung");
+            Assert.Equal("Display(\"Step #1 of #2\");", File.ReadAllText(js).Trim());
+        }
+
+        [Fact]
         public void DigInfoArrayIsClosedBeforeTheNextDirective()
         {
             string pci = Write("dig.pci",
