@@ -491,7 +491,7 @@ namespace RBMToJS{
         }
 
         public void AddSubStrategyCall(string path) {
-            WriteLineToCurrentScope("ExecuteSubStrategy(\"" + path + "\");");
+            WriteLineToCurrentScope("ExecuteSubStrategy(\"" + path.Replace(@"\", @"\\") + "\");");
         }
 
         public void WriteVariables() {

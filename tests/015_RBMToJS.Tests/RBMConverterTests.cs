@@ -56,4 +56,13 @@ public class RBMConverterTests
     Assert.Equal(2, Regex.Matches(js, @"SimpleFunction_Drill_7\(\);?\n").Count);
     Assert.Contains("ExecuteSubStrategy(\"Holes\")", js);
   }
+
+  [Fact]
+  public void SubStrategyPathKeepsItsBackslashes()
+  {
+    var converter = new RBMConverter("Strategy");
+    converter.AddSubStrategyCall(@"C:\Strategies\Holes.rbm");
+    Assert.True(converter.EndScript());
+    Assert.Contains(@"ExecuteSubStrategy(""C:\\Strategies\\Holes.rbm"")", converter.Script);
+  }
 }
