@@ -70,8 +70,8 @@ unsafe partial class RBMJSConverter : IDisposable
 
     RBMLoop currentLoop = LoopsBeingProcessed.Last();
 
-    // The innermost open loop's first entry is the state compared against.
-    int lastState = currentLoop.Loop.First();
+    // The innermost open loop's latest entry is the state compared against.
+    int lastState = currentLoop.Loop.Last();
 
     switch (currentLoop.Type)
     {
@@ -93,7 +93,7 @@ unsafe partial class RBMJSConverter : IDisposable
         if (state < 0)
           state = KRNL.TimDefs.MAX_ARRAY - 1;
 
-        // startNodePath is the same entry as lastState, so a repeated state returns true.
+        // A state back at the loop's start node returns true.
         if (state == startNodePath)
           return true;
 
