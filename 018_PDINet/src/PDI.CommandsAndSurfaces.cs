@@ -1053,7 +1053,7 @@ namespace PDINet
         public static extern bool _pdi_calc_surf_point(Int32 entno, Double U, Double V, ref point ptPoint);
 #endif
 
-        public static bool Calc_Surf_Point(Int32 entno, Double U, Double V, point ptPoint)
+        public static bool Calc_Surf_Point(Int32 entno, Double U, Double V, ref point ptPoint)
         {
             SelectSharedMemory();
             return _pdi_calc_surf_point(entno, U, V, ref ptPoint);
