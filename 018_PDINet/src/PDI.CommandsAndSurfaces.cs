@@ -1125,10 +1125,11 @@ namespace PDINet
 #endif
 
         /// <summary>
-        /// The matrices are copied in and passed by address. The total distance comes back through
-        /// an out parameter.
+        /// The rough matrix is copied in and passed by address. The optimum matrix is passed by ref,
+        /// so the caller sees the alignment the native side writes into it. The total distance
+        /// comes back through an out parameter.
         /// </summary>
-        public static bool Find_Optimum_Alignment(Int16 vmSurfEntNo, Int16 nSurfaces, Int16 vmPtData, Int16 nData, matrix matRoughAlign, Int16 grid, matrix matOptimumAlign, Int16 vmClosestSurfEntNo, Int16 vmClosestUV, Int16 vmClosestDist, out Double totalDist)
+        public static bool Find_Optimum_Alignment(Int16 vmSurfEntNo, Int16 nSurfaces, Int16 vmPtData, Int16 nData, matrix matRoughAlign, Int16 grid, ref matrix matOptimumAlign, Int16 vmClosestSurfEntNo, Int16 vmClosestUV, Int16 vmClosestDist, out Double totalDist)
         {
             SelectSharedMemory();
             return _pdi_find_optimum_alignment(vmSurfEntNo, nSurfaces, vmPtData, nData, ref matRoughAlign, grid, ref matOptimumAlign, vmClosestSurfEntNo, vmClosestUV, vmClosestDist, out totalDist);
