@@ -1236,10 +1236,10 @@ namespace PDINet
 #endif
 
         /// <summary>
-        /// The U and V point counts come back through out parameters, and the header and display
-        /// parameters are copied in.
+        /// The U and V point counts come back through out parameters, the header is copied in, and
+        /// the display parameters are passed by ref so the caller sees what the native side writes.
         /// </summary>
-        public static bool Get_Bez_Surf(ehead hdrHead,Int16 vmPts, out Int16 UPts, out Int16 VPts, disp_params dpParams)
+        public static bool Get_Bez_Surf(ehead hdrHead,Int16 vmPts, out Int16 UPts, out Int16 VPts, ref disp_params dpParams)
         {
             SelectSharedMemory();
             return _pdi_get_bez_surf(ref hdrHead, vmPts, out UPts, out VPts, ref dpParams);
@@ -1267,7 +1267,7 @@ namespace PDINet
         public static extern bool _pdi_get_coon_surf(ref ehead hdrHead, ref pdi_coon coon, ref disp_params dpParams);
 #endif
 
-        public static bool Get_Coon_Surf(ehead hdrHead, pdi_coon coon, disp_params dpParams)
+        public static bool Get_Coon_Surf(ehead hdrHead, ref pdi_coon coon, ref disp_params dpParams)
         {
             SelectSharedMemory();
             return _pdi_get_coon_surf(ref hdrHead, ref coon, ref dpParams);
