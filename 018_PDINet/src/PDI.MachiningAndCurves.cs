@@ -206,19 +206,12 @@ namespace PDINet {
 
     public enum CPL_Lists : int
     {
-        /// <summary>
-        /// The name says mill, but the value 23 is not a single bit and overlaps the turn and
-        /// standard bits (2 and 4).
-        /// </summary>
-        LIST_CPL_MILL = 23,            // mill CPLs.
+        LIST_CPL_MILL = 1 << 0,            // mill CPLs.
         LIST_CPL_TURN = 1 << 1,            // turn CPLs.
         LIST_STANDARD = 1 << 2,            // standard CPLs.
         LIST_DRAWING = 1 << 3,            // drawing CPLs.
         LIST_PRIMARY_AXES = 1 << 4,            // turn/mill primary axes CPLs.
-        /// <summary>
-        /// This is 7 shifted left by 2, which is 28, the bits 4, 8 and 16.
-        /// </summary>
-        LIST_ALL_CPLS = 7 * (1 << 2),   // drawing/standard/turn/mill CPLs.
+        LIST_ALL_CPLS = LIST_CPL_MILL | LIST_CPL_TURN | LIST_STANDARD | LIST_DRAWING,   // drawing/standard/turn/mill CPLs.
         LIST_XY = 1 << 5             // alternate xy CPLs.
     }
 
