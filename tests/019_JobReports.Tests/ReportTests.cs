@@ -131,6 +131,16 @@ namespace JobReports.Tests
         }
 
         [Fact]
+        public void ANumericColumnWithoutLookupsStaysNumericAndIsLeftOutWhenAllZero()
+        {
+            DataTable tools = MakeTools();
+            Assert.Equal(typeof(double), ToolsColumns.GetSelectedToolColumns(ref tools, new[] { "10" }).Single().DataType);
+            foreach (DataRow row in tools.Rows)
+                row["COL_DIAMETER"] = 0.0;
+            Assert.Equal(Column.COL_NAME, ToolsColumns.GetSelectedToolColumns(ref tools, new[] { "10" }).Single().Index);
+        }
+
+        [Fact]
         public void AToolTableWithoutRowsGetsTheNameColumnOnly()
         {
             DataTable tools = MakeTools();

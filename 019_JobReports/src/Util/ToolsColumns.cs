@@ -648,20 +648,20 @@ namespace JobReports.Util
                     // or, if integer has at least one value, it will be added
                     if (type == "numeric")
                     {
-                        // The column is kept when at least one row is not null. Here a stored 0
-                        // counts as data, because 0 is a code that has its own translation.
-                        if (_AllAvailableToolColumns[Convert.ToInt16(index)].HandledValues != null)
+                        // A column with lookup values is kept when at least one row is not null.
+                        // There a stored 0 counts as data, because 0 is a code that has its own
+                        // translation. Any other numeric column needs one value that is not 0.
+                        if (_AllAvailableToolColumns[Convert.ToInt16(index)].HandledValues.Length > 0)
                         {
                             if (dtTools.AsEnumerable().Count(row => row[columnName] == DBNull.Value) != dtTools.Rows.Count)
                                 ToAdd = true;
                         }
-                        else if (_AllAvailableToolColumns[Convert.ToInt16(index)].HandledValues == null &&
+                        else if (_AllAvailableToolColumns[Convert.ToInt16(index)].HandledValues.Length == 0 &&
                             dtTools.AsEnumerable().Count(row => Convert.ToDouble(row[columnName] == DBNull.Value ? 0 : row[columnName]) == 0) != dtTools.Rows.Count)
                             ToAdd = true;
-                        // A column is replaced whenever HandledValues is not null, and an empty
-                        // array counts as not null. Such a column is still rebuilt as a string
-                        // column, but each value is copied unchanged.
-                        if (ToAdd && _AllAvailableToolColumns[Convert.ToInt16(index)].HandledValues != null)
+                        // Only a column with lookup values is rebuilt as a string column of
+                        // translated values.
+                        if (ToAdd && _AllAvailableToolColumns[Convert.ToInt16(index)].HandledValues.Length > 0)
                         {
                             string Clausule = columnName;
                             
