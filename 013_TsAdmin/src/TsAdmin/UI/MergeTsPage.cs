@@ -506,10 +506,9 @@ namespace TsAdmin.UI
                     List<string> uCols = new List<string>();
                     uCols.Add("JBI_INSTRUCTION");
                     uCols.Add("JBI_JOB_DESC");
-                    // A row is a duplicate only when each listed column's value already occurs
-                    // somewhere in the target. Each column is checked on its own, not as a
-                    // combination. For example, instruction "drill" plus job "A" is skipped if
-                    // "drill" appears on any row and "A" appears on any row.
+                    // A row is a duplicate only when one target row holds the same values in all
+                    // listed columns. For example, instruction "drill" plus job "A" is skipped
+                    // only if a target row has "drill" for job "A".
                     MergeTable("TS_JOB_INSTRUCTION", strSrc, strDest, uCols);
 
                     // Material STD (needs to skip a row where the standard is a dup of the value)
@@ -826,8 +825,8 @@ namespace TsAdmin.UI
 
         /// <summary>
         /// This is the primary function used to do most of the merge.  Allows you to 
-        /// specify a list of unique columns to consider.  The table is scanned, for each entry each
-        /// unique column is checked to see if it exists in the target.  If all unique columns can be found,
+        /// specify a list of unique columns to consider.  The table is scanned, for each entry the
+        /// unique columns' values are looked up together in the target.  If one target row holds them all,
         /// then the entry is considered a dup and skipped.  Otherwise the row is copied to the target.
         /// 
         /// During this process a map is kept of the keys of the old rows and their new index.
@@ -893,9 +892,11 @@ namespace TsAdmin.UI
                 // pull each value out of the db
                 foreach (DataRow td2 in dataset2.Tables[strTable].Rows)
                 {
+                    string strUniqueColVal = "";
                     foreach (ucol tmp in ucForMerge)
                     {
-                        string strUniqueColVal = td2[tmp.strUniqueCol].ToString().ToLower();
+                        string strVal = td2[tmp.strUniqueCol].ToString().ToLower();
+                        strUniqueColVal += strVal.Length + ":" + strVal;
                         if (tmp.vals.ContainsKey(strUniqueColVal) == false)
                         {
                             tmp.vals.Add(strUniqueColVal, "");
@@ -1018,9 +1019,11 @@ namespace TsAdmin.UI
                     // source we search the unique column structure to see if it is a dup.
 
                     // build list of unique columns to search.
+                    string strUniqueColVal = "";
                     foreach (ucol ucForTable in ucForMerge)
                     {
-                        string strUniqueColVal = td1[ucForTable.strUniqueCol].ToString().ToLower();
+                        string strVal = td1[ucForTable.strUniqueCol].ToString().ToLower();
+                        strUniqueColVal += strVal.Length + ":" + strVal;
                         if (ucForTable.vals.ContainsKey(strUniqueColVal) == true)
                         {
                             nDups++;
@@ -1033,7 +1036,7 @@ namespace TsAdmin.UI
                         lUniqueColName += td1[ucForTable.strUniqueCol].ToString();
                     }
                     // With no unique columns, nDups is 0 and every row is copied. Otherwise the
-                    // row is skipped only when all columns matched.
+                    // row is skipped only when one target row holds all its unique values.
                     if (nDups == 0 || nDups != ucForMerge.Count)
                     {
                         // Ok this row should be added to the target.
@@ -1190,8 +1193,9 @@ namespace TsAdmin.UI
     }
 
     /// <summary>
-    /// Holds one unique column name and the set of lower-cased values it already has in the target.
-    /// Only the keys of vals are used.
+    /// Holds one unique column name and the set of lower-cased values that it and the unique columns
+    /// before it already have together on a target row, each value led by its length. Only the
+    /// keys of vals are used.
     /// </summary>
     class ucol
     {
