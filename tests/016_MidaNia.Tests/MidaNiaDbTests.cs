@@ -85,5 +85,24 @@ namespace MidaNia.Tests
             Assert.False(plain.X1);
             Assert.Equal("Plain", plain.X2);
         }
+
+        [Fact]
+        public void EscapedBracesAndDbcsPairsAreRestored()
+        {
+            Assert.Equal("{x}", DataUtils.TsUnEscapeString(DataUtils.TsEscapeString("{x}", "'{}").X2));
+
+            // On the Japanese code page the second byte of \u30C0 (0x83 0x5F) is "_", so it is
+            // escaped as "{131/95}".
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ja-JP");
+            try
+            {
+                Assert.Equal("\u30C0", DataUtils.TsUnEscapeString(DataUtils.TsEscapeString("\u30C0", "_").X2));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }

@@ -133,21 +133,31 @@ namespace MidaNia.Data
         /// <returns>A string with the original text restored.</returns>
         public static string TsUnEscapeString(string escapedString)
         {
-            // Reverses only the single-byte form: "a{39}b" becomes "a'b". A "{lead/trail}" token
-            // reaches Int16.Parse, which throws a FormatException.
+            // Reverses both forms: "a{39}b" becomes "a'b", and a "{lead/trail}" token becomes the
+            // DBCS character of those two bytes in the ANSI code page.
             string unescapedString = escapedString;
 
-            int index1;
+            int index1 = 0;
             int index2;
-            // Replaces the first brace pair on every pass, so its contents must parse as a 16-bit
-            // integer or the method throws.
-            while (((index1 = unescapedString.IndexOf('{')) >= 0) &&
+            // Replaces the next brace pair on every pass, so its contents must parse as a 16-bit
+            // integer or a lead/trail byte pair or the method throws. The search goes on after
+            // the restored text, which may itself be a brace.
+            while (((index1 = unescapedString.IndexOf('{', index1)) >= 0) &&
                 ((index2 = unescapedString.IndexOf('}', index1)) >= 0))
             {
                 string toReplace = unescapedString.Substring(0, index1);
                 string sInt = unescapedString.Substring(index1 + 1, index2 - index1 - 1);
-                int nInt = Int16.Parse(sInt);
-                toReplace += Convert.ToChar(nInt);
+                string[] bytes = sInt.Split('/');
+                if (bytes.Length == 2)
+                {
+                    toReplace += Encoding.GetEncoding((int)GetACP()).GetString(new byte[] { Byte.Parse(bytes[0]), Byte.Parse(bytes[1]) });
+                }
+                else
+                {
+                    int nInt = Int16.Parse(sInt);
+                    toReplace += Convert.ToChar(nInt);
+                }
+                index1 = toReplace.Length;
                 toReplace += unescapedString.Substring(index2 + 1);
 
                 unescapedString = toReplace;
