@@ -196,6 +196,13 @@ public class TranslatorTests : IDisposable
         Assert.False(new ECXmlElement().Deserialize("no tags", ref rest));
     }
 
+    [Fact]
+    public void CalculationElementCarriesItsCalculation()
+    {
+        var element = new ECXslElementCalculation("TL_TEETH", "TL_DIAMETER div 2");
+        Assert.Equal("TL_DIAMETER div 2", element.GetFirstNamedSubElement("xsl:value-of", false, false).GetAttribute("select", false).Value);
+    }
+
     // As a user does: each field is entered and left in turn before OK.
     static void Fill(Form edit, string field, string relation, string value)
     {

@@ -31,6 +31,8 @@ namespace MidaNia.Data.External.Translator.Pelvavel.Data
 		{
 			this.m_Name = "xsl:element";
 			this.m_Attribs.AddLast(new ECXmlAttribute("name", __Name));
+			// As in the rules dialog, the calculation is held by a value-of sub-element.
+			this.AddSubElement(this.m_SubElements.Last, new ECXslElementValueOf(__Calculation));
 		}
 		/// <summary>
 		/// Constructor that initializes this element by copying values from another
