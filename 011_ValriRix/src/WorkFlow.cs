@@ -165,11 +165,11 @@ namespace ValriRix
 
         public static double EvalInchToUnit(double value, string unit)
         {
-            // Despite the name, this multiplies by the target unit's mm factor, so it gives inches
-            // to mm only when the unit is "mm".
+            // Inches become millimetres (times 25.4), then the target unit as in
+            // EvalMillimetreToUnit: 1.5 in to "mm" is 38.1.
             var u = lstUnits.Where(ut => ut.Unit == unit).FirstOrDefault();
             if (u == null) return 0;
-            return value * u.UnitConvertValue;
+            return value * 25.4 / u.UnitConvertValue;
         }
 
         /// <summary>

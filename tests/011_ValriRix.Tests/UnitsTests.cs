@@ -40,6 +40,7 @@ namespace ValriRix.Tests
             Assert.Equal("1 1/2", DimensionUnitsHandler.GetValueString("1 1/2in"));
             Assert.Equal(100, DimensionUnitsHandler.EvalMillimetreToUnit(2540, "in"), 9);
             Assert.Equal(0, DimensionUnitsHandler.EvalMillimetreToUnit(2540, "ft"));
+            Assert.Equal(38.1, DimensionUnitsHandler.EvalInchToUnit(1.5, "mm"), 9);
             Assert.Equal(new[] { "mm", "cm", "m", "in" }, DimensionUnitsHandler.GetDistinctInterfaceUnits());
         }
 
