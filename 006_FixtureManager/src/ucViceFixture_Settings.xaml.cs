@@ -181,10 +181,9 @@ namespace FixtureManager
         private void Vice_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             _DataChanged = true;
-            // A description change on the vice itself skips the redraw. For example,
-            // "Set_Description " matches after trimming and lowercasing. Changes from a Measure or
+            // A description change on the vice itself skips the redraw. Changes from a Measure or
             // Point3D always redraw.
-            OnDataChanged((e.PropertyName.Trim().ToLower() != "set_description" || sender is Measure || sender is Point3D));
+            OnDataChanged((e.PropertyName.Trim().ToLower() != "description" || sender is Measure || sender is Point3D));
         }
 
         private void ucJawList1_DataChanged()

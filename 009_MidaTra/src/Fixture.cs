@@ -480,7 +480,7 @@ namespace MidaTra
         {
             if (PropertyChanged != null)
             {
-                PropertyChanged(this, new PropertyChangedEventArgs(PropertyName));
+                PropertyChanged(this, new PropertyChangedEventArgs(PropertyName.StartsWith("set_") ? PropertyName.Substring(4) : PropertyName));
             }
         }
 

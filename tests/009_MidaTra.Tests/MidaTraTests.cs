@@ -215,6 +215,18 @@ public class FixtureTests
 
         Assert.False(chuck.IsMatchinAllProperties(new System.Text.RegularExpressions.Regex("jaw")));
     }
+
+    [Fact]
+    public void FixtureNamesTheChangedProperty()
+    {
+        var chuck = new Chuck(FixtureType.enFixtureType.ChuckJaws);
+        var names = new List<string>();
+        chuck.PropertyChanged += (s, e) => names.Add(e.PropertyName);
+
+        chuck.Description = "Three jaw";
+
+        Assert.Equal(new[] { "Description" }, names);
+    }
 }
 
 public class SaveRowTests
