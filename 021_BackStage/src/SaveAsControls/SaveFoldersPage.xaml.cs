@@ -137,13 +137,15 @@ namespace BackStage.SaveAsControls
             }
             if (Option == SaveFolderOption.SaveAsMEG)
             {
-                // For SaveAsPpfComplete this writes nothing. That option is handled by the command
-                // in saveAs_AnyBrowseButtonClick.
                 DALNETRA.Methods.SaveMEGFile(fileName, this.saveAs.checkSaveAll.IsChecked.Value);
             }
             if (Option == SaveFolderOption.SaveAsPpfLimited)
             {
                 DALNETRA.Methods.SaveObtavexFile(fileName, true);
+            }
+            if (Option == SaveFolderOption.SaveAsPpfComplete)
+            {
+                DALNETRA.Methods.SaveObtavexFile(fileName, false);
             }
         }
         #region Save As Events
