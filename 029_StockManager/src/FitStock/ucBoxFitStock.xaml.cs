@@ -98,7 +98,9 @@ namespace StockManager.FitStock
                 lblWidth.Text = string.Format(Properties.Resources.PRECUT_WIDTH, SolidWidth.ToUIString(false, ValriRix.DimensionUnitsHandler.GetUnitString(CurrentUnit), 2), 2, false);
                 lblHeigth.Text = string.Format(Properties.Resources.PRECUT_HEIGHT, SolidHeight.ToUIString(false, ValriRix.DimensionUnitsHandler.GetUnitString(CurrentUnit), 2), 2, false);
 
-                // An empty total starts at the solid size, so its two offsets amount to zero.
+                // An empty total starts at the solid size. Changing keeps the recompute from
+                // running here, before the solid size is in millimetres, and from locking the total.
+                Changing = true;
                 if (string.IsNullOrWhiteSpace(txtStockLength.Text))
                 {
                     txtStockLength.Text = SolidLength.ToUIString(decimalPlaces: NumberOfDecimalPlaces);
@@ -111,6 +113,7 @@ namespace StockManager.FitStock
                 {
                     txtStockHeight.Text = SolidHeight.ToUIString(decimalPlaces: NumberOfDecimalPlaces);
                 }
+                Changing = false;
 
                 // This conversion comes last because the labels and prefilled totals above are
                 // shown in the current unit, while the recompute handlers work in millimetres.
@@ -123,7 +126,8 @@ namespace StockManager.FitStock
         /// <summary>
         /// This re-entrancy guard is shared by all three axes. Writing Text from code raises
         /// TextChanged again, so without this flag each recomputed box would start another
-        /// recompute. LoadDefaultValues also sets it while it fills the boxes.
+        /// recompute. LoadDefaultValues and GetSolidDimensions also set it while they fill the
+        /// boxes.
         /// </summary>
         bool Changing;
         /// <summary>
