@@ -179,11 +179,11 @@ namespace ToolkitManager
 			// window 300 wide, Left = 100 + (800 - 300) / 2 = 350.
 			base.Left = owner.Left + (owner.Width - base.ActualWidth) / 2.0;
 			base.Top = owner.Top + (owner.Height - base.ActualHeight) / 2.0;
-			// This is the modal Window.ShowDialog and does not return while the window is shown.
-			base.ShowDialog();
 			DoubleAnimation animation = new DoubleAnimation(1.0, new Duration(TimeSpan.FromMilliseconds(200.0)));
 			base.BeginAnimation(Window.OpacityProperty, animation);
 			this.BuildFilteringBinding();
+			// This is the modal Window.ShowDialog and does not return while the window is shown.
+			base.ShowDialog();
 		}
 		public void HideDialog()
 		{
