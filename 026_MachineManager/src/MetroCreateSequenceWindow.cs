@@ -64,22 +64,19 @@ namespace MachineManager
         public void ShowMetroSimpleMessageDialog(string Message, MetroSimpleMessageDialog_ButtonsType TypeButtons, Action LeftButtonClicked, Action RightButtonClicked)
         {
             // Only one handler per button is kept: the previous one is removed before the new one
-            // is added. The right-button handler is replaced only when a new one is given.
+            // is added, so a null action leaves that button with no handler.
             if (this._LastLeftButtonClicked != null)
             {
                 this.MetroSimpleMessageDialog.LeftButtonClick -= this._LastLeftButtonClicked;
             }
             this.MetroSimpleMessageDialog.LeftButtonClick += LeftButtonClicked;
             this._LastLeftButtonClicked = LeftButtonClicked;
-            if (RightButtonClicked != null)
+            if (this._LastRightButtonClicked != null)
             {
-                if (this._LastRightButtonClicked != null)
-                {
-                    this.MetroSimpleMessageDialog.RightButtonClick -= this._LastRightButtonClicked;
-                }
-                this.MetroSimpleMessageDialog.RightButtonClick += RightButtonClicked;
-                this._LastRightButtonClicked = RightButtonClicked;
+                this.MetroSimpleMessageDialog.RightButtonClick -= this._LastRightButtonClicked;
             }
+            this.MetroSimpleMessageDialog.RightButtonClick += RightButtonClicked;
+            this._LastRightButtonClicked = RightButtonClicked;
             this.MetroSimpleMessageDialog.Show(Message, TypeButtons);
         }
 

@@ -46,14 +46,11 @@ namespace ToolkitManager
                 MetroSimpleMessageDialog.LeftButtonClick -= _LastLeftButtonClicked;
             MetroSimpleMessageDialog.LeftButtonClick += LeftButtonClicked;
             _LastLeftButtonClicked = LeftButtonClicked;
-            // A null right action leaves the previously attached right handler in place.
-            if (RightButtonClicked != null)
-            {
-                if (_LastRightButtonClicked != null)
-                    MetroSimpleMessageDialog.RightButtonClick -= _LastRightButtonClicked;
-                MetroSimpleMessageDialog.RightButtonClick += RightButtonClicked;
-                _LastRightButtonClicked = RightButtonClicked;
-            }
+            // The same for the right button, so a null right action leaves no right handler.
+            if (_LastRightButtonClicked != null)
+                MetroSimpleMessageDialog.RightButtonClick -= _LastRightButtonClicked;
+            MetroSimpleMessageDialog.RightButtonClick += RightButtonClicked;
+            _LastRightButtonClicked = RightButtonClicked;
             MetroSimpleMessageDialog.Show(Message, TypeButtons);
         }
         #region ctor
