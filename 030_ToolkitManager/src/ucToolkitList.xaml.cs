@@ -380,7 +380,7 @@ namespace ToolkitManager
                     this.OnJobUnselected((Job)e.OldValue);
             }
 
-            this.imbEdit.IsEnabled = false;
+            this.imbEdit.IsEnabled = this.SelectedJob != null;
             this.imbCopyAsBrother.IsEnabled = this.SelectedJob != null;
             this.imbCopyAsChild.IsEnabled = this.SelectedJob != null;
         }
