@@ -238,14 +238,13 @@ namespace ToolkitManager
 		}
 		private void LoadUnitsCombobox()
 		{
-			// -1 is the "all" entry for units and is cast into the enum alongside the real unit
-			// values.
-			this.cmbUnits.Items.Add(new { ID = (MidaTra.Tools.Tool.Units)(-1), Text = Properties.Resources.ALL });
-			this.cmbUnits.Items.Add(new { ID = MidaTra.Tools.Tool.Units.Imperial, Text = Properties.Resources.TOOL_UNIT_IMPERIAL });
-			this.cmbUnits.Items.Add(new { ID = MidaTra.Tools.Tool.Units.Metric, Text = Properties.Resources.TOOL_UNIT_METRIC });
+			// The "all" entry is UnitID.Any, which turns the filter's unit test off.
+			this.cmbUnits.Items.Add(new { ID = UnitID.Any, Text = Properties.Resources.ALL });
+			this.cmbUnits.Items.Add(new { ID = UnitID.Imperial, Text = Properties.Resources.TOOL_UNIT_IMPERIAL });
+			this.cmbUnits.Items.Add(new { ID = UnitID.Metric, Text = Properties.Resources.TOOL_UNIT_METRIC });
 			this.cmbUnits.DisplayMemberPath = "Text";
 			this.cmbUnits.SelectedValuePath = "ID";
-			this.cmbUnits.SelectedValue = (MidaTra.Tools.Tool.Units)(-1);
+			this.cmbUnits.SelectedValue = UnitID.Any;
 		}
 		private void Window_Loaded(object sender, RoutedEventArgs e)
 		{
