@@ -266,7 +266,9 @@ namespace ToolkitManager
 			filter.CentreCut = (bool?)this.cmbCentreCut.SelectedValue;
 			filter.RoughingTool = (bool?)this.cmbRoughingFinishing.SelectedValue;
 			filter.Visibility = (bool?)this.cmbVisibility.SelectedValue;
-			filter.Unit = (UnitID)this.cmbUnits.SelectedValue;
+			// The combos are filled only when the window first loads, so until then the units
+			// combo has no value and means any unit.
+			filter.Unit = (UnitID)(this.cmbUnits.SelectedValue ?? UnitID.Any);
 			filter.Location = (string)this.cmbLocation.SelectedValue;
 			// For each toggle group, an empty array means no button was checked. Items are added
 			// in the fixed order of the checks.
