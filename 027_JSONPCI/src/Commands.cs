@@ -811,8 +811,8 @@ namespace JSONPCI
             get
             {
                 // This joins the values with '^'. For example, ["A","B","C"] gives "A^B^C", and an
-                // empty array gives "".
-                if(SupportedValues.Length == 0) return "";
+                // empty or unset array gives "".
+                if(SupportedValues == null || SupportedValues.Length == 0) return "";
 
                 string result = "";
                 foreach (string supportedValue in SupportedValues)

@@ -49,6 +49,7 @@ namespace JSONPCI.Tests
             Command first = Command.Deserialize(objects[0]);
             Assert.Equal("Profile", first.Name);
             Assert.Equal("Depth", first.Modifiers[12].Name);
+            Assert.Equal("", first.Modifiers[12].SupportedValuesECArray);
             Assert.Equal("[&BASEENT] + 4", first.Picks[0].EntNo);
             Pick array = first.Picks[1];
             Assert.Equal(9, array.PickArray[0].Element);
