@@ -474,7 +474,7 @@ namespace Converter
                     str = str.Insert(0, "\"");
                 }
 
-                if (nFirstLeft > 0)
+                if (nFirstLeft > -1)
                 {
                     str = str.Replace("[", "\"+GetPCIVariable(\"");
                     str = str.Replace("]", "\")+\"");

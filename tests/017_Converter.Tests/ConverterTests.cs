@@ -57,6 +57,7 @@ namespace Converter.Tests
                 "%display=two",
                 "%endif",
                 "%setmodifier=[hCmd],[_smodfinish],1",
+                "%getattribute=X=[A]_[B]",
                 "%unknownthing=5",
                 "plain words");
 
@@ -70,6 +71,7 @@ namespace Converter.Tests
                 "Display(\"two\");",
                 "}",
                 "SetModifier(hCmd, smodFinish, \"1\");",
+                "X=GetAttribute(GetPCIVariable(\"A\")+\"_\"+GetPCIVariable(\"B\"));",
                 "//%unknownthing=5",
                 "// TODO: unrecognised syntax: plain words" },
                 File.ReadAllLines(Path.Combine(dir, "part.js")));
