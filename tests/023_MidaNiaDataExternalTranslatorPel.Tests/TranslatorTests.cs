@@ -203,6 +203,22 @@ public class TranslatorTests : IDisposable
         Assert.Equal("TL_DIAMETER div 2", element.GetFirstNamedSubElement("xsl:value-of", false, false).GetAttribute("select", false).Value);
     }
 
+    // A result that holds a sub-element but no value-of opens in the rule editor with an empty
+    // calculation.
+    [Fact]
+    public void CalculationWithoutAValueOfOpensForEditing()
+    {
+        Assert.Equal("", OnUiThread(() =>
+        {
+            ECXslElement element = new ECXslElementCalculation();
+            element.AddSubElement(null, new ECXslElementCopyOf("TL_DIAMETER"));
+            var node = new ECXslTreeNode(ref element, "./");
+            var parent = new ECXslTreeNode(ref element, "./");
+            using (var edit = new XslElementEdit(DialogMode.Edit, ref parent, ref node, null, null))
+                return edit.Controls["textBoxExpr2"].Text;
+        }));
+    }
+
     // As a user does: each field is entered and left in turn before OK.
     static void Fill(Form edit, string field, string relation, string value)
     {

@@ -177,7 +177,7 @@ namespace MidaNia.Data.External.Translator.Pelvavel.UI
                     case DialogType.ResultCalculation:
                         this.comboExpr1.Text = this.TranslationString.Translate(current.m_element.GetAttribute("name", false).Value, TranslationDirection.ToDisplay, "");
                         this.comboRelation.Text = "=";
-                        this.textBoxExpr2.Text = this.TranslationString.Translate(current.m_element.GetFirstNamedSubElement("xsl:value-of", false, false).GetAttribute("select", false).Value, TranslationDirection.ToDisplay, "./");
+                        this.textBoxExpr2.Text = this.TranslationString.Translate(current.m_element.GetFirstNamedSubElement("xsl:value-of", false, false)?.GetAttribute("select", false).Value, TranslationDirection.ToDisplay, "./");
                         break;
                     case DialogType.ResultText:
                         this.comboExpr1.Text = this.TranslationString.Translate(current.m_element.GetAttribute("name", false).Value, TranslationDirection.ToDisplay, "");
