@@ -302,9 +302,9 @@ namespace ToolkitManager
 
         private bool BelongsToTurret(Mounting mounting)
         {
-            // When the sequence has an Upper, Lower or Stub2 turret, every mounting counts as
-            // belonging here; the per-turret test below applies only otherwise.
-            if (CurrentSequence.HasTurret(PDINet.Turret.UPPER) || CurrentSequence.HasTurret(PDINet.Turret.LOWER) || CurrentSequence.HasTurret(PDINet.Turret.Stub2))
+            // When the sequence has no second turret, no lower turret and no Stub2, its one turret
+            // holds every mounting; the per-turret test below applies only otherwise.
+            if (!(CurrentSequence.HasTurret(PDINet.Turret.UPPER_2) || CurrentSequence.HasTurret(PDINet.Turret.LOWER) || CurrentSequence.HasTurret(PDINet.Turret.Stub2)))
                 return true;
 
             // A mounting with no turret is listed on the upper turret. Both is accepted on upper
